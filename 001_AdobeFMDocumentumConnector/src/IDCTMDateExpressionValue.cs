@@ -1,0 +1,9 @@
+using System;
+
+namespace Adobe.FM.Documentum.Connector
+{
+  public interface IDCTMDateExpressionValue : IDCTMExpressionValue
+  {
+    String Date { get; }
+  }
+}

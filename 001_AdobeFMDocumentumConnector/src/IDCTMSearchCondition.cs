@@ -1,0 +1,7 @@
+namespace Adobe.FM.Documentum.Connector
+{
+  public interface IDCTMSearchCondition
+  {
+    DCTM_SEARCH_CONDITION SearchCondition { get; }
+  }
+}

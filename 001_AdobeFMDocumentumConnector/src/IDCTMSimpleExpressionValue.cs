@@ -1,0 +1,9 @@
+using System;
+
+namespace Adobe.FM.Documentum.Connector
+{
+  public interface IDCTMSimpleExpressionValue : IDCTMExpressionValue
+  {
+    String Value { get; }
+  }
+}

@@ -1,0 +1,8 @@
+namespace Adobe.FM.Documentum.Connector
+{
+  public interface IDCTMUser
+  {
+    string Name { get; }
+    string LoginName { get; }
+  }
+}

@@ -1,0 +1,13 @@
+using System.CodeDom.Compiler;
+using System.Diagnostics;
+using System.Runtime.Serialization;
+
+namespace Adobe.FM.SharePoint.Connector.UserGroupService
+{
+  [DataContract]
+  [GeneratedCode("System.ServiceModel", "3.0.0.0")]
+  [DebuggerStepThrough]
+  public class RemoveRoleResponseBody
+  {
+  }
+}
