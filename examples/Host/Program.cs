@@ -1,0 +1,21 @@
+// Does what the native host does to start a part, then runs the calls that the part's issue names and prints what comes back.
+using System;
+
+internal static class Program
+{
+	private static int Main(string[] args)
+	{
+		switch (args.Length > 0 ? args[0] : "")
+		{
+			case "encrypt" when args.Length == 2:
+				EncriptAndDecript.getInstance();
+				byte[] bytes = EncriptAndDecript.encrypt(args[1]);
+				Console.WriteLine(BitConverter.ToString(bytes).Replace("-", ""));
+				Console.WriteLine(EncriptAndDecript.decrypt(bytes));
+				return 0;
+			default:
+				Console.Error.WriteLine("usage: Host.exe encrypt <text>");
+				return 2;
+		}
+	}
+}
