@@ -1,5 +1,4 @@
 using System;
-using Adobe.FM.SharePoint.Connector.Lists;
 using Adobe.FM.SharePoint.Connector.SiteDataService;
 using System.Collections;
 using System.Collections.Generic;
@@ -7,7 +6,6 @@ using System.IO;
 using System.Net;
 using System.Web;
 using System.Xml;
-using Adobe.FM.SharePoint.Connector.Versions;
 using System.Text;
 using System.Web.Services.Protocols;
 using Adobe.FM.SharePoint.Connector.Copy;
@@ -4133,7 +4131,6 @@ namespace Adobe.FM.SharePoint.Connector
 
         private bool UndoCheckoutWrapper(string serverFileName)
         {
-            Lists.Lists listsService = new Lists.Lists();
             try
             {
                 // Errors are logged and rethrown, so callers decide whether a failed release stops

@@ -207,7 +207,7 @@ namespace Adobe.FM.SharePoint.Connector
                 string str8 = "<ViewFields>" + SPUtility.GetAllViewFieldsForList(str, str7, this) + "</ViewFields>";
                 XmlNode listItems = this._listsRepository.GetListItems(webUrlForUrl.SiteUrl, new NetworkCredential(this.UserName, this.Password, this.Domain), str, null, str5, str8, null, str6, null);
                 list = new ArrayList();
-                SPUtility.GetObjectsFromWebServiceResult(this, listItems, str, string.Empty, list);
+                SPUtility.GetObjectsFromWebServiceResult(this, listItems, str, str7, list);
             }
             catch (SoapException exception)
             {

@@ -4,7 +4,6 @@ using System.Text;
 using System.Net;
 using System.IO;
 using System.Xml;
-using Adobe.FM.SharePoint.Connector.Properties;
 using System.Collections;
 using Adobe.FM.SharePoint.Connector.SiteDataService;
 

@@ -15,6 +15,9 @@ namespace Adobe.FM.SharePoint.Connector.Service
             var client = ServiceLocator.Resolve<ISharePointServiceClientFactory<TSoapClient, TChannel>>().CreateInstance(siteUrl, credential);
             client.ClientCredentials.Windows.ClientCredential = credential;
             client.ClientCredentials.Windows.AllowedImpersonationLevel = TokenImpersonationLevel.Impersonation;
+            // Mono's HTTP transport answers every authentication challenge with the user name credential.
+            client.ClientCredentials.UserName.UserName = string.IsNullOrEmpty(credential.Domain) ? credential.UserName : credential.Domain + "\\" + credential.UserName;
+            client.ClientCredentials.UserName.Password = credential.Password;
 
             return client;
         }

@@ -1,0 +1,6 @@
+namespace Adobe.FM.SharePoint.Connector
+{
+    public interface ISPAttributeChoices : ISPCollection
+    {
+    }
+}

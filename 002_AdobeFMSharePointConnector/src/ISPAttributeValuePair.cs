@@ -1,0 +1,8 @@
+namespace Adobe.FM.SharePoint.Connector
+{
+    public interface ISPAttributeValuePair
+    {
+        ISPAttribute Attribute { get; }
+        string Value { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Adobe.FM.SharePoint.Connector
+{
+    public interface ISPCheckOutParam
+    {
+        bool CheckOutDependents { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Adobe.FM.SharePoint.Connector
+{
+    public interface ISPDownloadParam
+    {
+        bool DownloadDependents { get; set; }
+        bool DownloadRoot { get; set; }
+    }
+}

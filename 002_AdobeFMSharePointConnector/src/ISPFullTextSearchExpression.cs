@@ -1,0 +1,7 @@
+namespace Adobe.FM.SharePoint.Connector
+{
+    public interface ISPFullTextSearchExpression : ISPSearchExpression
+    {
+        string AttributeValue { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Adobe.FM.SharePoint.Connector
+{
+    public interface ISPObjectParam
+    {
+        string Name { get; set; }
+    }
+}

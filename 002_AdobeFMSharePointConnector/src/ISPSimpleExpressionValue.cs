@@ -1,0 +1,7 @@
+namespace Adobe.FM.SharePoint.Connector
+{
+    public interface ISPSimpleExpressionValue
+    {
+        string Value { get; }
+    }
+}
