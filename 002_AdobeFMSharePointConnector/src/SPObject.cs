@@ -1777,14 +1777,14 @@ namespace Adobe.FM.SharePoint.Connector
             try
             {
                 _sList[] listsTemp;
-                Repository._siteDataRepository.GetListCollection(this.Id, 
+                Repository._siteDataRepository.GetListCollection(siteName, 
                                                                  new NetworkCredential(Repository.UserName, 
                                                                                        Repository.Password, 
                                                                                        Repository.Domain), 
                                                                  out listsTemp);
                 foreach (_sList list in listsTemp)
                 {
-                    if (!String.IsNullOrEmpty(SPUtility.GetLibraryBaseTemplateType(list.BaseType, Repository.SPPreference.DitaExchangeConnection)))
+                    if (!String.IsNullOrEmpty(SPUtility.GetLibraryBaseTemplateType(list.BaseTemplate, Repository.SPPreference.DitaExchangeConnection)))
                     {
                         ArrayList objTempList = null;
                         objTempList           = GetListCheckOut(list.InternalName, list.BaseTemplate, String.Empty);
@@ -1897,11 +1897,11 @@ namespace Adobe.FM.SharePoint.Connector
                     case SP_OBJECT_TYPE.FOLDER:
                     case SP_OBJECT_TYPE.SIMPLE_DOCUMENT:
                     {
-                        // Moves through FrontPage RPC to the target repository's host plus "/"
-                        // plus the target Url. Any failure is reported as
-                        // OPERATION_NOT_IMPLEMENTED with the exception text.
+                        // Moves through FrontPage RPC into the target list or folder, keeping the
+                        // name. Any failure is reported as OPERATION_NOT_IMPLEMENTED with the
+                        // exception text.
                         SPFprpc fpRpcLib = new SPFprpc(Repository.UserName, Repository.Password, Repository.SPHost, Repository.Domain, Repository.UserDisplayName);                        
-                        fpRpcLib.MoveOrCopy(serverSideUrl, SPTargetObject.Repository.SPHost + "/" + SPTargetObject.Url, false);
+                        fpRpcLib.MoveOrCopy(serverSideUrl, SPTargetObject.ServerPath + "/" + Path.GetFileName(this.Url), false);
                         break;
                     }
                 }
@@ -1936,7 +1936,7 @@ namespace Adobe.FM.SharePoint.Connector
             // Uses the Copy web service of this host. Only documents can be copied.
             objCopyService.Url = Repository.SPHost + "/_vti_bin/Copy.asmx";
             CopyResult objCopyResult = new CopyResult();
-            string[] objDestinationUrls = { SPObject.Repository.SPHost + "/" + SPObject.Url };
+            string[] objDestinationUrls = { SPObject.ServerPath + "/" + Path.GetFileName(this.Url) };
             CopyResult[] objCopyResults = { objCopyResult };
             try
             {
@@ -2044,6 +2044,7 @@ namespace Adobe.FM.SharePoint.Connector
             {
                 spErr.ErrorCode = SPS_ERROR.INVALID_PARAMETERS;
                 opRet = new SPOperationResult(spErr, opObjects);
+                return opRet;
             }
             try
             {
@@ -2338,10 +2339,18 @@ namespace Adobe.FM.SharePoint.Connector
                             this.Version.CurrentVersion = this.Version.NextMinorVersion;
                         }
                     }
+                    else
+                    {
+                        spErr.ErrorCode = SPS_ERROR.FAILURE;
+                    }
                     if (Repository.SPPreference.DitaExchangeConnection)
                     {
                         opObjects = this.AddOpResultObjects(dict);
                     }
+                }
+                else
+                {
+                    spErr.ErrorCode = SPS_ERROR.FAILURE;
                 }
             }
             catch (SoapException ex)
@@ -2397,12 +2406,17 @@ namespace Adobe.FM.SharePoint.Connector
                 //Get the object from the repository
                 ISPObject objCurrentObj = Repository.GetObjectOnRepPath(serverFileName);
                 // When the server already reports a checkout, only the local state is updated and
-                // no checkout is requested. CheckOutByMe is not changed in this branch.
+                // no checkout is requested; another user's checkout is reported.
                 if (objCurrentObj != null && objCurrentObj.IsCheckedOut)
                 {
                     //Object already checked out                 
                     this.IsCheckedOut      = true;
+                    this.CheckOutByMe      = objCurrentObj.CheckOutByMe;
                     this.Checked_Out_By    = objCurrentObj.Checked_Out_By;
+                    if (!objCurrentObj.CheckOutByMe)
+                    {
+                        spErr.ErrorCode = SPS_ERROR.OBJECT_ALREADY_CHECKEDOUT;
+                    }
                 }
                 else
                 {
@@ -3351,6 +3365,7 @@ namespace Adobe.FM.SharePoint.Connector
                                 }
                             }
                         }
+                        hasCheckoutObj = false;
                     }
                 }
             }
@@ -3393,7 +3408,7 @@ namespace Adobe.FM.SharePoint.Connector
                     absServerPath = this.ServerPathForViewOnlyDepFile(absLocalPath);
                     // Same containment rule as for normal downloads, but measured against the
                     // view-only folder.
-                    if (!IsPathInsideFolder(absLocalPath, this.m_objSPRepository.SPPreference.RepositoryLocation + "\\" + this.m_objSPRepository.ViewOnlyLocation))
+                    if (!IsPathInsideFolder(absLocalPath, Path.Combine(this.m_objSPRepository.SPPreference.RepositoryLocation, this.m_objSPRepository.ViewOnlyLocation)))
                     {
                         downloadErr.ErrorCode = SPS_ERROR.FAILURE;
                         SPUtility.AddMsgToSPError(ref downloadErr, serverFileName, string.Empty);
@@ -3468,7 +3483,7 @@ namespace Adobe.FM.SharePoint.Connector
                     // Dependency names are relative paths taken from the server list. A name that
                     // resolves outside the local repository folder is reported and skipped instead
                     // of being written to disk.
-                    if (!IsPathInsideFolder(absLocalPath, this.m_objSPRepository.SPPreference.RepositoryLocation + "\\" + this.m_objSPRepository.Name))
+                    if (!IsPathInsideFolder(absLocalPath, Path.Combine(this.m_objSPRepository.SPPreference.RepositoryLocation, this.m_objSPRepository.Name)))
                     {
                         downloadErr.ErrorCode = SPS_ERROR.FAILURE;
                         SPUtility.AddMsgToSPError(ref downloadErr, serverFileName, string.Empty);
@@ -4445,7 +4460,7 @@ namespace Adobe.FM.SharePoint.Connector
         /// </summary>
         public string ServerPathForDepFile(string filePath)
         {            
-            string repLoc = this.m_objSPRepository.SPPreference.RepositoryLocation + "\\" + this.m_objSPRepository.Name;
+            string repLoc = Path.Combine(this.m_objSPRepository.SPPreference.RepositoryLocation, this.m_objSPRepository.Name);
             if (filePath.IndexOf(repLoc) == 0)
             {
                 filePath = filePath.Substring(repLoc.Length);
@@ -4480,7 +4495,7 @@ namespace Adobe.FM.SharePoint.Connector
         /// </summary>
         public string ServerPathForViewOnlyDepFile(string filePath)
         {
-            string repLoc = this.m_objSPRepository.SPPreference.RepositoryLocation + "\\" + this.m_objSPRepository.ViewOnlyLocation;
+            string repLoc = Path.Combine(this.m_objSPRepository.SPPreference.RepositoryLocation, this.m_objSPRepository.ViewOnlyLocation);
             if (filePath.IndexOf(repLoc) == 0)
             {
                 filePath = filePath.Substring(repLoc.Length);
@@ -4510,7 +4525,7 @@ namespace Adobe.FM.SharePoint.Connector
                 string absLocalPath  = SPUtility.GetAbsoluteFileName(localFileName, relPath);
                 // Dependents that resolve outside the local repository folder are reported and
                 // neither checked out nor downloaded.
-                if (!IsPathInsideFolder(absLocalPath, this.m_objSPRepository.SPPreference.RepositoryLocation + "\\" + this.m_objSPRepository.Name))
+                if (!IsPathInsideFolder(absLocalPath, Path.Combine(this.m_objSPRepository.SPPreference.RepositoryLocation, this.m_objSPRepository.Name)))
                 {
                     SPUtility.AddMsgToSPError(ref spErr, nextDepFileName, String.Empty);
                     nextDepFileName = depFileListService.GetNextFileName();
@@ -4749,27 +4764,23 @@ namespace Adobe.FM.SharePoint.Connector
             if (expressions != null)
             {
                 string expStr = String.Empty;
-                bool hasExpressions = false;
                 foreach (ISPSearchExpression expression in expressions)
                 {
                     string qOneLevelStr = String.Empty;
+                    SP_SEARCH_EXPRESSION_SET_OPERATOR joinOperator = spSearchExpressionSet.Operator;
 
                     if (expression is ISPSearchExpressionSet)
                     {
-                        hasExpressions             = true;
                         ISPSearchExpressionSet set = (ISPSearchExpressionSet)expression;
                         SPSimpleExpressionValue spVal       = this.BuildExpressionSet((ISPSearchExpressionSet)expression, listType);
                         if (spVal != null)
                         {
-                            // CAML And and Or take two operands, so the nested set's result and
-                            // the text built so far are wrapped in one element using the nested
-                            // set's operator.
-                            qOneLevelStr               = BuildOperatorString(set.Operator) + spVal.Value + expStr + EndBuildOperatorString(set.Operator);
+                            // The nested set's result, already joined with its own operator.
+                            qOneLevelStr               = spVal.Value;
                         }
                     }
                     else if (expression is ISPPropertySearchExpression)
                     {
-                        hasExpressions             = true;
                         ISPPropertySearchExpression pExp = (ISPPropertySearchExpression)expression;
                         SPSimpleExpressionValue spVal    = this.BuildPropertyExpression(pExp, listType);
                         if (spVal != null)
@@ -4789,17 +4800,16 @@ namespace Adobe.FM.SharePoint.Connector
                          SPSimpleExpressionValue spVal     = this.BuildPropertyExpression(newExp, listType);                        
                          if(spVal != null)
                          {
-                             if(hasExpressions)
-                             {
-                                 qOneLevelStr              = this.BuildOperatorString(SP_SEARCH_EXPRESSION_SET_OPERATOR.AND) + spVal.Value + expStr + this.EndBuildOperatorString(SP_SEARCH_EXPRESSION_SET_OPERATOR.AND);
-                             }
-                             else
-                             {
-                                 qOneLevelStr = spVal.Value;
-                             }
+                             qOneLevelStr = spVal.Value;
+                             joinOperator = SP_SEARCH_EXPRESSION_SET_OPERATOR.AND;
                          }
                     }
-                    expStr = qOneLevelStr;
+                    // CAML And and Or take two operands, so each expression is wrapped with the
+                    // text built so far in one element of the set's operator.
+                    if (!String.IsNullOrEmpty(qOneLevelStr))
+                    {
+                        expStr = String.IsNullOrEmpty(expStr) ? qOneLevelStr : BuildOperatorString(joinOperator) + qOneLevelStr + expStr + EndBuildOperatorString(joinOperator);
+                    }
                 }
                 return new SPSimpleExpressionValue(expStr);
             }
@@ -4976,6 +4986,7 @@ namespace Adobe.FM.SharePoint.Connector
                     case SP_SEARCH_CONDITION.GREATER_THAN:
                     case SP_SEARCH_CONDITION.GREATER_THAN_EQUAL:
                     case SP_SEARCH_CONDITION.LESS_THAN:
+                    case SP_SEARCH_CONDITION.LESS_THAN_EQUAL:
                     case SP_SEARCH_CONDITION.BEGINS_WITH:
                         // DateTime fields are compared by date only, through
                         // IncludeTimeValue='False'.

@@ -379,8 +379,8 @@ namespace Adobe.FM.SharePoint.Connector
 
         public static string GetAbsoluteFileName(string BasePathName, string RelativePathName)
         {
-            string basePathName = Path.GetDirectoryName(BasePathName);
-            return Path.GetFullPath(Path.Combine(basePathName, RelativePathName));
+            string basePathName = Path.GetDirectoryName(BasePathName.Replace('\\', Path.DirectorySeparatorChar));
+            return Path.GetFullPath(Path.Combine(basePathName, RelativePathName.Replace('\\', Path.DirectorySeparatorChar)));
         }
 
         public static string WinRelPathToServerRelPath(string WinRelPath)

@@ -199,8 +199,9 @@ namespace SharePointStandIn
             switch (op)
             {
                 case "GetWebCollection":
-                    return "<GetWebCollectionResult><Webs xmlns=\"" + S + "\">" + string.Concat(Store.Webs.Where(w => w != web && Store.WebOf(w.Url.Substring(0, w.Url.LastIndexOf('/'))) == web)
-                        .Select(w => "<Web Title=\"" + X(w.Title) + "\" Url=\"" + X(Url + w.Url) + "\"/>")) + "</Webs></GetWebCollectionResult>";
+                    string webs = string.Concat(Store.Webs.Where(w => w.Url != "" && Store.WebOf(w.Url.Substring(0, w.Url.LastIndexOf('/'))) == web)
+                        .Select(w => "<Web Title=\"" + X(w.Title) + "\" Url=\"" + X(Url + w.Url) + "\"/>"));
+                    return "<GetWebCollectionResult><Webs xmlns=\"" + S + "\"" + (webs == "" ? "/>" : ">" + webs + "</Webs>") + "</GetWebCollectionResult>";
                 case "GetWeb":
                     return "<GetWebResult>0</GetWebResult><sWebMetadata><Title>" + X(web.Title) + "</Title><Description>" + X(web.Title) + "</Description><Author>" + X(Store.Users.First().Name) + "</Author><LastModified>" + Date(web.Modified) + "</LastModified></sWebMetadata><vWebs/><vLists/><vFPUrls/><strRoles/><vRolesUsers/><vRolesGroups/>";
                 case "GetListCollection":
