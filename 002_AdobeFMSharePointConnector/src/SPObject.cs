@@ -627,7 +627,7 @@ namespace Adobe.FM.SharePoint.Connector
             string strQueryOptions = "<QueryOptions><ViewAttributes Scope='RecursiveAll'/></QueryOptions>";
             try
             {
-                XmlNode fileListAttrNode = Repository._listsRepository.GetListItems(Repository.SPHost,
+                XmlNode fileListAttrNode = Repository._listsRepository.GetListItems(Repository.GetWebUrlForUrl(GetObjServerSideUrl()).SiteUrl,
                                             new NetworkCredential(Repository.UserName, Repository.Password, Repository.Domain),
                                             this.ParentId, null, strCaml, caml, null, strQueryOptions, null);
                 XmlDocument xmlAttrDoc = new XmlDocument();
@@ -664,7 +664,7 @@ namespace Adobe.FM.SharePoint.Connector
                         }
                     }
 
-                    XmlNode xmlNode = Repository._listsRepository.GetList(Repository.SPHost, 
+                    XmlNode xmlNode = Repository._listsRepository.GetList(Repository.GetWebUrlForUrl(GetObjServerSideUrl()).SiteUrl, 
                                                                                                 new NetworkCredential(Repository.UserName, 
                                                                                                                         Repository.Password, 
                                                                                                                         Repository.Domain), 
@@ -1017,7 +1017,7 @@ namespace Adobe.FM.SharePoint.Connector
                     }
                     return null;
                 }
-                XmlNode fileNode = Repository._listsRepository.GetListItems(Repository.SPHost, 
+                XmlNode fileNode = Repository._listsRepository.GetListItems(Repository.GetWebUrlForUrl(GetObjServerSideUrl()).SiteUrl, 
                                                                                 new NetworkCredential(Repository.UserName, 
                                                                                                         Repository.Password, 
                                                                                                         Repository.Domain),
@@ -1536,7 +1536,7 @@ namespace Adobe.FM.SharePoint.Connector
             {
                 _sListMetadata          listData    = new _sListMetadata();
                 _sProperty[]            customPros  = null;
-                Repository._siteDataRepository.GetList(Repository.SPHost, 
+                Repository._siteDataRepository.GetList(Repository.GetWebUrlForUrl(GetObjServerSideUrl()).SiteUrl, 
                                                             new NetworkCredential(Repository.UserName, 
                                                                                   Repository.Password, 
                                                                                   Repository.Domain), 
@@ -1572,7 +1572,7 @@ namespace Adobe.FM.SharePoint.Connector
             {
                 Dictionary<string, string> fixedAttributes;                
                 SPUtility.GetLibFixedAttrDictionaryForListType(m_strListType, Repository.SPPreference.DitaExchangeConnection, out fixedAttributes);
-                XmlNode fileListAttrNode = Repository._listsRepository.GetListItems(Repository.SPHost, 
+                XmlNode fileListAttrNode = Repository._listsRepository.GetListItems(Repository.GetWebUrlForUrl(GetObjServerSideUrl()).SiteUrl, 
                                                                                  new NetworkCredential(Repository.UserName, 
                                                                                                        Repository.Password, 
                                                                                                        Repository.Domain), 
@@ -1787,7 +1787,7 @@ namespace Adobe.FM.SharePoint.Connector
                     if (!String.IsNullOrEmpty(SPUtility.GetLibraryBaseTemplateType(list.BaseTemplate, Repository.SPPreference.DitaExchangeConnection)))
                     {
                         ArrayList objTempList = null;
-                        objTempList           = GetListCheckOut(list.InternalName, list.BaseTemplate, String.Empty);
+                        objTempList           = GetListCheckOut(list.InternalName, list.BaseTemplate, String.Empty, siteName);
                         objList.AddRange(objTempList);
                     }
                 }
@@ -1811,7 +1811,7 @@ namespace Adobe.FM.SharePoint.Connector
         /// <param name="listType"></param>
         /// <param name="subFolder"></param>
         /// <returns></returns>
-        private ArrayList GetListCheckOut(string listId, string listType, string subFolder)
+        private ArrayList GetListCheckOut(string listId, string listType, string subFolder, string siteUrl = null)
         {
             ArrayList objList = null;
 
@@ -1827,7 +1827,7 @@ namespace Adobe.FM.SharePoint.Connector
 
             try
             {
-                this.GetListObjectsForSetting(listId, listType, query, queryOptions, out objList);
+                this.GetListObjectsForSetting(listId, listType, query, queryOptions, out objList, siteUrl);
             }
             catch (SoapException ex)
             {
@@ -2556,7 +2556,7 @@ namespace Adobe.FM.SharePoint.Connector
         /// <param name="SPSearchParam"></param>
         /// <param name="searchError"></param>
         /// <returns></returns>
-        private ArrayList GetListSearchObjects(string listId, string listType, ISPSearchParam SPSearchParam, ref ISPError searchError)
+        private ArrayList GetListSearchObjects(string listId, string listType, ISPSearchParam SPSearchParam, ref ISPError searchError, string siteUrl)
         {
             string cond       = String.Empty;
             string query      = String.Empty;
@@ -2593,7 +2593,7 @@ namespace Adobe.FM.SharePoint.Connector
  
             try
             {
-                GetListObjectsForSetting(listId, listType, query, queryOption, out fileList);
+                GetListObjectsForSetting(listId, listType, query, queryOption, out fileList, siteUrl);
             }
             catch (SoapException ex)
             {
@@ -2676,7 +2676,7 @@ namespace Adobe.FM.SharePoint.Connector
                     if (!String.IsNullOrEmpty(SPUtility.GetLibraryBaseTemplateType(list.BaseTemplate, Repository.SPPreference.DitaExchangeConnection)))
                     {
                         ArrayList objTempList = null;
-                        objTempList = GetListSearchObjects(list.InternalName, list.BaseTemplate, SPSearchParam, ref searchError);
+                        objTempList = GetListSearchObjects(list.InternalName, list.BaseTemplate, SPSearchParam, ref searchError, siteName);
                         
                         if (searchError.ErrorCode == SPS_ERROR.INVALID_PARAMETERS)
                         {
@@ -4299,7 +4299,7 @@ namespace Adobe.FM.SharePoint.Connector
             {
                 _sListMetadata          listData    = new _sListMetadata();
                 _sProperty[]            customPros  = null;
-                Repository._siteDataRepository.GetList(Repository.SPHost, new NetworkCredential(Repository.UserName,
+                Repository._siteDataRepository.GetList(Repository.GetWebUrlForUrl(GetObjServerSideUrl()).SiteUrl, new NetworkCredential(Repository.UserName,
                                                                                                 Repository.Password,
                                                                                                 Repository.Domain),
                                                                             ListId, out listData, out customPros);
@@ -4321,7 +4321,7 @@ namespace Adobe.FM.SharePoint.Connector
                                         "\"  Name=\"" + SPConstants.DependencyFieldName +
                                         "\" DisplayName=\"" + SPConstants.DependencyFieldName +
                                         "\" FromBaseType=\"TRUE\"/></Method></Fields>";
-                    XmlNode resultNode = Repository._listsRepository.UpdateList(Repository.SPHost,
+                    XmlNode resultNode = Repository._listsRepository.UpdateList(Repository.GetWebUrlForUrl(GetObjServerSideUrl()).SiteUrl,
                                                                                                     new NetworkCredential(Repository.UserName, 
                                                                                                         Repository.Password, 
                                                                                                         Repository.Domain), 
@@ -5016,7 +5016,7 @@ namespace Adobe.FM.SharePoint.Connector
             return null;
         }
 
-        private void GetListObjectsForSetting(string ListName, string ListType, string query, string queryOptionsFields, out ArrayList listObjects)
+        private void GetListObjectsForSetting(string ListName, string ListType, string query, string queryOptionsFields, out ArrayList listObjects, string siteUrl = null)
         {
             // Fetches all matching items page by page, LibraryChildrenFetchCount rows per request.
             // listObjects is always a new list, and it stays empty when the list yields no view
@@ -5045,7 +5045,7 @@ namespace Adobe.FM.SharePoint.Connector
                 {
                     queryOptions.InnerXml = queryOptionsFields;
                 }
-                node = this.Repository._listsRepository.GetListItems(this.Repository.SPHost,
+                node = this.Repository._listsRepository.GetListItems(siteUrl ?? Repository.GetWebUrlForUrl(GetObjServerSideUrl()).SiteUrl,
                                                     new NetworkCredential(this.Repository.UserName, this.Repository.Password, this.Repository.Domain),
                                                     ListName, null, query, viewFields, 
                                                     (this.Repository.SPPreference.LibraryChildrenFetchCount).ToString(),

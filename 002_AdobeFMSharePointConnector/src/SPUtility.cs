@@ -835,7 +835,7 @@ namespace Adobe.FM.SharePoint.Connector
                     }
                     /* if Attributes are added before getting the type, it would be mapped to doclib type, which might not be the case
                     * list might be image/video/etc list. so update the attributes list for this object*/
-                    AddListAttributesToRepository(Repository, List.InternalName, null);
+                    AddListAttributesToRepository(Repository, List.InternalName, null, siteUrl);
 
                     newSPObj.UpdateLocalDiskInfo();
 
@@ -925,7 +925,7 @@ namespace Adobe.FM.SharePoint.Connector
             string queryOptions = "<QueryOptions><ViewAttributes Scope=\"RecursiveAll\"/></QueryOptions>";
             try
             {
-                XmlNode getListItemsResult = Repository._listsRepository.GetListItems(Repository.SPHost, new NetworkCredential(Repository.UserName, Repository.Password, Repository.Domain),
+                XmlNode getListItemsResult = Repository._listsRepository.GetListItems(webUrl.SiteUrl, new NetworkCredential(Repository.UserName, Repository.Password, Repository.Domain),
                                                               ListId, null, queryStmnt, viewFieldStmnt, null,
                                                               queryOptions, null);
                 XmlDocument xDoc = new XmlDocument();
@@ -1173,9 +1173,9 @@ namespace Adobe.FM.SharePoint.Connector
             return checkedOutDepFileList;
         }
 
-        public static void AddListAttributesToRepository(SPRepository repository, string listName, string viewName, bool forceUpdate)
+        public static void AddListAttributesToRepository(SPRepository repository, string listName, string viewName, bool forceUpdate, string siteUrl)
         {
-            XmlNode listAndViewDefinition = repository._listsRepository.GetListAndView(repository.SPHost, new NetworkCredential(repository.UserName, repository.Password, repository.Domain), listName, viewName);
+            XmlNode listAndViewDefinition = repository._listsRepository.GetListAndView(siteUrl, new NetworkCredential(repository.UserName, repository.Password, repository.Domain), listName, viewName);
             XmlDocument xmlDaoc = new XmlDocument();
             xmlDaoc.XmlResolver = null;
             xmlDaoc.LoadXml(listAndViewDefinition.OuterXml);
@@ -1252,9 +1252,9 @@ namespace Adobe.FM.SharePoint.Connector
             }
         }
 
-        public static void AddListAttributesToRepository(SPRepository repository, string listName, string viewName)
+        public static void AddListAttributesToRepository(SPRepository repository, string listName, string viewName, string siteUrl)
         {
-            SPUtility.AddListAttributesToRepository(repository, listName, viewName, false);
+            SPUtility.AddListAttributesToRepository(repository, listName, viewName, false, siteUrl);
         }
     }
 }

@@ -1,5 +1,7 @@
 // Starts part 002 as the host does: new SPRepository(...) against a running SharePoint server
 // (the stand-in: stubs/SharePointServer), then prints the root and its children two levels down.
+// With a local file: uploads it to the first library, checks it out, checks it in as major and
+// prints its versions.
 using System;
 using Adobe.FM.SharePoint.Connector;
 
@@ -23,6 +25,32 @@ internal static class SharePoint
 		Console.WriteLine("logged in as " + repository.UserDisplayName + ", cache " + pref.RepositoryLocation);
 		ISPObject root = repository.GetRepositoryRoot();
 		Print(root, 0, 2);
+		return args.Length > 5 ? UploadAndVersion(utils, root, args[5]) : 0;
+	}
+
+	private static int UploadAndVersion(ISPUtils utils, ISPObject root, string localFile)
+	{
+		ISPObject library = null;
+		foreach (ISPObject child in root.GetChildrenObjects())
+		{
+			if (library == null && child.ObjectType == SP_OBJECT_TYPE.LIST)
+			{
+				library = child;
+			}
+		}
+		ISPUploadParam upload = utils.CreateUploadParam();
+		upload.FilePath = System.IO.Path.GetFullPath(localFile);
+		Console.WriteLine("upload to " + library.Url + ": " + library.Upload(upload).ErrorCode);
+		ISPObject file = root.Repository.GetObjectOnRepPath(library.ServerPath + "/" + System.IO.Path.GetFileName(localFile));
+		Console.WriteLine("check out: " + file.Checkout(utils.CreateCheckOutParam()).Error.ErrorCode + ", local copy " + file.LocalPath);
+		ISPCheckInParam checkin = utils.CreateCheckInParam();
+		checkin.Versioning_Strategy = SP_VERSIONING_STRATEGY.NEXT_MAJOR;
+		checkin.Comment = "checked in by the host example";
+		Console.WriteLine("check in as major: " + file.Checkin(checkin).Error.ErrorCode);
+		foreach (SPObject version in file.ShowVersions().Objects)
+		{
+			Console.WriteLine("  version " + version.Version.CurrentVersion + (version.IsLatestVersion ? " (current)" : "") + " by " + version.Editor + ", " + version.Version.Size + " bytes: " + version.CheckinComment);
+		}
 		return 0;
 	}
 

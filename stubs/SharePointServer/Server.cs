@@ -225,7 +225,7 @@ namespace SharePointStandIn
                 return "<" + op + "Result>" + VersionsOp(web, op, text("fileName"), text("fileVersion")) + "</" + op + "Result>";
             if (op == "CopyIntoItemsLocal")
                 return CopyOp(text("SourceUrl"), arg("DestinationUrls").ChildNodes.OfType<XmlElement>().Select(e => e.InnerText), user);
-            Library lib = Store.LibraryById(text("listName") ?? text("strListName"));
+            Library lib = Store.LibraryById(web, text("listName") ?? text("strListName"));
             if (lib == null) throw new Fault("List does not exist.");
             switch (op)
             {

@@ -117,9 +117,10 @@ namespace SharePointStandIn
             return Webs.SelectMany(w => w.Libraries).FirstOrDefault(l => path.Equals(l.RootFolder, StringComparison.OrdinalIgnoreCase) || path.StartsWith(l.RootFolder + "/", StringComparison.OrdinalIgnoreCase));
         }
 
-        public Library LibraryById(string id)
+        /// <summary>A library of the web by its GUID or title (list names are per web).</summary>
+        public Library LibraryById(Web web, string id)
         {
-            return Webs.SelectMany(w => w.Libraries).FirstOrDefault(l => string.Equals(l.InternalName, id, StringComparison.OrdinalIgnoreCase) || string.Equals(l.Title, id, StringComparison.OrdinalIgnoreCase));
+            return web.Libraries.FirstOrDefault(l => string.Equals(l.InternalName, id, StringComparison.OrdinalIgnoreCase) || string.Equals(l.Title, id, StringComparison.OrdinalIgnoreCase));
         }
 
         public Item Find(string path, out Library lib)

@@ -66,7 +66,6 @@ namespace BackEnd.Tests.SharePoint
                 Assert.Equal(SP_OBJECT_TYPE.SIMPLE_DOCUMENT, file.ObjectType);
                 Assert.Equal("Shared Documents/guide/a.fm", file.Url);
                 Assert.Equal(lib.Id, file.ParentId);
-                // the list type read for the path is kept, so properties of the result work
                 Assert.Equal("a.fm", Value(file, SP_OBJECT_ATTRIBUTE.NAME));
                 Assert.Null(rep.GetObjectOnRepPath(site.Url + "/Shared Documents/guide/none.fm"));
                 Assert.Null(rep.GetObjectOnRepPath(site.Url + "/Nothing"));
@@ -81,10 +80,14 @@ namespace BackEnd.Tests.SharePoint
                 site.Add("/Shared Documents/guide");
                 site.Add("/Shared Documents/guide/a.fm", "A");
                 site.Add("/Shared Documents/b.fm", "B");
+                site.Add("/sub/Docs/s.fm", "S");
                 var root = Children(site.Login().GetRepositoryRoot());
                 Assert.Equal(new[] { "Sub Site", "Shared Documents", "Pictures" }, root.Select(o => o.Title));
                 Assert.Equal(SP_OBJECT_TYPE.SITE, root[0].ObjectType);
                 Assert.Equal(new[] { "Docs" }, Children(root[0]).Select(o => o.Title));
+                ISPObject subFile = Children(Children(root[0])[0]).Single();
+                Assert.Equal("sub/Docs/s.fm", subFile.Url);
+                Assert.Equal("s.fm", Value(subFile, SP_OBJECT_ATTRIBUTE.NAME));
                 Assert.Equal(new[] { "guide", "b.fm" }, Children(root[1]).Select(o => o.Title));
                 Assert.Equal(new[] { "a.fm" }, Children(Children(root[1])[0]).Select(o => o.Title));
 
