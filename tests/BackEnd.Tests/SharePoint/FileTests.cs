@@ -323,5 +323,34 @@ namespace BackEnd.Tests.SharePoint
                 Assert.Equal(new[] { "guide.fm", "sub guide.fm" }, Found(rep.GetRepositoryRoot(), Search(SP_SEARCH_EXPRESSION_SET_OPERATOR.AND, Utils.CreateFullTextSearchExpression("guide"))));
             }
         }
+
+        [Fact]
+        public void SearchSendsEachCondition()
+        {
+            using (var site = new SPSite())
+            {
+                site.Add("/Shared Documents/a.fm", "a").Created = new System.DateTime(2020, 5, 1);
+                site.Add("/Shared Documents/b.fm", "b");
+                site.Add("/Shared Documents/c.fm", "c");
+                ISPObject lib = site.Login().GetObjectOnRepPath(site.Url + "/Shared Documents");
+                var attrs = Items<ISPListAttribute>(lib.GetAttributes());
+                var conditions = Items<ISPSearchCondition>(lib.GetListSearchConditions());
+                var cases = new (SP_OBJECT_ATTRIBUTE, SP_SEARCH_CONDITION, string, string[])[]
+                {
+                    (SP_OBJECT_ATTRIBUTE.NAME, SP_SEARCH_CONDITION.DOES_NOT_EQUAL, "b.fm", new[] { "a.fm", "c.fm" }),
+                    (SP_OBJECT_ATTRIBUTE.NAME, SP_SEARCH_CONDITION.GREATER_THAN, "b.fm", new[] { "c.fm" }),
+                    (SP_OBJECT_ATTRIBUTE.NAME, SP_SEARCH_CONDITION.GREATER_THAN_EQUAL, "b.fm", new[] { "b.fm", "c.fm" }),
+                    (SP_OBJECT_ATTRIBUTE.NAME, SP_SEARCH_CONDITION.LESS_THAN, "b.fm", new[] { "a.fm" }),
+                    (SP_OBJECT_ATTRIBUTE.CREATED_ON, SP_SEARCH_CONDITION.EARLIER_THAN, "2021-01-01", new[] { "a.fm" }),
+                    (SP_OBJECT_ATTRIBUTE.CREATED_ON, SP_SEARCH_CONDITION.LATER_THAN, "2021-01-01", new[] { "b.fm", "c.fm" }),
+                    (SP_OBJECT_ATTRIBUTE.CREATED_ON, SP_SEARCH_CONDITION.EQUALS, "2020-05-01", new[] { "a.fm" }),
+                };
+                foreach (var c in cases)
+                {
+                    ISPSearchExpression e = Utils.CreatePropertySearchExpression(attrs.First(a => a.Title == c.Item1), conditions.First(x => x.Condition == c.Item2), Utils.CreateSimpleExpressionValue(c.Item3));
+                    Assert.Equal(c.Item4, Found(lib, Search(SP_SEARCH_EXPRESSION_SET_OPERATOR.AND, e)));
+                }
+            }
+        }
     }
 }
