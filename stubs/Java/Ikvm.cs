@@ -17,6 +17,11 @@ namespace IKVM.Attributes
 	{
 		public ThrowsAttribute(string[] classes) { }
 	}
+
+	[AttributeUsage(AttributeTargets.All)]
+	public sealed class HideFromJavaAttribute : Attribute
+	{
+	}
 }
 
 namespace IKVM.Runtime

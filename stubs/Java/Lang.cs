@@ -104,8 +104,16 @@ namespace java.lang
 
 	public class Error : Throwable
 	{
+		public Error() { }
+
 		public Error(string message) : base(message) { }
 	}
+
+	public class LinkageError : Error { }
+
+	public class IncompatibleClassChangeError : LinkageError { }
+
+	public class AbstractMethodError : IncompatibleClassChangeError { }
 }
 
 namespace java.io
