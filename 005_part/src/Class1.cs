@@ -23,6 +23,17 @@ public interface IFMErrorHandler
 }
 
 /// <summary>
+/// The host's handler: content, entity and error events together.
+/// </summary>
+public interface IFMXSLTJavaHandler : IFMContentHandler, IFMEntityResolver, IFMErrorHandler
+{
+}
+
+namespace FMXSLTJava
+{
+}
+
+/// <summary>
 /// Passes parser and transformer events to the single host handler. When no handler is set, every
 /// event is dropped without error.
 /// </summary>

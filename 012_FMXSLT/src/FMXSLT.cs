@@ -65,6 +65,52 @@ namespace FMXSLT
 		public virtual void EndDTD()
 		{
 		}
+
+		public virtual void StartDocument(string filePath)
+		{
+			ShowInHost( "Start of document: " + filePath );
+		}
+
+		public virtual void EndDocument()
+		{
+			ShowInHost( "End of document" );
+		}
+
+		public virtual void Message(string message)
+		{
+			ShowInHost( message );
+		}
+
+		public virtual void FatalError(string message, string publicId, string systemId, int lineNumber, int columnNumber)
+		{
+			ShowInHost( Located( "Fatal error", message, publicId, systemId, lineNumber, columnNumber ) );
+		}
+
+		public virtual void Warning(string message, string publicId, string systemId, int lineNumber, int columnNumber)
+		{
+			ShowInHost( Located( "Warning", message, publicId, systemId, lineNumber, columnNumber ) );
+		}
+
+		public virtual void Error(string message, string publicId, string systemId, int lineNumber, int columnNumber)
+		{
+			ShowInHost( Located( "Error", message, publicId, systemId, lineNumber, columnNumber ) );
+		}
+
+		private static string Located(string kind, string message, string publicId, string systemId, int lineNumber, int columnNumber)
+		{
+			return kind + ": " + message + " (" + ( systemId ?? publicId ) + ", line " + lineNumber + ", column " + columnNumber + ")";
+		}
+
+		private void ShowInHost(string text)
+		{
+			unsafe
+			{
+				// The text goes to the host as a host-allocated string, freed after the call.
+				byte* textFM = Module1.ManagedStringToFmString( text );
+				Module1.ShowMessage( textFM );
+				Module1.F_Free( textFM );
+			}
+		}
 		
 		private FMXSLTJavaHandlerImpl()
 		{

@@ -13,8 +13,10 @@ internal static class Program
 				Console.WriteLine(BitConverter.ToString(bytes).Replace("-", ""));
 				Console.WriteLine(EncriptAndDecript.decrypt(bytes));
 				return 0;
+			case "xslt":
+				return Xslt.Run(args);
 			default:
-				Console.Error.WriteLine("usage: Host.exe encrypt <text>");
+				Console.Error.WriteLine("usage: Host.exe encrypt <text> | xslt <transformer class> <in.xml> <style.xsl or \"\"> <out> [name value]...");
 				return 2;
 		}
 	}
