@@ -120,17 +120,18 @@ namespace javax.xml.transform
 		public override Transformer newTransformer(Source source)
 		{
 			XslCompiledTransform xslt = new XslCompiledTransform();
+			SourceResolver resolver = new SourceResolver(uriResolver);
 			try
 			{
-				XmlResolver resolver = new SourceResolver(uriResolver);
 				using (XmlReader reader = SourceResolver.open(source))
 				{
 					xslt.Load(reader, new XsltSettings(true, false), resolver);
 				}
 			}
-			catch (global::System.Exception e) when (e is XmlException || e is XsltException || e is SAXException || e is java.io.IOException)
+			catch (global::System.Exception e) when (Located.failure(e) || resolver.failed != null)
 			{
-				throw Located.report(e is XsltException x ? new TransformerConfigurationException(x.Message, Located.of(x), e) : new TransformerConfigurationException(e), errorListener);
+				// Mono fails to wrap what an include could not read (an ArgumentNullException): that failure is told instead.
+				throw Located.report(e is XsltException x ? new TransformerConfigurationException(x.Message, Located.of(x), e) : new TransformerConfigurationException(resolver.failed ?? e), errorListener);
 			}
 			return new XslTransformer(xslt, uriResolver, errorListener, source.getSystemId());
 		}
@@ -209,7 +210,7 @@ namespace javax.xml.transform
 					xslt.Transform(input, args, output, new SourceResolver(uriResolver));
 				}
 			}
-			catch (global::System.Exception e) when (e is XmlException || e is XsltException || e is SAXException || e is java.io.IOException)
+			catch (global::System.Exception e) when (Located.failure(e))
 			{
 				throw Located.report(e is XsltException x ? new TransformerException(x.Message, Located.of(x), e) : new TransformerException(e), errorListener);
 			}
@@ -235,6 +236,12 @@ namespace javax.xml.transform
 			return string.IsNullOrEmpty(uri) && e.LineNumber <= 0 ? null : new Located(null, string.IsNullOrEmpty(uri) ? null : java.net.URI.fromDotNet(new global::System.Uri(uri)), e.LineNumber, e.LinePosition);
 		}
 
+		// What reading or running a stylesheet can fail with.
+		internal static bool failure(global::System.Exception e)
+		{
+			return e is XmlException || e is XsltException || e is SAXException || e is java.io.IOException || e is global::System.IO.IOException || e is global::System.UnauthorizedAccessException || e is global::System.Net.WebException;
+		}
+
 		// A failure is a fatal error for the listener, then thrown.
 		internal static TransformerException report(TransformerException e, ErrorListener listener)
 		{
@@ -253,6 +260,7 @@ namespace javax.xml.transform
 	internal sealed class SourceResolver : AskingResolver
 	{
 		private readonly URIResolver uriResolver;
+		internal global::System.Exception failed;
 
 		internal SourceResolver(URIResolver uriResolver)
 		{
@@ -261,8 +269,16 @@ namespace javax.xml.transform
 
 		public override object GetEntity(global::System.Uri absoluteUri, string role, global::System.Type ofObjectToReturn)
 		{
-			Source source = uriResolver != null && asked.TryGetValue(absoluteUri, out string[] q) ? uriResolver.resolve(q[0], q[1]) : null;
-			return source == null ? base.GetEntity(absoluteUri, role, ofObjectToReturn) : open(source);
+			try
+			{
+				Source source = uriResolver != null && asked.TryGetValue(absoluteUri, out string[] q) ? uriResolver.resolve(q[0], q[1]) : null;
+				return source == null ? base.GetEntity(absoluteUri, role, ofObjectToReturn) : open(source);
+			}
+			catch (global::System.Exception e) when (Located.failure(e))
+			{
+				failed = e;
+				throw;
+			}
 		}
 
 		internal static XmlReader open(Source source)
