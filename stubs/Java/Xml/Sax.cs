@@ -24,7 +24,6 @@ namespace org.xml.sax
 		string getQName(int index);
 		string getType(int index);
 		string getValue(int index);
-		string getValue(string qName);
 	}
 
 	public interface EntityResolver
@@ -203,11 +202,6 @@ namespace org.xml.sax.helpers
 		public virtual string getQName(int index) { return index < list.Count ? list[index][2] : null; }
 		public virtual string getType(int index) { return index < list.Count ? list[index][3] : null; }
 		public virtual string getValue(int index) { return index < list.Count ? list[index][4] : null; }
-
-		public virtual string getValue(string qName)
-		{
-			return list.Find(a => a[2] == qName)?[4];
-		}
 	}
 
 	public class DefaultHandler : java.lang.Object, EntityResolver, DTDHandler, ContentHandler, ErrorHandler
@@ -312,8 +306,8 @@ namespace org.xml.sax.helpers
 	}
 
 	// The SAX2 parser: XmlTextReader parses under a non-validating XmlValidatingReader (DTD on with its default attributes,
-	// general entities returned as references so that their bounds are seen),
-	// external entities and the external DTD subset are asked of the entity resolver, and each node becomes its SAX events.
+	// general entities returned as references so that their bounds are seen), external entities and the external DTD
+	// subset are asked of the entity resolver, and each node becomes its SAX events.
 	// A fatal error goes to the error handler and then ends the parse by throwing.
 	internal sealed class XmlReaderParser : XMLReader, Locator
 	{
@@ -397,7 +391,7 @@ namespace org.xml.sax.helpers
 				throw new java.io.FileNotFoundException(uri.IsFile ? uri.LocalPath + " (" + e.Message + ")" : input.getSystemId());
 			}
 			XmlValidatingReader outer = reader;
-			InputSource outerInput = input;
+			InputSource outerInput = this.input;
 			string outerUri = documentUri;
 			this.input = input;
 			documentUri = uri.AbsoluteUri;
@@ -405,6 +399,7 @@ namespace org.xml.sax.helpers
 			{
 				Resolver resolver = new Resolver(this);
 				XmlTextReader text = new XmlTextReader(documentUri, stream) { DtdProcessing = DtdProcessing.Parse, Namespaces = namespaces, Normalization = true, WhitespaceHandling = WhitespaceHandling.All, XmlResolver = resolver };
+				using (stream)
 				using (reader = new XmlValidatingReader(text) { ValidationType = ValidationType.None, EntityHandling = EntityHandling.ExpandCharEntities, Namespaces = namespaces, XmlResolver = resolver })
 				{
 					contentHandler?.setDocumentLocator(this);
