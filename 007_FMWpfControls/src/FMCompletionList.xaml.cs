@@ -168,18 +168,18 @@ namespace FMWpfControls
             for (int i = 0; i < items.Count; i++)
             {
                 FMTreeNode node = (FMTreeNode)items[i];
-                if (FMTreeNodeType.eMenuItem == node.mNodeType || FMTreeNodeType.eSplitButton == node.mNodeType)
+                if (FMTreeNodeType.eButton == node.mNodeType || FMTreeNodeType.eSplitButton == node.mNodeType)
                 {
                     if (node.mDescription.Length != 0)
                     {
                         if (mDesconly)
-                            session.Items.Add(new CompletionItem(node.mDescription, new MyIImageSourceProvider(node.mIconType), node.mLabel));
+                            session.Items.Add(new CompletionItem(node.mDescription, new MyIImageSourceProvider(node.mIconType)) { Tag = node.mLabel });
                         else
-                            session.Items.Add(new CompletionItem(node.mLabel + " (" + white + node.mDescription + ")", new MyIImageSourceProvider(node.mIconType), node.mLabel));
+                            session.Items.Add(new CompletionItem(node.mLabel + " (" + white + node.mDescription + ")", new MyIImageSourceProvider(node.mIconType)) { Tag = node.mLabel });
                     }
                     else
                     {
-                        session.Items.Add(new CompletionItem(node.mLabel, new MyIImageSourceProvider(node.mIconType), node.mLabel));
+                        session.Items.Add(new CompletionItem(node.mLabel, new MyIImageSourceProvider(node.mIconType)) { Tag = node.mLabel });
                     }
                     count++;
                 }
@@ -261,7 +261,7 @@ namespace FMWpfControls
         public ImageSource GetImageSource()
         {
             ImageSourceConverter imageSourceConverter = new ImageSourceConverter();
-            if (FMTreeNodeIconType.eNone == iconType)
+            if (FMTreeNodeIconType.eNoMark == iconType)
                 return null;
 
             string name = "FMWpfControls.Resources.Images.SP_StandInElement_Sm_N.png";
