@@ -18,11 +18,11 @@ public partial class FmInAppCommunication
 {
     public unsafe void OnActionClicked() {
         if (mInterOpComm->onActionClicked != null)
-            mInterOpComm->onActionClicked(mInterOpComm->context);
+            ((delegate* unmanaged[Cdecl]<void*, void>)mInterOpComm->onActionClicked)(mInterOpComm->context);
     }
 
     public unsafe void OnMessageClosed() {
         if (mInterOpComm->onMessageClosed != null)
-            mInterOpComm->onMessageClosed(mInterOpComm->context);
+            ((delegate* unmanaged[Cdecl]<void*, void>)mInterOpComm->onMessageClosed)(mInterOpComm->context);
     }
 }

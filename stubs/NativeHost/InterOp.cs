@@ -10,7 +10,8 @@ public unsafe struct InterOpInterface
 	public char* actionText;
 	// The host's own object, handed back on each callback.
 	public void* context;
-	// Called when the action button is clicked, then when the message is closed (either may be null).
-	public delegate* unmanaged[Cdecl]<void*, void> onActionClicked;
-	public delegate* unmanaged[Cdecl]<void*, void> onMessageClosed;
+	// The host's callbacks, void (__cdecl *)(void* context): when the action button is clicked, then when
+	// the message is closed (either may be null).
+	public void* onActionClicked;
+	public void* onMessageClosed;
 }
