@@ -15,8 +15,9 @@ internal static class Program
 				return 0;
 			case "xslt":
 				return Xslt.Run(args);
+			case "wpf": return Wpf.Run(args);
 			default:
-				Console.Error.WriteLine("usage: Host.exe encrypt <text> | xslt <transformer class> <in.xml> <style.xsl or \"\"> <out> [name value]...");
+				Console.Error.WriteLine("usage: Host.exe encrypt <text> | wpf [assembly...] | xslt <transformer class> <in.xml> <style.xsl or \"\"> <out> [name value]...");
 				return 2;
 		}
 	}
