@@ -22,9 +22,19 @@ namespace java.io
 			path = pathname ?? throw new java.lang.NullPointerException();
 		}
 
+		public virtual string getPath()
+		{
+			return path;
+		}
+
 		public override string ToString()
 		{
 			return path;
+		}
+
+		public virtual bool exists()
+		{
+			return global::System.IO.File.Exists(path) || global::System.IO.Directory.Exists(path);
 		}
 
 		public virtual bool isDirectory()
