@@ -40,7 +40,7 @@ namespace SharePointStandIn
                 item.CheckoutUser = user;
                 return true;
             }
-            if (item.CheckoutUser != user) return false;
+            if (item.CheckoutUser != user) throw new Fault("The file " + item.FileRef + " is not checked out to you.");
             if (op == "CheckInFile")
             {
                 FileVersion cur = item.Current;

@@ -182,7 +182,8 @@ namespace SharePointStandIn
             catch (Fault f)
             {
                 status = 500;
-                return Envelope("<soap:Fault><faultcode>soap:Server</faultcode><faultstring>Exception of type 'Microsoft.SharePoint.SoapServer.SoapServerException' was thrown.</faultstring><detail><errorstring xmlns=\"" + S + "\">" + X(f.Message) + "</errorstring><errorcode xmlns=\"" + S + "\">0x81020016</errorcode></detail></soap:Fault>");
+                // The message goes in faultstring: Mono's WCF client reads any fault detail as ExceptionDetail.
+                return Envelope("<soap:Fault><faultcode>soap:Server</faultcode><faultstring>" + X(f.Message) + "</faultstring></soap:Fault>");
             }
             return Envelope("<" + op.LocalName + "Response xmlns=\"" + ns + "\">" + result + "</" + op.LocalName + "Response>");
         }
