@@ -11,6 +11,14 @@ namespace Adobe.FM.Documentum.Connector
 		/// Constructor with error codes
 		/// </summary>
 		/// <param name="errorCode"></param>
+		public DCTMException(DCTM_ERROR errorCode) : this(errorCode, errorCode.ToString())
+		{
+		}
+
+		/// <summary>
+		/// Constructor with error codes
+		/// </summary>
+		/// <param name="errorCode"></param>
 		/// <param name="strDescription"></param>
 		public DCTMException(DCTM_ERROR errorCode, string strDescription) : base(strDescription)
         {

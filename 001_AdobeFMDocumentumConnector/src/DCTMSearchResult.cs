@@ -133,7 +133,7 @@ namespace Adobe.FM.Documentum.Connector
                         {
                             obj.LoadSpecificProperties();
                         }
-                        dctmObjects.Add(Repository.BuildDCTMObject(dxObject));
+                        dctmObjects.Add(obj);
                     }
                 }
                 catch (Exception ex)

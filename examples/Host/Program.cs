@@ -13,8 +13,9 @@ internal static class Program
 				Console.WriteLine(BitConverter.ToString(bytes).Replace("-", ""));
 				Console.WriteLine(EncriptAndDecript.decrypt(bytes));
 				return 0;
+			case "dctm": return Documentum.Run(args);
 			default:
-				Console.Error.WriteLine("usage: Host.exe encrypt <text>");
+				Console.Error.WriteLine("usage: Host.exe encrypt <text> | dctm <dfs url> <repository> <user> <password> <local file>");
 				return 2;
 		}
 	}
