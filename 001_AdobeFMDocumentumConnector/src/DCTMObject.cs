@@ -1269,7 +1269,7 @@ namespace Adobe.FM.Documentum.Connector
 
 			RepositoryInstance.VersionControlService.CancelCheckout(new ObjectIdentitySet(objIdentity));
 
-			DataObject					vdoc = RepositoryInstance.VirtualDocumentService.Retrieve(DCTMDataObject.Identity, new OperationOptions());
+			DataObject					vdoc = RepositoryInstance.VirtualDocumentService.Retrieve(objIdentity, new OperationOptions());
 
 			System.Collections.Generic.List<Relationship> children = vdoc.Relationships;
 

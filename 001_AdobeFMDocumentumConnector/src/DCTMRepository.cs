@@ -682,9 +682,9 @@ namespace Adobe.FM.Documentum.Connector
                     dataPackage = VersionControlService.GetCurrent(objGetIdentitySet, objOptions);
                 
                     int nDctmObjIdx = 0;
-                    foreach (DictionaryEntry kvp in htLocalPathToDCTMObject)
+                    foreach (object key in new ArrayList(htLocalPathToDCTMObject.Keys))
                     {
-                        htLocalPathToDCTMObject[kvp.Key] = BuildDCTMObject(dataPackage.DataObjects[nDctmObjIdx++]);
+                        htLocalPathToDCTMObject[key] = BuildDCTMObject(dataPackage.DataObjects[nDctmObjIdx++]);
                     }                    
                 }
             }
@@ -1228,7 +1228,7 @@ namespace Adobe.FM.Documentum.Connector
 
             if (dctmComponent.ComponentIsFolder)
             {
-                int nIndex = dctmComponent.ComponentAbsoluteLocalPath.LastIndexOf('\\');
+                int nIndex = dctmComponent.ComponentAbsoluteLocalPath.LastIndexOf(Path.DirectorySeparatorChar);
                 string strSubFolderName = dctmComponent.ComponentAbsoluteLocalPath.Substring(nIndex + 1);
                 strFolderOrCabinetPath = strFolderOrCabinetPath + "/" + strSubFolderName;
             }
@@ -1318,7 +1318,7 @@ namespace Adobe.FM.Documentum.Connector
                 {
                     if (!Directory.Exists(strLocalPath))
                     {
-                        int nFileNameIndex = strLocalPath.LastIndexOf('\\');
+                        int nFileNameIndex = strLocalPath.LastIndexOf(Path.DirectorySeparatorChar);
                         string strFileName = strLocalPath.Substring(nFileNameIndex + 1);
 
                         foreach (IDCTMObject dctmChild in dctmChildren)
@@ -1363,7 +1363,7 @@ namespace Adobe.FM.Documentum.Connector
                 {
                     if (!Directory.Exists(strLocalPath))
                     {
-                        int nFileNameIndex = strLocalPath.LastIndexOf('\\');
+                        int nFileNameIndex = strLocalPath.LastIndexOf(Path.DirectorySeparatorChar);
                         string strFileName = strLocalPath.Substring(nFileNameIndex + 1);
 
                         foreach (IDCTMObject dctmChild in dctmChildren)
@@ -1399,7 +1399,7 @@ namespace Adobe.FM.Documentum.Connector
                     continue;
                 }
 
-                int nFileNameIndex = strLocalPath.LastIndexOf('\\');
+                int nFileNameIndex = strLocalPath.LastIndexOf(Path.DirectorySeparatorChar);
                 string strFileName = strLocalPath.Substring(nFileNameIndex + 1);
                 string strFormat = (string)htLocalObjectPathToFormat[strLocalPath];
 
@@ -2083,10 +2083,6 @@ namespace Adobe.FM.Documentum.Connector
         public DCTMVDRelations GetVDRealtions(String strRootId)
         {
             DataPackage dataPackage = ExecuteSimpleQuerry(DCTMQuerryStrings.GetVDRelationObjectsQuerryOnParentId(strRootId));
-            if (dataPackage.DataObjects.Count > 0)
-            {
-                dataPackage.DataObjects.RemoveAt(0); /* the first object should be the requested object */
-            }
 
             DCTMVDRelations dctmVdRelations = new DCTMVDRelations();
             foreach (DataObject dataObj in dataPackage.DataObjects)

@@ -22,6 +22,19 @@ internal static class Documentum
 		Console.WriteLine("created {0} in /{1}", doc.Id, cabinet.Name);
 		foreach (IDCTMObject child in cabinet.GetChildren(true))
 			Console.WriteLine("{0}\t{1}\t{2}", child.Name, child.Id, child.Format);
+
+		Console.WriteLine("checked out to {0} by {1}", doc.CheckOut(utils.CreateCheckOutParam()), doc.Checked_Out_By);
+		IDCTMCheckInParam checkIn = utils.CreateCheckInParam();
+		checkIn.Versioning_Strategy = DCTM_VERSIONING_STRATEGY.NEXT_MAJOR;
+		checkIn.MakeCurrent = true;
+		doc.CheckIn(checkIn);
+		Console.WriteLine("checked in as {0}", doc.Id);
+		foreach (IDCTMObject version in doc.GetAllVersions())
+		{
+			System.Collections.Generic.List<string> labels = new System.Collections.Generic.List<string>();
+			foreach (string label in version.VersionLabel) labels.Add(label);
+			Console.WriteLine("{0}\t{1}", version.Id, string.Join(",", labels));
+		}
 		return 0;
 	}
 }

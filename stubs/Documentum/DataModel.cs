@@ -287,7 +287,9 @@ namespace Emc.Documentum.FS.DataModel.Core.Profiles
         public VdmUpdateProfile(VersionStrategy strategy, bool retainLock, List<string> labels)
         { VersionStrategy = strategy; IsRetainLock = retainLock; Labels = labels; }
         public VdmUpdateProfile(VersionStrategy strategy, bool retainLock, List<string> labels, Vdm.ListUpdateMethod method, bool updateParentAssembly)
-            : this(strategy, retainLock, labels) { }
+            : this(strategy, retainLock, labels) { ListUpdateMethod = method; }
+        /// <summary>MERGE_LIST: a child the document already holds is not added again.</summary>
+        public Vdm.ListUpdateMethod? ListUpdateMethod { get; set; }
         public VersionStrategy VersionStrategy { get; set; }
         public bool IsRetainLock { get; set; }
         public List<string> Labels { get; set; }

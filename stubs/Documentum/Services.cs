@@ -392,8 +392,8 @@ namespace Emc.Documentum.FS.Services.Core
 
                     Row target = strategy == VersionStrategy.SAME_VERSION ? r : NewVersion(c, r, strategy == VersionStrategy.NEXT_MAJOR);
                     List<Row> versions = c.Db.Versions(r.Str("i_chronicle_id")).ToList();
-                    List<string> extra = new List<string>(labels ?? new List<string>());
-                    if (makeCurrent) extra.Add("CURRENT");
+                    List<string> extra = makeCurrent ? new List<string> { "CURRENT" } : new List<string>();
+                    extra.AddRange(labels ?? new List<string>());
                     foreach (string label in extra.Where(l => !string.IsNullOrEmpty(l)))
                     {
                         foreach (Row v in versions.Where(v => v != target)) Docbase.SetLabels(v, v.List("r_version_label").Where(l => l != label).ToList());
@@ -442,6 +442,13 @@ namespace Emc.Documentum.FS.Services.Core
             foreach (Row v in versions) v["i_latest_flag"] = false;
             n["i_latest_flag"] = true;
             c.Db.Add(n);
+            foreach (Row link in c.Db.Rows.Where(x => x.Type.Name == "dmr_containment" && x.Str("parent_id") == r.Id).ToList())
+            {
+                Row copy = c.Db.NewRow(link.Type);
+                foreach (KeyValuePair<string, object> kv in link.Values.Where(kv => kv.Key != "r_object_id")) copy[kv.Key] = kv.Value;
+                copy["parent_id"] = n.Id;
+                c.Db.Add(copy);
+            }
             return n;
         }
 
@@ -511,6 +518,7 @@ namespace Emc.Documentum.FS.Services.Core
             {
                 Row r = Resolve(c, parent.Identity);
                 CheckLock(c, r);
+                bool merge = options != null && options.VdmUpdateProfile != null && options.VdmUpdateProfile.ListUpdateMethod == ListUpdateMethod.MERGE_LIST;
                 foreach (VdmChildrenActionInfo action in actions)
                 {
                     string chronicle = Resolve(c, action.Node.Identity).Str("i_chronicle_id");
@@ -520,6 +528,7 @@ namespace Emc.Documentum.FS.Services.Core
                         foreach (Row x in rows.Where(x => x.Str("component_id") == chronicle)) c.Db.Remove(x);
                         continue;
                     }
+                    if (merge && rows.Any(x => x.Str("component_id") == chronicle)) continue;
                     Row link = c.Db.NewRow(c.Db.Types["dmr_containment"]);
                     link["parent_id"] = r.Id;
                     link["component_id"] = chronicle;
