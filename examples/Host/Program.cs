@@ -14,8 +14,9 @@ internal static class Program
 				Console.WriteLine(EncriptAndDecript.decrypt(bytes));
 				return 0;
 			case "dctm": return Documentum.Run(args);
+			case "wpf": return Wpf.Run(args);
 			default:
-				Console.Error.WriteLine("usage: Host.exe encrypt <text> | dctm <dfs url> <repository> <user> <password> <local file>");
+				Console.Error.WriteLine("usage: Host.exe encrypt <text> | dctm <dfs url> <repository> <user> <password> <local file> | wpf [assembly...]");
 				return 2;
 		}
 	}

@@ -245,8 +245,7 @@ namespace Emc.Documentum.FS.DataModel.Core.Profiles
 
     public class CheckinProfile
     {
-        public CheckinProfile(bool deleteLocalFile, bool makeCurrent) { IsDeleteLocalFileHint = deleteLocalFile; IsMakeCurrent = makeCurrent; }
-        public bool IsDeleteLocalFileHint { get; set; }
+        public CheckinProfile(bool deleteLocalFile, bool makeCurrent) { IsMakeCurrent = makeCurrent; }
         public bool IsMakeCurrent { get; set; }
         public bool IsCheckinOnlyVDMRoot { get; set; }
     }
@@ -284,15 +283,11 @@ namespace Emc.Documentum.FS.DataModel.Core.Profiles
 
     public class VdmUpdateProfile
     {
-        public VdmUpdateProfile(VersionStrategy strategy, bool retainLock, List<string> labels)
-        { VersionStrategy = strategy; IsRetainLock = retainLock; Labels = labels; }
+        public VdmUpdateProfile(VersionStrategy strategy, bool retainLock, List<string> labels) { }
         public VdmUpdateProfile(VersionStrategy strategy, bool retainLock, List<string> labels, Vdm.ListUpdateMethod method, bool updateParentAssembly)
             : this(strategy, retainLock, labels) { ListUpdateMethod = method; }
         /// <summary>MERGE_LIST: a child the document already holds is not added again.</summary>
         public Vdm.ListUpdateMethod? ListUpdateMethod { get; set; }
-        public VersionStrategy VersionStrategy { get; set; }
-        public bool IsRetainLock { get; set; }
-        public List<string> Labels { get; set; }
     }
 }
 
