@@ -169,6 +169,11 @@ public class DocumentumVersionTests
 		Assert.Equal("2.0,CURRENT", Labels(ch2));
 		Assert.Equal("ch2 v2", File.ReadAllText(ch2.DownloadReadOnlyContent()));
 		Assert.Equal(new[] { "pic.txt" }, Dctm.Names(repo.GetObjectOnRepPath("/Books/ch1.fm").GetPeerReferences()));
+
+		IDCTMRepositoryPreference keep = Dctm.Utils.CreateRepositoryPreference();
+		keep.VersionExistingObjectOnUpload = false;
+		Dctm.Connect(repo.DCTMPreference.DFSUrl, "alice", keep).Upload("/Books", b.Tree);
+		Assert.Equal(2, repo.GetObjectOnRepPath("/Books/book.book").GetAllVersions().Count);
 	}
 
 	[Fact]
