@@ -34,6 +34,6 @@ namespace Adobe.FM.Documentum.Connector
 			}
 		}
 
-		private static string m_strCurrentDirectory;
+		private string m_strCurrentDirectory;
 	}
 }

@@ -252,7 +252,9 @@ public class DocumentumVersionTests
 	public void VirtualDocumentStructureHasChildPathsInOrderAndReferences()
 	{
 		IDCTMRepository repo = UploadBook().Repo;
+		string cwd = Directory.GetCurrentDirectory();
 		IDCTMNode root = repo.GetObjectOnRepPath("/Books/book.book").GetDCTMNode(true, DCTM_VDM_DOWNLOAD.ALWAYS);
+		Assert.Equal(cwd, Directory.GetCurrentDirectory());
 		List<IDCTMNode> children = Dctm.Items<IDCTMNode>(root.Children);
 		Assert.Equal(new[] { "ch1.fm", "sub/ch2.fm" }, children.Select(n => n.ComponentRelativeFilePath));
 		Assert.Equal("inset.fm", Dctm.Items<IDCTMNode>(children[0].Children).Single().ComponentRelativeFilePath);
