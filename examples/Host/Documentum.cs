@@ -8,7 +8,7 @@ internal static class Documentum
 	{
 		if (args.Length != 6)
 		{
-			Console.Error.WriteLine("usage: Host.exe dctm <dfs url> <repository> <user> <password> <local file>");
+			Console.Error.WriteLine("usage: Host.exe documentum <dfs url> <repository> <user> <password> <local file>");
 			return 2;
 		}
 		IDCTMUtils utils = new DCTMUtils();

@@ -13,12 +13,12 @@ internal static class Program
 				Console.WriteLine(BitConverter.ToString(bytes).Replace("-", ""));
 				Console.WriteLine(EncriptAndDecript.decrypt(bytes));
 				return 0;
-			case "dctm": return Documentum.Run(args);
+			case "documentum": return Documentum.Run(args);
 			case "xslt":
 				return Xslt.Run(args);
 			case "wpf": return Wpf.Run(args);
 			default:
-				Console.Error.WriteLine("usage: Host.exe encrypt <text> | dctm <dfs url> <repository> <user> <password> <local file> | wpf [assembly...] | xslt <transformer class> <in.xml> <style.xsl or \"\"> <out> [name value]...");
+				Console.Error.WriteLine("usage: Host.exe encrypt <text> | documentum <dfs url> <repository> <user> <password> <local file> | wpf [assembly...] | xslt <transformer class> <in.xml> <style.xsl or \"\"> <out> [name value]...");
 				return 2;
 		}
 	}
