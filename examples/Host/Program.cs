@@ -13,12 +13,13 @@ internal static class Program
 				Console.WriteLine(BitConverter.ToString(bytes).Replace("-", ""));
 				Console.WriteLine(EncriptAndDecript.decrypt(bytes));
 				return 0;
+			case "documentum": return Documentum.Run(args);
 			case "xslt":
 				return Xslt.Run(args);
 			case "wpf": return Wpf.Run(args);
 			case "sharepoint": case "sp": return SharePoint.Run(args);
 			default:
-				Console.Error.WriteLine("usage: Host.exe encrypt <text> | wpf [assembly...] | xslt <transformer class> <in.xml> <style.xsl or \"\"> <out> [name value]... | sharepoint <site url> <user> <password> <domain> [<local file>]");
+				Console.Error.WriteLine("usage: Host.exe encrypt <text> | documentum <dfs url> <repository> <user> <password> <local file> | wpf [assembly...] | xslt <transformer class> <in.xml> <style.xsl or \"\"> <out> [name value]... | sharepoint <site url> <user> <password> <domain> [<local file>]");
 				return 2;
 		}
 	}
