@@ -39,7 +39,7 @@ public partial class CQConnectorInterface : Object
 			{
 				CQConnectorInterface.enableLocking(sessionUserID, cqFilePath);
 			}
-			string text = this.lockNode(sessionUserID, cqFilePath, cachePath, CQConnectorUtil.IsLockUnLockMenuDisabled());
+			string text = CQConnectorInterface.lockNode(sessionUserID, cqFilePath, cachePath, CQConnectorUtil.IsLockUnLockMenuDisabled());
 			if (text != null)
 			{
 				this.appendLockToken(cqFilePath, text, cachePath, preCheckinDate);
@@ -49,20 +49,20 @@ public partial class CQConnectorInterface : Object
 			{
 				return true;
 			}
-			this.setListOfMissingFile(cqFilePath + " can't be locked.");
+			CQConnectorInterface.setListOfMissingFile(cqFilePath + " can't be locked.");
 			return false;
 		}
 		catch (Exception ex)
 		{
-			CQConnectorUtil.WriteStackToLog(this.getStackTrace(ex));
+			CQConnectorUtil.WriteStackToLog(CQConnectorInterface.getStackTrace(ex));
 			string lockOwner = cqNode.getLockOwner();
 			if (lockOwner != null && lockOwner.Equals(MyHttpClient.GetUserID(sessionUserID)))
 			{
-				this.setListOfMissingFile(cqFilePath + " is locked by " + lockOwner);
+				CQConnectorInterface.setListOfMissingFile(cqFilePath + " is locked by " + lockOwner);
 			}
 			else
 			{
-				this.setListOfMissingFile(ex.getMessage());
+				CQConnectorInterface.setListOfMissingFile(ex.getMessage());
 			}
 			return false;
 		}
@@ -172,7 +172,7 @@ public partial class CQConnectorInterface : Object
 
 	public virtual bool CreateCRXSession(string name, string server, string userName, string password, string workSpace, string userArea)
 	{
-		CQConnectorInterface.ClearOperationState();
+		this.ClearOperationState();
 		try
 		{
 			CQConnectorUtil.WriteStringToLog("{CreateSession} Login");
@@ -200,7 +200,7 @@ public partial class CQConnectorInterface : Object
 		{
 			CQConnectorInterface.m_rep = null;
 			CQConnectorInterface.m_server = null;
-			this.SetErrorMessage(ex.getMessage());
+			CQConnectorInterface.SetErrorMessage(ex.getMessage());
 			CQConnectorUtil.WriteStackToLog(ex);
 		}
 		return false;
@@ -273,14 +273,14 @@ public partial class CQConnectorInterface : Object
 		catch (Exception ex)
 		{
 			CQConnectorUtil.WriteStackToLog(ex);
-			this.SetErrorMessage(ex.getMessage());
+			CQConnectorInterface.SetErrorMessage(ex.getMessage());
 		}
 		return false;
 	}
 
 	public virtual string CQAdvanceSearchQueryExec(string cmsSession, string queryFile)
 	{
-		CQConnectorInterface.ClearOperationState();
+		this.ClearOperationState();
 		try
 		{
 			CQConnectorUtil.WriteStringToLog("{AdvanceSearch} Query Builder");
@@ -303,20 +303,20 @@ public partial class CQConnectorInterface : Object
 		catch (Exception ex)
 		{
 			CQConnectorUtil.WriteStackToLog(ex);
-			this.SetErrorMessage(ex.getMessage());
+			CQConnectorInterface.SetErrorMessage(ex.getMessage());
 		}
 		return null;
 	}
 
 	public virtual string GetRootNode(string cmsSession)
 	{
-		CQConnectorInterface.ClearOperationState();
+		this.ClearOperationState();
 		return "/:/";
 	}
 
 	public virtual string GetChildrenNode(string cmsSession, string parentNodePath)
 	{
-		CQConnectorInterface.ClearOperationState();
+		this.ClearOperationState();
 		try
 		{
 			string text = MyHttpClient.GetMetaDataInfoAsString(cmsSession, parentNodePath + ".1.json");
@@ -349,14 +349,14 @@ public partial class CQConnectorInterface : Object
 		catch (Exception ex)
 		{
 			CQConnectorUtil.WriteStackToLog(ex);
-			this.SetErrorMessage("(" + ex.getMessage() + ")");
+			CQConnectorInterface.SetErrorMessage("(" + ex.getMessage() + ")");
 			return null;
 		}
 	}
 
 	public virtual void CRXSessionLogout(string cmsSession)
 	{
-		CQConnectorInterface.ClearOperationState();
+		this.ClearOperationState();
 		try
 		{
 			MyHttpClient.LogoutHttpClient(cmsSession);
@@ -365,7 +365,7 @@ public partial class CQConnectorInterface : Object
 		catch (Exception ex)
 		{
 			CQConnectorUtil.WriteStackToLog(ex, "!!! COULD NOT LOGOUT GRACEFULLY !!!");
-			this.SetErrorMessage(ex.getMessage());
+			CQConnectorInterface.SetErrorMessage(ex.getMessage());
 		}
 	}
 }

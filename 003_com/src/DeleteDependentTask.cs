@@ -24,7 +24,7 @@ internal sealed class DeleteDependentTask : CQTask
   public override void RunInternal()
   {
     CQConnectorUtil.WriteStringToLog("DELETE NODE: Trying to get absolute path", this.dependent);
-    CQNode node = new CQNode(this.session, (MImage) null, this.dependent, this.parentNode.getUserID());
+    CQNode node = new CQNode(this.session, (javax.jcr.Node) null, this.dependent, this.parentNode.getUserID());
     CQConnectorInterface.InvokeRemoveFiles(this.Connector, this.session, node, this.removeDependents, this.success);
   }
 }

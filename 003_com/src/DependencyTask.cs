@@ -35,7 +35,7 @@ internal sealed class DependencyTask : CQTask
       CQConnectorUtil.WriteStringToLog("  {getDependencyData} Get Child Path", childPath);
       if (CQConnectorInterface.IsFileAlreadyProcessed(this.Connector, childPath))
         return;
-      CQNode node = new CQNode(this.session, (MImage) null, childPath, this.parentNode.getUserID());
+      CQNode node = new CQNode(this.session, (javax.jcr.Node) null, childPath, this.parentNode.getUserID());
       Element element = this.document.createElement("node");
       if (childPath.Contains("/"))
       {

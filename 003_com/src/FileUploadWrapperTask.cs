@@ -88,12 +88,12 @@ internal sealed class FileUploadWrapperTask : CQTask
       }
       if (nodePath == null || String.instancehelper_isEmpty(nodePath))
         this.AddToMissingFileWrapper(filePath, this.context);
-      CQNode node = !String.instancehelper_equals(nodePath, this.basePath) ? new CQNode(this.session, (MImage) null, nodePath, this.userId) : this.parentNode;
+      CQNode node = !String.instancehelper_equals(nodePath, this.basePath) ? new CQNode(this.session, (javax.jcr.Node) null, nodePath, this.userId) : this.parentNode;
       string fileName = String.instancehelper_substring(filePath, String.instancehelper_lastIndexOf(filePath, 92) + 1);
       string[] dependency = (string[]) this.fileNode.getDependents().toArray(new string[this.fileNode.getDependents().size()]);
       filePath = URLDecoder.decode(filePath, "UTF-8");
       string targetPath = new StringBuilder(String.valueOf((object) node.getPath())).append("/").append(fileName).toString();
-      CQNode cqNode = new CQNode(this.session, (MImage) null, targetPath, node.getUserID());
+      CQNode cqNode = new CQNode(this.session, (javax.jcr.Node) null, targetPath, node.getUserID());
       if (cqNode.exists() && cqNode.isCheckedOut() && !cqNode.isCheckedOutByCurrentUser())
       {
         this.AddToMissingFileWrapper(new StringBuilder(String.valueOf((object) targetPath)).append(CQConnectorUtil.GetNodeIsLockedMessage()).toString(), this.context);

@@ -15,8 +15,10 @@ internal static class Program
 				return 0;
 			case "xslt":
 				return Xslt.Run(args);
+			case "cq":
+				return CQ.Run(args);
 			default:
-				Console.Error.WriteLine("usage: Host.exe encrypt <text> | xslt <transformer class> <in.xml> <style.xsl or \"\"> <out> [name value]...");
+				Console.Error.WriteLine("usage: Host.exe encrypt <text> | xslt <transformer class> <in.xml> <style.xsl or \"\"> <out> [name value]... | cq <server url> <user> <password> <workspace> <user area>");
 				return 2;
 		}
 	}

@@ -22,6 +22,29 @@ namespace IKVM.Attributes
 	public sealed class HideFromJavaAttribute : Attribute
 	{
 	}
+
+	[AttributeUsage(AttributeTargets.All)]
+	public sealed class SignatureAttribute : Attribute
+	{
+		public SignatureAttribute(string signature) { }
+	}
+
+	[AttributeUsage(AttributeTargets.All)]
+	public sealed class ImplementsAttribute : Attribute
+	{
+		public ImplementsAttribute(string[] interfaces) { }
+	}
+}
+
+namespace ikvm.@internal
+{
+	// Java serialization of IKVM-converted classes: their fields are not carried over to .NET serialization here.
+	public static class Serialization
+	{
+		public static void writeObject(object obj, global::System.Runtime.Serialization.SerializationInfo info) { }
+
+		public static void readObject(object obj, global::System.Runtime.Serialization.SerializationInfo info) { }
+	}
 }
 
 namespace IKVM.Runtime

@@ -49,7 +49,7 @@ namespace java.lang
 		public override string Message => getMessage() ?? base.Message;
 	}
 
-	public class Exception : Throwable
+	public partial class Exception : Throwable
 	{
 		public Exception() { }
 
@@ -58,7 +58,7 @@ namespace java.lang
 		public Exception(string message, global::System.Exception cause) : base(message, cause) { }
 	}
 
-	public class RuntimeException : Exception
+	public partial class RuntimeException : Exception
 	{
 		public RuntimeException() { }
 
@@ -118,7 +118,7 @@ namespace java.lang
 	public class NoClassDefFoundError : LinkageError { }
 
 	// The process-wide property table (seeded as a JVM starts) and the environment.
-	public static class System
+	public static partial class System
 	{
 		private static readonly global::System.Collections.Generic.Dictionary<string, string> properties = new global::System.Collections.Generic.Dictionary<string, string>
 		{
@@ -167,7 +167,7 @@ namespace java.lang
 		// Java regex replacement: "\\x" is a literal x, "$n" a group; .NET spells these "x" ("$$" for $) and "${n}".
 		public static string instancehelper_replaceAll(string self, string regex, string replacement)
 		{
-			StringBuilder net = new StringBuilder();
+			global::System.Text.StringBuilder net = new global::System.Text.StringBuilder();
 			for (int i = 0; i < replacement.Length; i++)
 			{
 				char c = replacement[i];
@@ -225,6 +225,269 @@ namespace java.time
 {
 	// Only imported (by 006); nothing of it is called.
 	internal static class Placeholder
+	{
+	}
+}
+
+// java.lang for part 003: the String helpers it calls, StringBuilder/StringBuffer, the boxed numbers, Thread, Runnable, System.out.
+namespace java.lang
+{
+	using global::System.Globalization;
+	using global::System.Runtime.Serialization;
+	using global::System.Text.RegularExpressions;
+
+	public static partial class String
+	{
+		private static string NotNull(string s)
+		{
+			if (s == null)
+			{
+				throw new NullPointerException();
+			}
+			return s;
+		}
+
+		public static string valueOf(object o) => o == null ? "null" : o.ToString();
+
+		public static string valueOf(int i) => i.ToString(CultureInfo.InvariantCulture);
+
+		public static bool instancehelper_equals(string s, object o) => NotNull(s).Equals(o as string);
+
+		public static bool instancehelper_equalsIgnoreCase(string s, string o) => o != null && string.Equals(NotNull(s), o, global::System.StringComparison.OrdinalIgnoreCase);
+
+		public static bool instancehelper_endsWith(string s, string suffix) => NotNull(s).EndsWith(suffix, global::System.StringComparison.Ordinal);
+
+		public static int instancehelper_indexOf(string s, string t) => NotNull(s).IndexOf(t, global::System.StringComparison.Ordinal);
+
+		public static int instancehelper_lastIndexOf(string s, string t) => NotNull(s).LastIndexOf(t, global::System.StringComparison.Ordinal);
+
+		public static int instancehelper_lastIndexOf(string s, int ch) => NotNull(s).LastIndexOf((char)ch);
+
+		public static int instancehelper_length(string s) => NotNull(s).Length;
+
+		public static string instancehelper_replace(string s, char from, char to) => NotNull(s).Replace(from, to);
+
+		// Java trims every char <= ' '.
+		public static string instancehelper_trim(string s)
+		{
+			int a = 0, b = NotNull(s).Length;
+			while (a < b && s[a] <= ' ') a++;
+			while (b > a && s[b - 1] <= ' ') b--;
+			return s.Substring(a, b - a);
+		}
+
+		public static char instancehelper_charAt(string s, int i)
+		{
+			if (i < 0 || i >= NotNull(s).Length)
+			{
+				throw new StringIndexOutOfBoundsException("String index out of range: " + i);
+			}
+			return s[i];
+		}
+
+		public static string instancehelper_substring(string s, int begin) => instancehelper_substring(s, begin, NotNull(s).Length);
+
+		public static string instancehelper_substring(string s, int begin, int end)
+		{
+			if (begin < 0 || end > NotNull(s).Length || begin > end)
+			{
+				throw new StringIndexOutOfBoundsException("String index out of range: " + (begin < 0 ? begin : end));
+			}
+			return s.Substring(begin, end - begin);
+		}
+
+		// Java split: trailing empty strings are removed, a leading one is kept.
+		public static string[] instancehelper_split(string s, string regex)
+		{
+			string[] parts = Regex.Split(NotNull(s), regex);
+			int n = parts.Length;
+			while (n > 0 && parts[n - 1].Length == 0) n--;
+			if (parts.Length == 1) return parts;
+			string[] result = new string[n];
+			global::System.Array.Copy(parts, result, n);
+			return result;
+		}
+
+	}
+
+	public partial class Throwable
+	{
+		protected Throwable(SerializationInfo info, StreamingContext context) : base(info, context) { }
+
+		public static void instancehelper_printStackTrace(global::System.Exception e, java.io.PrintWriter writer)
+		{
+			writer.write(e.GetType().FullName + ": " + instancehelper_getMessage(e) + global::System.Environment.NewLine + e.StackTrace + global::System.Environment.NewLine);
+			writer.flush();
+		}
+	}
+
+	public partial class Exception
+	{
+		protected Exception(SerializationInfo info, StreamingContext context) : base(info, context) { }
+	}
+
+	public partial class RuntimeException
+	{
+		protected RuntimeException(SerializationInfo info, StreamingContext context) : base(info, context) { }
+	}
+
+	public class StringIndexOutOfBoundsException : IndexOutOfBoundsException
+	{
+		public StringIndexOutOfBoundsException(string message) : base(message) { }
+	}
+
+	public class NumberFormatException : IllegalArgumentException
+	{
+		public NumberFormatException(string message) : base(message) { }
+	}
+
+	public class UnsupportedOperationException : RuntimeException
+	{
+		public UnsupportedOperationException() { }
+	}
+
+	public sealed class StringBuilder
+	{
+		private readonly global::System.Text.StringBuilder sb;
+
+		public StringBuilder() { sb = new global::System.Text.StringBuilder(); }
+
+		public StringBuilder(string s) { sb = new global::System.Text.StringBuilder(s ?? throw new NullPointerException()); }
+
+		public StringBuilder append(string s) { sb.Append(s ?? "null"); return this; }
+
+		public StringBuilder append(object o) { sb.Append(String.valueOf(o)); return this; }
+
+		public StringBuilder append(char c) { sb.Append(c); return this; }
+
+		public StringBuilder append(int i) { sb.Append(i.ToString(CultureInfo.InvariantCulture)); return this; }
+
+		public StringBuilder append(long l) { sb.Append(l.ToString(CultureInfo.InvariantCulture)); return this; }
+
+		public int length() => sb.Length;
+
+		public int lastIndexOf(string s) => sb.ToString().LastIndexOf(s, global::System.StringComparison.Ordinal);
+
+		public StringBuilder deleteCharAt(int i)
+		{
+			if (i < 0 || i >= sb.Length) throw new StringIndexOutOfBoundsException("index " + i);
+			sb.Remove(i, 1);
+			return this;
+		}
+
+		public string toString() => sb.ToString();
+
+		public override string ToString() => sb.ToString();
+	}
+
+	public sealed class StringBuffer
+	{
+		private readonly global::System.Text.StringBuilder sb = new global::System.Text.StringBuilder();
+
+		public StringBuffer append(string s) { lock (sb) sb.Append(s ?? "null"); return this; }
+
+		public int length() { lock (sb) return sb.Length; }
+
+		public string toString() { lock (sb) return sb.ToString(); }
+
+		public override string ToString() => toString();
+	}
+
+	public sealed class Long
+	{
+		private readonly long value;
+
+		public Long(long value) { this.value = value; }
+
+		public static long parseLong(string s, int radix)
+		{
+			try
+			{
+				return global::System.Convert.ToInt64(s, radix);
+			}
+			catch (global::System.Exception)
+			{
+				throw new NumberFormatException("For input string: \"" + s + "\"");
+			}
+		}
+
+		public long longValue() => value;
+
+		public int intValue() => (int)value;
+
+		public override bool Equals(object o) => o is Long l && l.value == value;
+
+		public override int GetHashCode() => value.GetHashCode();
+
+		public override string ToString() => value.ToString(CultureInfo.InvariantCulture);
+	}
+
+	public sealed class Double
+	{
+		private readonly double value;
+
+		public Double(double value) { this.value = value; }
+
+		public double doubleValue() => value;
+
+		public override bool Equals(object o) => o is Double d && d.value.Equals(value);
+
+		public override int GetHashCode() => value.GetHashCode();
+
+		public override string ToString()
+		{
+			string s = value.ToString("R", CultureInfo.InvariantCulture);
+			return s.IndexOf('.') < 0 && s.IndexOf('E') < 0 && s.IndexOf('N') < 0 && s.IndexOf('I') < 0 ? s + ".0" : s;
+		}
+	}
+
+	public sealed class Boolean
+	{
+		public static readonly Boolean TRUE = new Boolean(true);
+		public static readonly Boolean FALSE = new Boolean(false);
+		private readonly bool value;
+
+		public Boolean(bool value) { this.value = value; }
+
+		public bool booleanValue() => value;
+
+		public override bool Equals(object o) => o is Boolean b && b.value == value;
+
+		public override int GetHashCode() => value.GetHashCode();
+
+		public override string ToString() => value ? "true" : "false";
+	}
+
+	public static class Integer
+	{
+		public static string toString(int i) => i.ToString(CultureInfo.InvariantCulture);
+	}
+
+	public interface Runnable
+	{
+		void run();
+	}
+
+	public sealed class Thread
+	{
+		private readonly long id;
+
+		private Thread(long id) { this.id = id; }
+
+		public static Thread currentThread() => new Thread(global::System.Threading.Thread.CurrentThread.ManagedThreadId);
+
+		public long getId() => id;
+	}
+
+	public static partial class System
+	{
+		public static readonly java.io.PrintStream @out = new java.io.PrintStream(global::System.Console.OpenStandardOutput());
+	}
+}
+
+namespace java.lang.reflect
+{
+	public interface Type
 	{
 	}
 }

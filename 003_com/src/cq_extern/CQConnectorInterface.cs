@@ -5,9 +5,7 @@ using java.lang;
 using java.net;
 using java.util;
 
-namespace cq_extern
-{
-    public partial class CQConnectorInterface : java.lang.Object
+public partial class CQConnectorInterface : java.lang.Object
 {
     public virtual System.String CRXAddFolder(System.String cmsSession, System.String nodePath, System.String folderName, bool alreadyExistAsError)
     {
@@ -414,5 +412,4 @@ namespace cq_extern
 
         return text;
     }
-}
 }

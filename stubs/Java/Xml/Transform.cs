@@ -76,7 +76,7 @@ namespace javax.xml.transform
 		public TransformerFactoryConfigurationError(string message) : base(message) { }
 	}
 
-	public abstract class TransformerFactory : java.lang.Object
+	public abstract partial class TransformerFactory : java.lang.Object
 	{
 		// The class named by the system property javax.xml.transform.TransformerFactory, or the default one.
 		public static TransformerFactory newInstance()
@@ -97,7 +97,7 @@ namespace javax.xml.transform
 		public abstract Source getAssociatedStylesheet(Source source, string media, string title, string charset);
 	}
 
-	public abstract class Transformer : java.lang.Object
+	public abstract partial class Transformer : java.lang.Object
 	{
 		public abstract void setErrorListener(ErrorListener listener);
 		public abstract ErrorListener getErrorListener();
@@ -460,7 +460,7 @@ namespace javax.xml.transform.stream
 		public virtual string getSystemId() { return systemId; }
 	}
 
-	public class StreamResult : java.lang.Object, Result
+	public partial class StreamResult : java.lang.Object, Result
 	{
 		private readonly java.io.Writer writer;
 
@@ -470,5 +470,90 @@ namespace javax.xml.transform.stream
 		}
 
 		public virtual java.io.Writer getWriter() { return writer; }
+	}
+}
+
+// javax.xml.transform for part 003: the identity transformer that writes a DOM document to a file, with the output
+// properties it sets (encoding, omit-xml-declaration, standalone, indent and the indent amount extensions).
+namespace javax.xml.transform
+{
+	using javax.xml.transform.dom;
+	using javax.xml.transform.stream;
+
+	public abstract partial class TransformerFactory
+	{
+		public virtual Transformer newTransformer() => new IdentityTransformer();
+	}
+
+	public abstract partial class Transformer
+	{
+		internal readonly Dictionary<string, string> OutputProperties = new Dictionary<string, string>();
+
+		public virtual void setOutputProperty(string name, string value) => OutputProperties[name ?? throw new java.lang.NullPointerException()] = value;
+	}
+
+	internal sealed class IdentityTransformer : Transformer
+	{
+		public override void setErrorListener(ErrorListener listener) { }
+		public override ErrorListener getErrorListener() { return null; }
+		public override void setParameter(string name, object value) { }
+
+		private string Property(string name, string fallback) => OutputProperties.TryGetValue(name, out string v) ? v : fallback;
+
+		public override void transform(Source xmlSource, Result outputTarget)
+		{
+			var doc = (XmlDocument)((org.w3c.dom.DomNode)((DOMSource)xmlSource).getNode()).X;
+			var result = (StreamResult)outputTarget;
+			int amount = int.TryParse(Property("{http://xml.apache.org/xslt}indent-amount", Property("{http://xml.apache.org/xalan}indent-amount", "0")), out int n) ? n : 0;
+			var settings = new XmlWriterSettings
+			{
+				Encoding = new global::System.Text.UTF8Encoding(false),
+				OmitXmlDeclaration = Property("omit-xml-declaration", "no") == "yes",
+				Indent = Property("indent", "no") == "yes",
+				IndentChars = new string(' ', amount),
+			};
+			string encoding = Property("encoding", "UTF-8");
+			settings.Encoding = encoding.Equals("utf-8", global::System.StringComparison.OrdinalIgnoreCase) ? settings.Encoding : global::System.Text.Encoding.GetEncoding(encoding);
+			try
+			{
+				using (var stream = new global::System.IO.FileStream(result.File.getPath(), global::System.IO.FileMode.Create))
+				using (XmlWriter writer = XmlWriter.Create(stream, settings))
+				{
+					if (!settings.OmitXmlDeclaration) writer.WriteStartDocument(Property("standalone", null) == "yes");
+					foreach (XmlNode child in doc.ChildNodes)
+					{
+						if (!(child is XmlDeclaration)) child.WriteTo(writer);
+					}
+				}
+			}
+			catch (global::System.Exception e) when (e is global::System.IO.IOException || e is global::System.UnauthorizedAccessException || e is XmlException)
+			{
+				throw new TransformerException(e.Message);
+			}
+		}
+	}
+}
+
+namespace javax.xml.transform.dom
+{
+	public class DOMSource : java.lang.Object, Source
+	{
+		private readonly org.w3c.dom.Node node;
+
+		public DOMSource(org.w3c.dom.Node node) { this.node = node; }
+
+		public virtual org.w3c.dom.Node getNode() => node;
+
+		public virtual string getSystemId() => null;
+	}
+}
+
+namespace javax.xml.transform.stream
+{
+	public partial class StreamResult
+	{
+		internal readonly java.io.File File;
+
+		public StreamResult(java.io.File file) { File = file; }
 	}
 }

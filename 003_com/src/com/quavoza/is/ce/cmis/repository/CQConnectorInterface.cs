@@ -1,9 +1,6 @@
 using IKVM.Runtime;
 using Object = System.Object;
 using String = System.String;
-
-namespace com.quavoza.@is.ce.cmis.repository
-{
     using ByteCodeHelper = IKVM.Runtime.ByteCodeHelper;
     using JSONArray = org.json.simple.JSONArray;
     using JSONObject = org.json.simple.JSONObject;
@@ -15,7 +12,7 @@ namespace com.quavoza.@is.ce.cmis.repository
     using Iterator = java.util.Iterator;
     using StringBuilder = java.lang.StringBuilder;
 
-    public partial class CQConnectorInterface : Object
+    public partial class CQConnectorInterface : java.lang.Object
     {
         private String getBaseVersionNode(String repositoryId, CQNode parentNode, String uuid)
         {
@@ -295,7 +292,7 @@ namespace com.quavoza.@is.ce.cmis.repository
                 m_prefix = 1;
                 readSection(doc, "Business", m_SearchTagBusinessMap, queryStrBuilder2, groupCount);
                 readSection(doc, "Industry", m_SearchTagIndustryMap, queryStrBuilder2, groupCount);
-                readSection(doc, "LifeStyle", m_SearchTagLifeStyleMap, queryStrBuilder2, groupCount);
+                readSection(doc, "Lifestyle", m_SearchTagLifeStyleMap, queryStrBuilder2, groupCount);
                 readSection(doc, "Nature", m_SearchTagNatureMap, queryStrBuilder2, groupCount);
                 readSection(doc, "Vectors", m_SearchTagVectorsMap, queryStrBuilder2, groupCount);
                 readOtherSection(doc, "OtherTags", m_SearchTagOtherMap, queryStrBuilder2, groupCount);
@@ -428,5 +425,3 @@ namespace com.quavoza.@is.ce.cmis.repository
             return Tocken;
         }
     }
-
-}
