@@ -333,7 +333,10 @@ public partial class CQConnectorInterface
 
         	for (java.util.Iterator it = prop_list.iterator(); it.hasNext(); ) {
           		string strDependent = (string)it.next();
-      			string strFMNodePath = nodeServerPath.Substring(0, nodeServerPath.LastIndexOf('/') + 1) + strDependent;
+      			string strFMNodePath = relativizeNodePath(nodeServerPath.Substring(0, nodeServerPath.LastIndexOf('/') + 1), strDependent);
+      			if (strFMNodePath == null) {
+      				continue;
+      			}
 
       			CQNode fmNode = new CQNode(pathName, null, strFMNodePath, theNetUser);
 

@@ -56,7 +56,7 @@ public partial class CQConnectorInterface : Object
 		{
 			CQConnectorUtil.WriteStackToLog(CQConnectorInterface.getStackTrace(ex));
 			string lockOwner = cqNode.getLockOwner();
-			if (lockOwner != null && lockOwner.Equals(MyHttpClient.GetUserID(sessionUserID)))
+			if (lockOwner != null && !lockOwner.Equals(MyHttpClient.GetUserID(sessionUserID)))
 			{
 				CQConnectorInterface.setListOfMissingFile(cqFilePath + " is locked by " + lockOwner);
 			}

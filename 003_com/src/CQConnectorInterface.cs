@@ -75,7 +75,7 @@ public partial class CQConnectorInterface : java.lang.Object
 			if (newNodePath.exists())
 			{
 				CQNode versionHistoryNode = getVersionHistoryNode(cmsSession, newNodePath.getVersionHistory());
-				if (versionHistoryNode.exists() && !versionHistoryNode.getChildren().isEmpty())
+				if (versionHistoryNode != null && versionHistoryNode.exists() && !versionHistoryNode.getChildren().isEmpty())
 				{
 					CQConnectorUtil.WriteStringToLog("  {addVersionLabel} Add Version Label", nodePath);
 					string versionedNodePath = getBaseVersionNode(cmsSession, versionHistoryNode, newNodePath.getBaseVersion());

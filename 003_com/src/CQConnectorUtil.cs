@@ -351,7 +351,7 @@ public class CQConnectorUtil : java.lang.Object
 		java.io.File file = new java.io.File(pathname);
 		if (file.exists())
 		{
-			file.delete();
+			org.apache.commons.io.FileUtils.forceDelete(file);
 		}
 	}
 	

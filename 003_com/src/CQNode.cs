@@ -373,9 +373,14 @@ public class CQNode
                 this.checkedOut = false;
             }
         }
-        else if ((this.checkedOut) && (this.lockOwner != null) && (this.lockOwner == this.userId))
+        else
         {
-            this.checkedOutByCurrentUser = true;
+            // A versionable node is checked out in JCR terms from its creation on: here, as for DAM nodes, its lock checks it out.
+            this.checkedOut = this.lockOwner != null;
+            if (this.checkedOut && this.lockOwner == this.userId)
+            {
+                this.checkedOutByCurrentUser = true;
+            }
         }
         Set children = json.keySet();
         Iterator kIt = children.iterator();

@@ -94,6 +94,7 @@ public class CQXmlParser
             		for (Node dn = n.getFirstChild(); dn != null; dn = dn.getNextSibling()) {
 						if (dn.getNodeType() == Node.__Fields.ELEMENT_NODE) {                            	
 							String nodeDepPath = dn.getFirstChild().getNodeValue().Trim();
+							nodeDepPath = nodeDepPath.Replace("%20", " ");
 							nodeDepPath = nodeDepPath.Replace("%", "%25");
 							nodeDepPath = nodeDepPath.Replace("+", "%2b");
 							nodeDepPath = URLDecoder.decode (nodeDepPath, "UTF-8");

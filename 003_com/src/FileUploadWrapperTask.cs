@@ -89,9 +89,9 @@ internal sealed class FileUploadWrapperTask : CQTask
       if (nodePath == null || String.instancehelper_isEmpty(nodePath))
         this.AddToMissingFileWrapper(filePath, this.context);
       CQNode node = !String.instancehelper_equals(nodePath, this.basePath) ? new CQNode(this.session, (javax.jcr.Node) null, nodePath, this.userId) : this.parentNode;
-      string fileName = String.instancehelper_substring(filePath, String.instancehelper_lastIndexOf(filePath, 92) + 1);
       string[] dependency = (string[]) this.fileNode.getDependents().toArray(new string[this.fileNode.getDependents().size()]);
       filePath = URLDecoder.decode(filePath, "UTF-8");
+      string fileName = String.instancehelper_substring(filePath, String.instancehelper_lastIndexOf(filePath, System.IO.Path.DirectorySeparatorChar) + 1);
       string targetPath = new StringBuilder(String.valueOf((object) node.getPath())).append("/").append(fileName).toString();
       CQNode cqNode = new CQNode(this.session, (javax.jcr.Node) null, targetPath, node.getUserID());
       if (cqNode.exists() && cqNode.isCheckedOut() && !cqNode.isCheckedOutByCurrentUser())

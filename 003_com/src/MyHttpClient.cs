@@ -278,7 +278,7 @@ public class MyHttpClient
 			string url = URIUtil.encodeQuery(host.toURI() + getServerRootPath(cmsSession) + remoteURI);
 			CQConnectorUtil.WriteStringToLog("HTTP UNLOCK TOKEN ", url);
 			UnlockMethod request = new UnlockMethod(java.net.URI.create(url));
-			request.addHeader(LOCK_TOKEN_HEADER, lockToken);
+			request.addHeader(LOCK_TOKEN_HEADER, "<" + lockToken + ">");
 			HttpResponse response = client.execute(host, request, info.getContext());
 			int status = response.getStatusLine().getStatusCode();
 			EntityUtils.consume(response.getEntity());
@@ -304,7 +304,7 @@ public class MyHttpClient
 			HttpRequestInfo info = (HttpRequestInfo)m_SessionHttpClientMap.get(cmsSession);
 			CloseableHttpClient client = info.getClient();
 			HttpHost host = info.getTargetHost();
-			string url = URIUtil.encodeQuery(host.toURI() + nodeName);
+			string url = URIUtil.encodeQuery(host.toURI() + getServerRootPath(cmsSession) + nodeName);
 			LabelMethod request = new LabelMethod(java.net.URI.create(url));
 			string body = "<?xml version=\"1.0\" encoding=\"utf-8\" ?><D:label xmlns:D='DAV:'><D:set><D:label-name>" + System.Security.SecurityElement.Escape(label) + "</D:label-name></D:set>" + "</D:label>";
 			StringEntity entity = new StringEntity(body, "UTF-8");
@@ -315,10 +315,8 @@ public class MyHttpClient
 			EntityUtils.consume(response.getEntity());
 			if (status >= 200 && status < 400)
 			{
-				CQConnectorUtil.WriteStringToLog("HTTP LOCK TOKEN response is GOOD, code = " + status, nodeName);
-				BufferedHeader header = (BufferedHeader)response.getFirstHeader(LOCK_TOKEN_HEADER);
-				string token = header.getValue();
-				return token.Replace("<", "").Replace(">", "");
+				CQConnectorUtil.WriteStringToLog("HTTP LABEL response is GOOD, code = " + status, nodeName);
+				return label;
 			}
 			CQConnectorUtil.WriteStringToLog("HTTP LOCK TOKEN response is BAD, code = " + status, nodeName);
 		}

@@ -181,8 +181,23 @@ namespace CQServer
 					Text("Content modified " + path, out body);
 					return status;
 				case "LOCK":
+				case "UNLOCK":
+				case "LABEL":
+					return dav == null ? 405 : Dav(req, res, dav, user, input, out body);
+				default:
+					return 405;
+			}
+		}
+
+		// WebDAV methods answer under /crx/server/<workspace>/jcr:root only.
+		private int Dav(HttpListenerRequest req, HttpListenerResponse res, string dav, string user, byte[] input, out byte[] body)
+		{
+			body = new byte[0];
+			switch (req.HttpMethod)
+			{
+				case "LOCK":
 					string owner = Between(Encoding.UTF8.GetString(input), "owner>", "</");
-					int locked = Repo.Lock(dav ?? path, string.IsNullOrEmpty(owner) ? user : WebUtility.HtmlDecode(owner), out string token);
+					int locked = Repo.Lock(dav, string.IsNullOrEmpty(owner) ? user : WebUtility.HtmlDecode(owner), out string token);
 					if (locked == 200)
 					{
 						res.AddHeader("Lock-Token", "<" + token + ">");
@@ -190,11 +205,9 @@ namespace CQServer
 					}
 					return locked;
 				case "UNLOCK":
-					return Repo.Unlock(dav ?? path, req.Headers["Lock-Token"]);
-				case "LABEL":
-					return Repo.Label(dav ?? path, WebUtility.HtmlDecode(Between(Encoding.UTF8.GetString(input), "label-name>", "</")));
+					return Repo.Unlock(dav, req.Headers["Lock-Token"]);
 				default:
-					return 405;
+					return Repo.Label(dav, WebUtility.HtmlDecode(Between(Encoding.UTF8.GetString(input), "label-name>", "</")));
 			}
 		}
 

@@ -6,7 +6,13 @@ using Xunit;
 
 namespace BackEnd.Tests.CQ
 {
-	// One stand-in server on a free loopback port and one logged-in session for the CQ tests (the connector keeps static state).
+	// One stand-in server on a free loopback port and one logged-in session for the CQ tests, run one after another
+	// (the connector keeps static state).
+	[CollectionDefinition("CQ")]
+	public sealed class CQCollection : ICollectionFixture<CQFixture>
+	{
+	}
+
 	public sealed class CQFixture : IDisposable
 	{
 		public const string Session = "aem";

@@ -8,7 +8,8 @@ using Xunit;
 namespace BackEnd.Tests.CQ
 {
 	// Part 003, issue 8: settings, login, browse, download, folders, preferences, operation status.
-	public class CQSessionTests : IClassFixture<CQFixture>
+	[Collection("CQ")]
+	public class CQSessionTests
 	{
 		private readonly CQFixture f;
 		private CQConnectorInterface Cq => f.Cq;
