@@ -1,5 +1,5 @@
 // Part 003 as the host starts it: settings, a CQConnectorInterface session against a running server, then the calls
-// issue 8 names (browse the root, download one file) and what they give back.
+// issues 8 and 9 name (browse the root, download one file, check it out, change it, check it in) and what they give back.
 using System;
 using System.IO;
 using System.Xml;
@@ -74,7 +74,27 @@ internal static class CQ
 			return 1;
 		}
 		Console.WriteLine("download " + file + ": " + cq.CRXNodeDownload(session, file));
+
+		// Issue 9: check the file out, change it, check it in with a version label, show its state.
+		string local = cq.CRXNodeCheckout(session, file, true);
+		Console.WriteLine("check out: " + (local ?? "failed: " + cq.GetMissingFileList() + cq.GetTaskMessage()));
+		if (local != null)
+		{
+			Console.WriteLine(State(cq, session, file));
+			File.AppendAllText(local, "changed by the host at " + DateTime.Now + "\n");
+			string job = Path.Combine(Path.GetTempPath(), "cq-checkin.xml");
+			new XmlDocument { InnerXml = "<nodes><node>" + System.Security.SecurityElement.Escape(local) + "</node></nodes>" }.Save(job);
+			Console.WriteLine("check in with label host-1: " + cq.CRXNodeCheckin(session, job, "host-1") + cq.GetMissingFileList());
+			Console.WriteLine(State(cq, session, file));
+		}
 		cq.CRXSessionLogout(session);
 		return 0;
+	}
+
+	private static string State(CQConnectorInterface cq, string session, string file)
+	{
+		var doc = new XmlDocument();
+		doc.Load(cq.GetChildrenNode(session, file.Substring(0, file.LastIndexOf('/'))));
+		return ((XmlElement)doc.SelectSingleNode("/root/node[@serverpath='" + file + "']")).OuterXml;
 	}
 }
