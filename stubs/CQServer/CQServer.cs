@@ -2,7 +2,7 @@
 // answering what the connector sends: Sling JSON reads (.N.json), Sling POST, PUT, DELETE, WebDAV LOCK/UNLOCK/LABEL under
 // /crx/server/<workspace>/jcr:root, /bin/security/authorizables.json, /bin/querybuilder.json and the review servlet
 // /bin/publishlistener, over the in-memory Repository. Basic auth against the users given on its command line.
-// Run: CQServer.exe <port> <user:password>... [<repository path>[=<local file>]]...
+// Run: CQServer.exe <port> <user:password>... [<repository path>[=<local file>]]... [--name=<host alias of this machine>]...
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -30,12 +30,17 @@ namespace CQServer
 			public readonly List<string[]> Comments = new List<string[]>(); // id, author, text, status, replies...
 		}
 
-		public Server(int port, IDictionary<string, string> users)
+		// Other host names (hosts-file aliases of this machine) may be answered as well.
+		public Server(int port, IDictionary<string, string> users, params string[] hostNames)
 		{
 			this.users = new Dictionary<string, string>(users);
 			Repo = new Repository(users.Keys);
 			Port = port != 0 ? port : FreePort();
 			listener.Prefixes.Add(Url + "/");
+			foreach (string name in hostNames)
+			{
+				listener.Prefixes.Add("http://" + name + ":" + Port + "/");
+			}
 		}
 
 		private static int FreePort()
@@ -401,11 +406,13 @@ namespace CQServer
 		{
 			if (args.Length < 2 || !int.TryParse(args[0], out int port))
 			{
-				Console.Error.WriteLine("usage: CQServer.exe <port> <user:password>... [<repository path>[=<local file>]]...");
+				Console.Error.WriteLine("usage: CQServer.exe <port> <user:password>... [<repository path>[=<local file>]]... [--name=<host alias of this machine>]...");
 				return 2;
 			}
+			string[] names = args.Where(a => a.StartsWith("--name=")).Select(a => a.Substring(7)).ToArray();
+			args = args.Where(a => !a.StartsWith("--name=")).ToArray();
 			var users = args.Skip(1).Where(a => !a.StartsWith("/")).Select(a => a.Split(new[] { ':' }, 2)).ToDictionary(a => a[0], a => a.Length > 1 ? a[1] : "");
-			using (Server server = new Server(port, users))
+			using (Server server = new Server(port, users, names))
 			{
 				foreach (string seed in args.Skip(1).Where(a => a.StartsWith("/")))
 				{
