@@ -44,7 +44,7 @@ public class CheckinOrUploadTask : CQTask
 		        CQConnectorInterface.AddToMissingFile("Checkin failed (Cannot resolve node): " + filePath);
 		        return;
 		    }
-		    jcrPath = jcrPath.Replace('\\', '/');
+		    jcrPath = URLDecoder.decode (jcrPath.Replace('\\', '/'), "UTF-8");
 		    
 		    CQNode nodeToCheckin = new CQNode(cmsSession, null, jcrPath, userId);
 		    //if not exist upload it
@@ -58,7 +58,7 @@ public class CheckinOrUploadTask : CQTask
 		            CQNode parentNode = new CQNode(cmsSession, null, parentJCRPath, userId);
 		            String nodeName = jcrPath.Substring(jcrPath.LastIndexOf('/') + 1);
 		            CQConnectorUtil.WriteStringToLog("  {uploadAllNodesContent} upload single file", filePath);
-		            CQConnectorInterface.uploadSingleNode(cmsSession, parentNode, filePath, nodeName, null, userId, false, null);
+		            CQConnectorInterface.uploadSingleNode(cmsSession, parentNode, URLDecoder.decode (filePath, "UTF-8"), nodeName, null, userId, false, null);
 		            CQConnectorUtil.WriteStringToLog("  {uploadAllNodesContent} upload single file", filePath, true);
 		        }
 		        return;

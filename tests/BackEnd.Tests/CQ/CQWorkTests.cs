@@ -111,20 +111,20 @@ namespace BackEnd.Tests.CQ
 		[Fact]
 		public void CheckinUploadsUnlocksAndLabels()
 		{
-			f.Put("/var/files/ci.txt", "v0");
-			Assert.NotNull(Cq.CRXNodeCheckout(S, "/var/files/ci.txt", false));
-			string local = f.Local("/var/files/ci.txt");
+			f.Put("/var/files/ci 1+.txt", "v0");
+			Assert.NotNull(Cq.CRXNodeCheckout(S, "/var/files/ci 1+.txt", false));
+			string local = f.Local("/var/files/ci 1+.txt");
 			File.WriteAllText(local, "v1");
 			Assert.True(Cq.CRXNodeCheckin(S, Job((local, null, new[] { "ci-pic.png" })), "release-1"));
-			RepoNode node = Repo.Find("/var/files/ci.txt");
+			RepoNode node = Repo.Find("/var/files/ci 1+.txt");
 			Assert.Equal("v1", System.Text.Encoding.UTF8.GetString(node.Data));
 			Assert.Null(node.LockToken);
 			Assert.Equal("ci-pic.png", node.Child("jcr:content").Get("fmDependents"));
 			RepoNode labels = Repo.Find("/jcr:system/jcr:versionStorage/" + node.Get("jcr:versionHistory") + "/jcr:versionLabels");
 			Assert.Equal(node.Get("jcr:baseVersion"), labels.Get("release-1"));
-			Assert.DoesNotContain(Tokens(), t => t.StartsWith("/var/files/ci.txt::"));
+			Assert.DoesNotContain(Tokens(), t => t.StartsWith("/var/files/ci 1+.txt::"));
 
-			Cq.addVersionLabel(S, "/var/files/ci.txt", "again");
+			Cq.addVersionLabel(S, "/var/files/ci 1+.txt", "again");
 			Assert.Equal(node.Get("jcr:baseVersion"), labels.Get("again"));
 		}
 
