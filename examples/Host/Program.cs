@@ -17,8 +17,9 @@ internal static class Program
 				return Xslt.Run(args);
 			case "cq":
 				return CQ.Run(args);
+			case "wpf": return Wpf.Run(args);
 			default:
-				Console.Error.WriteLine("usage: Host.exe encrypt <text> | xslt <transformer class> <in.xml> <style.xsl or \"\"> <out> [name value]... | cq <server url> <user> <password> <workspace> <user area>");
+				Console.Error.WriteLine("usage: Host.exe encrypt <text> | wpf [assembly...] | xslt <transformer class> <in.xml> <style.xsl or \"\"> <out> [name value]... | cq <server url> <user> <password> <workspace> <user area>");
 				return 2;
 		}
 	}

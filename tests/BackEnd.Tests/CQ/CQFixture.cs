@@ -6,9 +6,9 @@ using Xunit;
 
 namespace BackEnd.Tests.CQ
 {
-	// One stand-in server on a free loopback port and one logged-in session for the CQ tests, run one after another
-	// (the connector keeps static state).
-	[CollectionDefinition("CQ")]
+	// One stand-in server on a free loopback port and one logged-in session for the CQ tests, run one after another and
+	// apart from other collections (the connector keeps static state; the Java system properties are process-wide).
+	[CollectionDefinition("CQ", DisableParallelization = true)]
 	public sealed class CQCollection : ICollectionFixture<CQFixture>
 	{
 	}
@@ -28,6 +28,8 @@ namespace BackEnd.Tests.CQ
 			Directory.CreateDirectory(Area);
 			Environment.SetEnvironmentVariable("TEMP", Dir);
 			Environment.SetEnvironmentVariable("APPDATA", Dir);
+			// The transformer the host's XSLT layer chooses is process-wide (other tests leave an unknown one).
+			java.lang.System.setProperty("javax.xml.transform.TransformerFactory", "org.apache.xalan.processor.TransformerFactoryImpl");
 			Server = new CQServer.Server(0, new Dictionary<string, string> { { "alice", "secret" }, { "bob", "pw" } }).Start();
 			Server.Repo.Make("/content/dam/docs", "sling:OrderedFolder");
 			Server.Repo.Make("/var/files", "nt:folder");
