@@ -9,7 +9,7 @@ using org.w3c.dom;
 // downloads, checkout and tokens, upload, check-in, cancel, delete, search, and the status the host reads afterwards.
 public partial class CQConnectorInterface
 {
-	private static readonly string m_refusedNameChars = "/\\:[]*|\"?<>";
+	private static readonly string m_refusedNameChars = "/:[]*|";
 
 	private void ClearOperationState(bool clearCounts)
 	{
@@ -49,7 +49,7 @@ public partial class CQConnectorInterface
 		m_executor.awaitTermination(long.MaxValue, java.util.concurrent.TimeUnit.MILLISECONDS);
 	}
 
-	// A name the repository refuses: empty, "." or "..", or holding a character it does not allow in names.
+	// A name the repository refuses: empty, "." or "..", or holding a character JCR does not allow in names (or a control character).
 	private static bool checkIfNodeNameIsValid(string nodeName, bool isFile)
 	{
 		if (nodeName == null || nodeName.Trim().Length == 0 || nodeName.Equals(".") || nodeName.Equals(".."))

@@ -44,9 +44,12 @@ namespace BackEnd.Tests.CQ
 			Assert.True(cq.CreateCRXSession("other", f.Url, "bob", "pw", "crx.default", f.Area));
 			Assert.True(cq.CRXSessionRefresh("other"));
 			Assert.True(cq.CRXIsNode("other", "/content/dam/docs"));
-			Assert.Equal(Path.Combine(f.Area, "other") + "_viewOnly", cq.GetCQApplicationDataDir("other", false).Replace('\\', '/'));
+			string viewOnly = Path.Combine(f.Area, "other") + "_viewOnly";
+			Assert.Equal(viewOnly, cq.GetCQApplicationDataDir("other", false).Replace('\\', '/'));
+			Assert.NotNull(cq.CRXNodeOpenReadOnly("other", "/var/files/plain.txt", true));
 			cq.CRXSessionLogout("other");
 			Assert.False(cq.CRXIsNode("other", "/content/dam/docs"));
+			Assert.False(Directory.Exists(viewOnly));
 
 			Assert.True(cq.CheckIfServerIsRunning(f.Url));
 			var free = new TcpListener(IPAddress.Loopback, 0);
