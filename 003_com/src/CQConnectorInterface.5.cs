@@ -11,6 +11,9 @@ public partial class CQConnectorInterface
 {
 	private static readonly string m_refusedNameChars = "/:[]*|";
 
+	// Each operation starts without the last one's messages, missing files, errors, caches, queued properties and tokens
+	// (released tokens left by a cancel or check-in must not be written back as held); uploads and checkouts (false) keep
+	// the per-file error counts.
 	private void ClearOperationState(bool clearCounts)
 	{
 		m_executor.ClearTaskMessage();
@@ -25,6 +28,7 @@ public partial class CQConnectorInterface
 		m_newNodePathSet.clear();
 		m_propertyMap.clear();
 		m_uploadMainNodePath = null;
+		CQNodeToken.ClearNodeTokenList();
 		CQConnectorUtil.ClearLogStack();
 	}
 

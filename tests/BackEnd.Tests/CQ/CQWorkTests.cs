@@ -145,6 +145,9 @@ namespace BackEnd.Tests.CQ
 			Assert.Null(Repo.Find("/var/files/cc.txt").LockToken);
 			Assert.Equal("server", File.ReadAllText(local));
 			Assert.DoesNotContain(Tokens(), t => t.StartsWith("/var/files/cc.txt::"));
+			f.Put("/var/files/cc2.txt", "2");
+			Assert.True(Cq.LockNode(S, "/var/files/cc2.txt"));
+			Assert.DoesNotContain(Tokens(), t => t.StartsWith("/var/files/cc.txt::"));
 		}
 
 		[Fact]
