@@ -132,7 +132,8 @@ public partial class CQConnectorInterface
 		return localPath;
 	}
 
-	// Lock (unless already mine) and download; dependents are checked out by tasks of their own.
+	// Lock (unless already mine) and download (a copy already mine is kept unless overwrite); dependents are checked out
+	// by tasks of their own.
 	private string checkoutFiles(string cmsSession, CQNode node, string nodePath, bool overwrite, string userId, bool recursive)
 	{
 		string localPath = (m_currentDir + nodePath).Replace('/', '\\');
@@ -140,7 +141,8 @@ public partial class CQConnectorInterface
 		{
 			return localPath;
 		}
-		if (!node.isCheckedOutByCurrentUser())
+		bool mine = node.isCheckedOutByCurrentUser();
+		if (!mine)
 		{
 			if (node.isCheckedOut())
 			{
@@ -153,7 +155,7 @@ public partial class CQConnectorInterface
 			}
 			node.setCheckedOutByCurrentUser(true);
 		}
-		localPath = downloadContent2(cmsSession, node, nodePath, true, false);
+		localPath = downloadContent2(cmsSession, node, nodePath, overwrite || !mine, false);
 		if (recursive)
 		{
 			java.util.Iterator iterator = node.getFmDependents().iterator();

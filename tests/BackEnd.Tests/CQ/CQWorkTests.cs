@@ -58,6 +58,10 @@ namespace BackEnd.Tests.CQ
 			Assert.Equal(node.LockToken, parts[1]);
 			Assert.Equal(new DateTimeOffset(File.GetLastWriteTimeUtc(f.Local("/var/files/co.txt"))).ToUnixTimeMilliseconds(), long.Parse(parts[2]));
 			Assert.True(new CQNode(S, null, "/var/files/co.txt", "alice").isCheckedOutByCurrentUser());
+			File.WriteAllText(f.Local("/var/files/co.txt"), "edited");
+			Assert.Equal(local, Cq.CRXNodeCheckout(S, "/var/files/co.txt", false));
+			Assert.Equal("edited", File.ReadAllText(f.Local("/var/files/co.txt")));
+			Assert.Equal(node.LockToken, Tokens().Single(t => t.StartsWith("/var/files/co.txt::")).Split(new[] { "::" }, StringSplitOptions.None)[1]);
 
 			f.Put("/var/files/other.txt", "other");
 			Repo.AddMixin(Repo.Find("/var/files/other.txt"), "mix:lockable");
