@@ -16,10 +16,12 @@ internal static class Program
 			case "documentum": return Documentum.Run(args);
 			case "xslt":
 				return Xslt.Run(args);
+			case "cq":
+				return CQ.Run(args);
 			case "wpf": return Wpf.Run(args);
-			case "sharepoint": case "sp": return SharePoint.Run(args);
+			case "sharepoint": return SharePoint.Run(args);
 			default:
-				Console.Error.WriteLine("usage: Host.exe encrypt <text> | documentum <dfs url> <repository> <user> <password> <local file> | wpf [assembly...] | xslt <transformer class> <in.xml> <style.xsl or \"\"> <out> [name value]... | sharepoint <site url> <user> <password> <domain> [<local file>]");
+				Console.Error.WriteLine("usage: Host.exe encrypt <text> | documentum <dfs url> <repository> <user> <password> <local file> | wpf [assembly...] | xslt <transformer class> <in.xml> <style.xsl or \"\"> <out> [name value]... | sharepoint <site url> <user> <password> <domain> [<local file>] | cq <server url> <user> <password> <workspace> <user area>");
 				return 2;
 		}
 	}
