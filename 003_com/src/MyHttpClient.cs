@@ -315,7 +315,7 @@ public class MyHttpClient
 			EntityUtils.consume(response.getEntity());
 			if (status >= 200 && status < 400)
 			{
-				CQConnectorUtil.WriteStringToLog("HTTP LABEL response is GOOD, code = " + status, nodeName);
+				CQConnectorUtil.WriteStringToLog("HTTP LOCK TOKEN response is GOOD, code = " + status, nodeName);
 				return label;
 			}
 			CQConnectorUtil.WriteStringToLog("HTTP LOCK TOKEN response is BAD, code = " + status, nodeName);
