@@ -173,7 +173,7 @@ namespace CQServer
 				case "PUT":
 					RepoNode existing = Repo.Find(path);
 					if (existing != null && existing.LockToken != null && existing.LockOwner != user) return 423;
-					return Repo.PutFile(path, input, user);
+					return Repo.PutFile(path, input);
 				case "DELETE":
 					return Repo.Delete(path, user);
 				case "POST":
@@ -261,21 +261,12 @@ namespace CQServer
 			if (path == "/bin/querybuilder.json")
 			{
 				List<RepoNode> hits = Repo.Query(query, out int total);
-				sb.Append("{\"success\":true,\"results\":" + hits.Count + ",\"total\":" + total + ",\"offset\":" + (query.TryGetValue("p.offset", out string o) ? o : "0") + ",\"hits\":[");
+				sb.Append("{\"total\":" + total + ",\"hits\":[");
 				for (int i = 0; i < hits.Count; i++)
 				{
 					if (i > 0) sb.Append(',');
 					sb.Append("{\"jcr:path\":");
 					Repository.JsonString(sb, hits[i].Path);
-					sb.Append(",\"name\":");
-					Repository.JsonString(sb, hits[i].Name);
-					foreach (var p in query.TryGetValue("p.hitwriter", out string w) && w == "full" ? hits[i].Props : new Dictionary<string, object>())
-					{
-						sb.Append(',');
-						Repository.JsonString(sb, p.Key);
-						sb.Append(':');
-						Repository.JsonValue(sb, p.Value);
-					}
 					sb.Append('}');
 				}
 				sb.Append("]}");
@@ -419,7 +410,7 @@ namespace CQServer
 					string[] parts = seed.Split(new[] { '=' }, 2);
 					string folder = parts.Length == 2 ? parts[0].Substring(0, parts[0].LastIndexOf('/')) : parts[0];
 					server.Repo.Make(folder, folder.StartsWith("/content") ? "sling:OrderedFolder" : "nt:folder");
-					if (parts.Length == 2) server.Repo.PutFile(parts[0], File.ReadAllBytes(parts[1]), users.Keys.First());
+					if (parts.Length == 2) server.Repo.PutFile(parts[0], File.ReadAllBytes(parts[1]));
 				}
 				server.Start();
 				Console.WriteLine("CQ stand-in listening on " + server.Url + " (Ctrl-C or end of input stops it)");

@@ -44,14 +44,12 @@ namespace CQServer
 		{
 			Root.Props["jcr:primaryType"] = "rep:root";
 			Root.Props["sling:resourceType"] = "sling:redirect";
-			Root.Props["sling:target"] = "/index.html";
 			Make("/content/dam", "sling:OrderedFolder");
 			Make(VersionStorage, "rep:versionStorage");
 			Make("/home/groups/e/everyone/preferences", "nt:unstructured");
 			foreach (string user in users)
 			{
 				RepoNode home = Make("/home/users/" + user.Substring(0, 1) + "/" + user, "rep:User");
-				home.Props["rep:principalName"] = user;
 				Make(home.Path + "/preferences", "nt:unstructured");
 			}
 		}
@@ -108,7 +106,7 @@ namespace CQServer
 		}
 
 		// PUT: creates or replaces a file; DAM folders hold dam:Asset nodes, others nt:file. Returns 201/204, 409 without parent.
-		public int PutFile(string path, byte[] data, string user)
+		public int PutFile(string path, byte[] data)
 		{
 			RepoNode node = Find(path);
 			if (node == null)
@@ -118,15 +116,14 @@ namespace CQServer
 				if (parent == null) return 409;
 				bool dam = IsDamFolder(parent);
 				node = AddChild(parent, path.Substring(cut + 1), dam ? "dam:Asset" : "nt:file");
-				node.Props["jcr:createdBy"] = user;
 				RepoNode content = AddChild(node, "jcr:content", dam ? "dam:AssetContent" : "nt:resource");
 				node.Data = data;
-				Touch(content, user);
+				Touch(content);
 				return 201;
 			}
 			node.Data = data;
 			RepoNode c = node.Child("jcr:content") ?? AddChild(node, "jcr:content", "nt:resource");
-			Touch(c, user);
+			Touch(c);
 			if (node.Mixins.Contains("mix:versionable"))
 			{
 				NewVersion(node);
@@ -134,10 +131,9 @@ namespace CQServer
 			return 204;
 		}
 
-		private static void Touch(RepoNode content, string user)
+		private static void Touch(RepoNode content)
 		{
 			content.Props["jcr:lastModified"] = Now();
-			content.Props["jcr:lastModifiedBy"] = user;
 		}
 
 		// Sling POST: each key is a property path relative to the target ("./a/b", "a") or absolute ("/x/y"); several
@@ -197,13 +193,11 @@ namespace CQServer
 			string historyId = Guid.NewGuid().ToString();
 			RepoNode history = Make(VersionStorage + "/" + historyId, "nt:versionHistory");
 			history.Props["jcr:uuid"] = historyId;
-			history.Props["jcr:versionableUuid"] = node.Get("jcr:uuid");
 			AddChild(history, "jcr:versionLabels", "nt:versionLabels");
 			RepoNode root = AddChild(history, "jcr:rootVersion", "nt:version");
 			root.Props["jcr:uuid"] = Guid.NewGuid().ToString();
 			node.Props["jcr:versionHistory"] = historyId;
 			node.Props["jcr:baseVersion"] = root.Get("jcr:uuid");
-			node.Props["jcr:predecessors"] = new[] { root.Get("jcr:uuid") };
 			node.Props["jcr:isCheckedOut"] = true;
 		}
 
@@ -215,10 +209,8 @@ namespace CQServer
 			int count = history.Children.Count(c => c.Type == "nt:version") - 1;
 			RepoNode version = AddChild(history, "1." + count, "nt:version");
 			version.Props["jcr:uuid"] = Guid.NewGuid().ToString();
-			version.Props["jcr:predecessors"] = new[] { node.Get("jcr:baseVersion") };
 			version.Data = node.Data;
 			node.Props["jcr:baseVersion"] = version.Get("jcr:uuid");
-			node.Props["jcr:predecessors"] = new[] { version.Get("jcr:uuid") };
 		}
 
 		// WebDAV LOCK: exclusive write lock; 412 if the node is not mix:lockable, 423 if already locked.
@@ -231,7 +223,6 @@ namespace CQServer
 			if (node.LockToken != null) return 423;
 			token = node.LockToken = "opaquelocktoken:" + Guid.NewGuid();
 			node.Props["jcr:lockOwner"] = owner;
-			node.Props["jcr:lockIsDeep"] = false;
 			return 200;
 		}
 
@@ -242,7 +233,6 @@ namespace CQServer
 			if (node.LockToken == null || token == null || node.LockToken != token.Trim().TrimStart('<').TrimEnd('>')) return 409;
 			node.LockToken = null;
 			node.Props.Remove("jcr:lockOwner");
-			node.Props.Remove("jcr:lockIsDeep");
 			return 204;
 		}
 

@@ -46,8 +46,6 @@ namespace java.util.concurrent
 	public interface Future
 	{
 		object get();
-
-		bool isDone();
 	}
 
 	public interface Executor
@@ -131,8 +129,6 @@ namespace java.util.concurrent
 			if (failure != null) throw new ExecutionException(failure);
 			return value;
 		}
-
-		public bool isDone() => done.IsSet;
 	}
 
 	internal sealed class FixedThreadPool : ExecutorService

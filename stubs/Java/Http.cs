@@ -88,11 +88,6 @@ namespace org.apache.http.client
 {
 	using org.apache.http.auth;
 
-	public class ClientProtocolException : java.io.IOException
-	{
-		public ClientProtocolException(string message) : base(message) { }
-	}
-
 	public interface CredentialsProvider
 	{
 		void setCredentials(AuthScope scope, Credentials credentials);

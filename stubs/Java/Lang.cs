@@ -449,8 +449,6 @@ namespace java.lang
 
 		public Boolean(bool value) { this.value = value; }
 
-		public bool booleanValue() => value;
-
 		public override bool Equals(object o) => o is Boolean b && b.value == value;
 
 		public override int GetHashCode() => value.GetHashCode();

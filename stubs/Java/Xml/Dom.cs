@@ -8,7 +8,6 @@ namespace org.w3c.dom
 	public interface Node
 	{
 		short getNodeType();
-		string getNodeName();
 		string getNodeValue();
 		Node getFirstChild();
 		Node getNextSibling();
@@ -23,7 +22,6 @@ namespace org.w3c.dom
 
 	public interface Element : Node
 	{
-		string getTagName();
 		string getAttribute(string name);
 		void setAttribute(string name, string value);
 	}
@@ -37,7 +35,6 @@ namespace org.w3c.dom
 	public interface Document : Node
 	{
 		Element createElement(string tagName);
-		Element getDocumentElement();
 		NodeList getElementsByTagName(string tagName);
 		void setStrictErrorChecking(bool check);
 	}
@@ -62,8 +59,6 @@ namespace org.w3c.dom
 
 		public short getNodeType() => (short)X.NodeType;
 
-		public string getNodeName() => X.Name;
-
 		public string getNodeValue() => X is XmlElement || X is XmlDocument ? null : X.Value;
 
 		public Node getFirstChild() => Wrap(X.FirstChild);
@@ -87,8 +82,6 @@ namespace org.w3c.dom
 	internal sealed class DomElement : DomNode, Element
 	{
 		internal DomElement(XmlElement x) : base(x) { }
-
-		public string getTagName() => X.Name;
 
 		public string getAttribute(string name) => ((XmlElement)X).GetAttribute(name);
 
@@ -121,8 +114,6 @@ namespace org.w3c.dom
 				throw new DOMException(e.Message);
 			}
 		}
-
-		public Element getDocumentElement() => (Element)Wrap(((XmlDocument)X).DocumentElement);
 
 		// Document order; "*" matches every element.
 		public NodeList getElementsByTagName(string tagName) => new DomNodeList(((XmlDocument)X).GetElementsByTagName(tagName));

@@ -66,13 +66,9 @@ namespace org.xml.sax
 		object getProperty(string name);
 		void setProperty(string name, object value);
 		void setEntityResolver(EntityResolver resolver);
-		EntityResolver getEntityResolver();
 		void setDTDHandler(DTDHandler handler);
-		DTDHandler getDTDHandler();
 		void setContentHandler(ContentHandler handler);
-		ContentHandler getContentHandler();
 		void setErrorHandler(ErrorHandler handler);
-		ErrorHandler getErrorHandler();
 		void parse(InputSource input);
 	}
 
@@ -85,9 +81,6 @@ namespace org.xml.sax
 	public class InputSource : java.lang.Object
 	{
 		private string systemId;
-		private string publicId;
-
-		public InputSource() { }
 
 		public InputSource(string systemId)
 		{
@@ -95,12 +88,6 @@ namespace org.xml.sax
 		}
 
 		public virtual string getSystemId() { return systemId; }
-
-		public virtual void setSystemId(string systemId) { this.systemId = systemId; }
-
-		public virtual string getPublicId() { return publicId; }
-
-		public virtual void setPublicId(string publicId) { this.publicId = publicId; }
 	}
 
 	public class SAXException : java.lang.Exception
@@ -263,13 +250,9 @@ namespace org.xml.sax.helpers
 		}
 
 		public virtual void setEntityResolver(EntityResolver resolver) { entityResolver = resolver; }
-		public virtual EntityResolver getEntityResolver() { return entityResolver; }
 		public virtual void setDTDHandler(DTDHandler handler) { dtdHandler = handler; }
-		public virtual DTDHandler getDTDHandler() { return dtdHandler; }
 		public virtual void setContentHandler(ContentHandler handler) { contentHandler = handler; }
-		public virtual ContentHandler getContentHandler() { return contentHandler; }
 		public virtual void setErrorHandler(ErrorHandler handler) { errorHandler = handler; }
-		public virtual ErrorHandler getErrorHandler() { return errorHandler; }
 
 		public virtual void parse(InputSource input)
 		{
@@ -363,15 +346,11 @@ namespace org.xml.sax.helpers
 		}
 
 		public void setEntityResolver(EntityResolver resolver) { entityResolver = resolver; }
-		public EntityResolver getEntityResolver() { return entityResolver; }
 		public void setDTDHandler(DTDHandler handler) { dtdHandler = handler; }
-		public DTDHandler getDTDHandler() { return dtdHandler; }
 		public void setContentHandler(ContentHandler handler) { contentHandler = handler; }
-		public ContentHandler getContentHandler() { return contentHandler; }
 		public void setErrorHandler(ErrorHandler handler) { errorHandler = handler; }
-		public ErrorHandler getErrorHandler() { return errorHandler; }
 
-		public string getPublicId() { return reader != null && reader.BaseURI != documentUri ? null : input?.getPublicId(); }
+		public string getPublicId() { return null; }
 		public string getSystemId() { return reader != null && reader.BaseURI != documentUri ? java.net.URI.fromDotNet(new global::System.Uri(reader.BaseURI)) : input?.getSystemId(); }
 		public int getLineNumber() { return reader != null ? ((IXmlLineInfo)reader).LineNumber : -1; }
 		public int getColumnNumber() { return reader != null ? ((IXmlLineInfo)reader).LinePosition : -1; }

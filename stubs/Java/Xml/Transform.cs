@@ -92,7 +92,6 @@ namespace javax.xml.transform
 		public abstract void setErrorListener(ErrorListener listener);
 		public abstract ErrorListener getErrorListener();
 		public abstract void setURIResolver(URIResolver resolver);
-		public abstract URIResolver getURIResolver();
 		public abstract Transformer newTransformer(Source source);
 		public abstract Source getAssociatedStylesheet(Source source, string media, string title, string charset);
 	}
@@ -115,7 +114,6 @@ namespace javax.xml.transform
 		public override void setErrorListener(ErrorListener listener) { errorListener = listener ?? throw new java.lang.IllegalArgumentException("ErrorListener"); }
 		public override ErrorListener getErrorListener() { return errorListener; }
 		public override void setURIResolver(URIResolver resolver) { uriResolver = resolver; }
-		public override URIResolver getURIResolver() { return uriResolver; }
 
 		public override Transformer newTransformer(Source source)
 		{

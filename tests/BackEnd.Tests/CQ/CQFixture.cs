@@ -47,7 +47,7 @@ namespace BackEnd.Tests.CQ
 		public void Put(string path, string text, string folder = null)
 		{
 			if (folder != null) Server.Repo.Make(folder, "sling:OrderedFolder");
-			Server.Repo.PutFile(path, Encoding.UTF8.GetBytes(text), "alice");
+			Server.Repo.PutFile(path, Encoding.UTF8.GetBytes(text));
 		}
 
 		public string Local(string path) => Path.Combine(Area, Session) + path;
