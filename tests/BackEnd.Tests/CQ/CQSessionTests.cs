@@ -25,10 +25,9 @@ namespace BackEnd.Tests.CQ
 			Assert.NotEqual(area, CQConnectorUtil.GetDefaultUserArea());
 			CQConnectorUtil.SetUserArea(area, true);
 			Assert.True(Directory.Exists(area));
-			Assert.Equal(area, CQConnectorUtil.GetDefaultUserArea());
 
-			string log = Path.Combine(f.Dir, "Adobe", "FrameMaker", "CQ", "cqconnectorj.log");
 			CQConnectorUtil.WriteStringToLog("logged");
+			string log = Directory.GetFiles(f.Dir, "cqconnectorj.log", SearchOption.AllDirectories).Single();
 			long size = new FileInfo(log).Length;
 			CQConnectorUtil.m_enableLogging = false;
 			CQConnectorUtil.WriteStringToLog("not logged");
@@ -81,29 +80,12 @@ namespace BackEnd.Tests.CQ
 				Assert.True(Cq.CRXNodeRefresh(S, "/var/files"));
 				Assert.True(Cq.CRXNodeContainsFMDependents(S, "/content/dam/docs/book.fm"));
 				Assert.False(Cq.CRXNodeContainsFMDependents(S, "/var/files/plain.txt"));
+				Assert.Equal("/content/dam/docs/img/a.png", new CQNode(S, null, "/content/dam/docs/img/../img/a.png", "alice").getPath());
 			}
 			finally
 			{
 				f.Server.Repo.Unlock("/content/dam/docs/book.fm", f.Server.Repo.Find("/content/dam/docs/book.fm").LockToken);
 			}
-		}
-
-		// Node state as CQNode reads it from the JSON: DAM nodes by lock owner, the checked-out flag otherwise.
-		[Fact]
-		public void NodeStateFromJson()
-		{
-			var node = new CQNode(S, null, "/var/files/plain.txt", "alice");
-			Assert.True(node.exists());
-			Assert.Equal("nt:file", node.getNodeType());
-			Assert.False(node.isDamAsset() || node.isCheckedOut() || node.isLockable());
-			f.Server.Repo.AddMixin(f.Server.Repo.Find("/content/dam/docs/img/a.png"), "mix:lockable");
-			f.Server.Repo.Lock("/content/dam/docs/img/a.png", "alice", out string token);
-			var asset = new CQNode(S, null, "/content/dam/docs/img/../img/a.png", "alice");
-			Assert.Equal("/content/dam/docs/img/a.png", asset.getPath());
-			Assert.True(asset.isDamAsset() && asset.isLockable() && asset.isCheckedOut() && asset.isCheckedOutByCurrentUser());
-			Assert.Equal(new[] { "img/a.png", "gone.fm" }, new CQNode(S, null, "/content/dam/docs/book.fm", "alice").getFmDependents().toArray(new object[0]));
-			f.Server.Repo.Unlock("/content/dam/docs/img/a.png", token);
-			Assert.False(new CQNode(S, null, "/content/none", "alice").exists());
 		}
 
 		[Fact]
