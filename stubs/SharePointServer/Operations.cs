@@ -66,8 +66,7 @@ namespace SharePointStandIn
                 if (v == item.Current) throw new Fault("The current version cannot be deleted.");
                 item.Versions.Remove(v);
             }
-            Library lib = Store.LibraryOf(path);
-            return "<results xmlns=\"" + S + "\"><list id=\"" + lib.InternalName + "\"/><versioning enabled=\"1\"/><settings url=\"" + X(Url + lib.RootFolder + "/Forms/DispForm.aspx") + "\"/>" +
+            return "<results xmlns=\"" + S + "\">" +
                 string.Concat(Enumerable.Reverse(item.Versions).Select(v => "<result version=\"" + (v == item.Current ? "@" : "") + v.Label + "\" url=\"" + X(Url + "/_vti_history/" + (v.Major * 512 + v.Minor) + path) +
                     "\" created=\"" + v.Created.ToString("M/d/yyyy h:mm tt", CultureInfo.InvariantCulture) + "\" createdBy=\"" + X(v.CreatedBy.Login) + "\" size=\"" + v.Bytes.Length + "\" comments=\"" + X(v.Comment) + "\"/>")) + "</results>";
         }

@@ -28,8 +28,11 @@ namespace SharePointStandIn
         /// <summary>Args: --web "/url=Title" (first is the root), --lib "/web/Lib[=PictureLibrary]", --user "DOM\name:password[:Display Name]".</summary>
         public SharePointServer(string[] args)
         {
+            // Users first: a web or library records the first user as its author when it is added.
+            foreach (bool users in new[] { true, false })
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
+                if ((args[i] == "--user") != users) continue;
                 string v = args[i + 1];
                 switch (args[i])
                 {
@@ -108,12 +111,7 @@ namespace SharePointStandIn
                 int status = 200;
                 lock (Store.Lock)
                 {
-                    if (vti < 0)
-                    {
-                        reply = Get(path, out status);
-                        type = "application/octet-stream";
-                    }
-                    else if (path.EndsWith(".asmx", StringComparison.OrdinalIgnoreCase))
+                    if (path.EndsWith(".asmx", StringComparison.OrdinalIgnoreCase))
                     {
                         reply = Soap(path.Substring(0, vti), path.Substring(path.LastIndexOf('/') + 1).ToLowerInvariant(), body, user, out status);
                     }
@@ -144,14 +142,6 @@ namespace SharePointStandIn
             string name = pair.Substring(0, colon), pwd = pair.Substring(colon + 1);
             return Store.Users.FirstOrDefault(u => u.Password == pwd &&
                 (string.Equals(u.Login, name, StringComparison.OrdinalIgnoreCase) || string.Equals(u.Login.Substring(u.Login.IndexOf('\\') + 1), name, StringComparison.OrdinalIgnoreCase)));
-        }
-
-        byte[] Get(string path, out int status)
-        {
-            Library lib;
-            Item item = Store.Find(path, out lib);
-            status = item == null || item.IsFolder ? 404 : 200;
-            return status == 200 ? item.Current.Bytes : new byte[0];
         }
 
         // ---- SOAP ----
@@ -204,7 +194,7 @@ namespace SharePointStandIn
                         .Select(w => "<Web Title=\"" + X(w.Title) + "\" Url=\"" + X(Url + w.Url) + "\"/>"));
                     return "<GetWebCollectionResult><Webs xmlns=\"" + S + "\"" + (webs == "" ? "/>" : ">" + webs + "</Webs>") + "</GetWebCollectionResult>";
                 case "GetWeb":
-                    return "<GetWebResult>0</GetWebResult><sWebMetadata><Title>" + X(web.Title) + "</Title><Description>" + X(web.Title) + "</Description><Author>" + X(Store.Users.First().Name) + "</Author><LastModified>" + Date(web.Modified) + "</LastModified></sWebMetadata><vWebs/><vLists/><vFPUrls/><strRoles/><vRolesUsers/><vRolesGroups/>";
+                    return "<GetWebResult>0</GetWebResult><sWebMetadata><Title>" + X(web.Title) + "</Title><Description>" + X(web.Description) + "</Description><Author>" + X(web.Author.Name) + "</Author><LastModified>" + Date(web.Modified) + "</LastModified></sWebMetadata><vWebs/><vLists/><vFPUrls/><strRoles/><vRolesUsers/><vRolesGroups/>";
                 case "GetListCollection":
                     return "<GetListCollectionResult>0</GetListCollectionResult><vLists>" + string.Concat(web.Libraries.Select(l =>
                         "<_sList><InternalName>" + l.InternalName + "</InternalName><Title>" + X(l.Title) + "</Title><Description/><BaseType>DocumentLibrary</BaseType><BaseTemplate>" + l.Template +
@@ -233,7 +223,7 @@ namespace SharePointStandIn
                 case "GetList":
                     if (text("strListName") != null)
                         return "<GetListResult>0</GetListResult><sListMetadata><Title>" + X(lib.Title) + "</Title><Description/><BaseType>DocumentLibrary</BaseType><BaseTemplate>" + lib.Template + "</BaseTemplate><DefaultViewUrl>" +
-                            X(lib.RootFolder + "/Forms/AllItems.aspx") + "</DefaultViewUrl><LastModified>" + Date(lib.Modified) + "</LastModified><Author>" + X(Store.Users.First().Name) + "</Author></sListMetadata><vProperties>" +
+                            X(lib.RootFolder + "/Forms/AllItems.aspx") + "</DefaultViewUrl><LastModified>" + Date(lib.Modified) + "</LastModified><Author>" + X(lib.Author.Name) + "</Author></sListMetadata><vProperties>" +
                             string.Concat(lib.Fields.Select(f => "<_sProperty><Name>" + X(f.Name) + "</Name><Title>" + X(f.DisplayName) + "</Title><Type>" + f.Type + "</Type></_sProperty>")) + "</vProperties>";
                     return "<GetListResult>" + ListXml(lib) + "</GetListResult>";
                 case "GetListAndView":
@@ -268,19 +258,17 @@ namespace SharePointStandIn
                 case "FSObjType": return i.IsFolder ? "1" : "0";
                 case "FileRef": return i.FileRef.TrimStart('/');
                 case "FileLeafRef": case "LinkFilename": case "BaseName": return i.Leaf;
-                case "FileDirRef": return i.Parent.TrimStart('/');
                 case "Created": return i.Created.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
                 case "Modified": return i.Modified.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
                 case "Author": return i.Author.Name;
                 case "Editor": return i.Editor.Name;
                 case "CheckoutUser": return i.CheckoutUser == null ? null : i.CheckoutUser.Name;
-                case "_UIVersionString": return i.Current == null ? null : i.Current.Label;
             }
             string v;
             return i.Values.TryGetValue(field, out v) && v != "" ? v : null;
         }
 
-        string Row(Library lib, Item i)
+        string Row(Item i)
         {
             var sb = new StringBuilder("<z:row");
             Action<string, string> add = (n, v) => { if (v != null) sb.Append(" ows_" + n + "=\"" + X(v) + "\""); };
@@ -294,7 +282,6 @@ namespace SharePointStandIn
             add("Author", i.Author.Id + ";#" + i.Author.Name);
             add("Editor", i.Editor.Id + ";#" + i.Editor.Name);
             if (i.CheckoutUser != null) add("CheckoutUser", i.CheckoutUser.Id + ";#" + i.CheckoutUser.Name);
-            if (i.Current != null) add("_UIVersionString", i.Current.Label);
             foreach (var kv in i.Values) if (kv.Value != "") add(XmlConvert.EncodeLocalName(kv.Key), kv.Value);
             return sb.Append("/>").ToString();
         }
@@ -326,7 +313,7 @@ namespace SharePointStandIn
                 paging = " ListItemCollectionPositionNext=\"" + X("Paged=TRUE&p_ID=" + list.Last().Id) + "\"";
             }
             return "<listitems xmlns:s=\"uuid:BDC6E3F0-6DA3-11d1-A2A3-00AA00C14882\" xmlns:dt=\"uuid:C2F41010-65B3-11d1-A29F-00AA00C14882\" xmlns:rs=\"urn:schemas-microsoft-com:rowset\" xmlns:z=\"#RowsetSchema\" xmlns=\"" + S + "\"><rs:data ItemCount=\"" + list.Count + "\"" + paging + ">" +
-                string.Concat(list.Select(i => Row(lib, i))) + "</rs:data></listitems>";
+                string.Concat(list.Select(i => Row(i))) + "</rs:data></listitems>";
         }
 
         string UpdateItem(Library lib, XmlElement batch, XmlElement method, User user)
@@ -369,7 +356,7 @@ namespace SharePointStandIn
                 default:
                     return error("Command " + method.GetAttribute("Cmd") + " is not supported.");
             }
-            return "<Result ID=\"" + id + "\"><ErrorCode>0x00000000</ErrorCode>" + Row(lib, item).Replace("<z:row", "<z:row xmlns:z=\"#RowsetSchema\"") + "</Result>";
+            return "<Result ID=\"" + id + "\"><ErrorCode>0x00000000</ErrorCode>" + Row(item).Replace("<z:row", "<z:row xmlns:z=\"#RowsetSchema\"") + "</Result>";
         }
     }
 }

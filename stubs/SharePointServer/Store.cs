@@ -18,6 +18,8 @@ namespace SharePointStandIn
     {
         public string Url;      // server-relative, "" for the root web
         public string Title;
+        public string Description = "";
+        public User Author;
         public DateTime Modified = DateTime.Now;
         public List<Library> Libraries = new List<Library>();
     }
@@ -36,6 +38,7 @@ namespace SharePointStandIn
         public string Name;     // url segment
         public string Title;
         public string Template; // DocumentLibrary or PictureLibrary
+        public User Author;
         public DateTime Modified = DateTime.Now;
         public int NextId = 1;
         public List<Field> Fields = new List<Field>();
@@ -85,7 +88,7 @@ namespace SharePointStandIn
 
         public Web AddWeb(string url, string title)
         {
-            var web = new Web { Url = url.TrimEnd('/'), Title = title };
+            var web = new Web { Url = url.TrimEnd('/'), Title = title, Author = Users.FirstOrDefault() };
             Webs.Add(web);
             return web;
         }
@@ -94,7 +97,7 @@ namespace SharePointStandIn
         {
             url = url.TrimEnd('/');
             Web web = WebOf(url);
-            var lib = new Library { Web = web, Name = url.Substring(web.Url.Length + 1), Template = template };
+            var lib = new Library { Web = web, Name = url.Substring(web.Url.Length + 1), Template = template, Author = Users.FirstOrDefault() };
             lib.Title = lib.Name;
             foreach (var f in new[] { "ID:Counter", "Title:Text", "FileLeafRef:File", "FileRef:Lookup", "LinkFilename:Computed", "FSObjType:Lookup", "Created:DateTime", "Author:User", "Modified:DateTime", "Editor:User", "CheckoutUser:User" })
             {

@@ -6,9 +6,6 @@ namespace Adobe.FM.SharePoint.Connector.VersionsService {
         [System.ServiceModel.OperationContractAttribute(Action="http://schemas.microsoft.com/sharepoint/soap/GetVersions", ReplyAction="*")]
         GetVersionsResponse GetVersions(GetVersionsRequest request);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://schemas.microsoft.com/sharepoint/soap/RestoreVersion", ReplyAction="*")]
-        RestoreVersionResponse RestoreVersion(RestoreVersionRequest request);
-        
         [System.ServiceModel.OperationContractAttribute(Action="http://schemas.microsoft.com/sharepoint/soap/DeleteVersion", ReplyAction="*")]
         DeleteVersionResponse DeleteVersion(DeleteVersionRequest request);
         
@@ -61,54 +58,6 @@ namespace Adobe.FM.SharePoint.Connector.VersionsService {
         
         public GetVersionsRequestBody(string fileName) {
             this.fileName = fileName;
-        }
-    }
-
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
-    public partial class RestoreVersionRequest {
-        
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://schemas.microsoft.com/sharepoint/soap/", Order=0, Name="RestoreVersion")]
-        public RestoreVersionRequestBody Body;
-        
-        public RestoreVersionRequest() {
-        }
-        
-        public RestoreVersionRequest(RestoreVersionRequestBody Body) {
-            this.Body = Body;
-        }
-    }
-
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
-    public partial class RestoreVersionResponse {
-        
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://schemas.microsoft.com/sharepoint/soap/", Order=0, Name="RestoreVersionResponse")]
-        public RestoreVersionResponseBody Body;
-        
-        public RestoreVersionResponse() {
-        }
-        
-        public RestoreVersionResponse(RestoreVersionResponseBody Body) {
-            this.Body = Body;
-        }
-    }
-
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://schemas.microsoft.com/sharepoint/soap/")]
-    public partial class RestoreVersionResponseBody {
-        
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
-        public System.Xml.XmlElement RestoreVersionResult;
-        
-        public RestoreVersionResponseBody() {
-        }
-        
-        public RestoreVersionResponseBody(System.Xml.XmlElement RestoreVersionResult) {
-            this.RestoreVersionResult = RestoreVersionResult;
         }
     }
 
@@ -248,9 +197,6 @@ namespace Adobe.FM.SharePoint.Connector.VersionsService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     public partial class VersionsSoapClient : System.ServiceModel.ClientBase<VersionsSoap>, VersionsSoap {
         
-        public VersionsSoapClient() {
-        }
-        
         public VersionsSoapClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
                 base(binding, remoteAddress) {
         }
@@ -266,20 +212,6 @@ namespace Adobe.FM.SharePoint.Connector.VersionsService {
             inValue.Body.fileName = fileName;
             GetVersionsResponse retVal = ((VersionsSoap)(this)).GetVersions(inValue);
             return retVal.Body.GetVersionsResult;
-        }
-        
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        RestoreVersionResponse VersionsSoap.RestoreVersion(RestoreVersionRequest request) {
-            return base.Channel.RestoreVersion(request);
-        }
-        
-        public System.Xml.XmlElement RestoreVersion(string fileName, string fileVersion) {
-            RestoreVersionRequest inValue = new RestoreVersionRequest();
-            inValue.Body = new RestoreVersionRequestBody();
-            inValue.Body.fileName = fileName;
-            inValue.Body.fileVersion = fileVersion;
-            RestoreVersionResponse retVal = ((VersionsSoap)(this)).RestoreVersion(inValue);
-            return retVal.Body.RestoreVersionResult;
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]

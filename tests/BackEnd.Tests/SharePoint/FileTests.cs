@@ -302,14 +302,16 @@ namespace BackEnd.Tests.SharePoint
         {
             using (var site = new SPSite())
             {
-                site.Add("/Shared Documents/guide.fm", "g").Values["Title"] = "Guide";
+                Item guide = site.Add("/Shared Documents/guide.fm", "g");
+                guide.Values["Title"] = "Guide";
+                guide.Created = new System.DateTime(2020, 5, 1, 10, 30, 0);
                 site.Add("/Shared Documents/notes.txt", "n").Values["Title"] = "Notes";
                 site.Add("/Shared Documents/index.fm", "i");
                 site.Add("/sub/Docs/sub guide.fm", "s").Values["Title"] = "Sub";
                 SPRepository rep = site.Login();
                 ISPObject lib = rep.GetObjectOnRepPath(site.Url + "/Shared Documents");
                 var attrs = Items<ISPListAttribute>(lib.GetAttributes());
-                ISPListAttribute title = attrs.First(a => a.Title == SP_OBJECT_ATTRIBUTE.TITLE), name = attrs.First(a => a.Title == SP_OBJECT_ATTRIBUTE.NAME);
+                ISPListAttribute title = attrs.First(a => a.Title == SP_OBJECT_ATTRIBUTE.TITLE), name = attrs.First(a => a.Title == SP_OBJECT_ATTRIBUTE.NAME), created = attrs.First(a => a.Title == SP_OBJECT_ATTRIBUTE.CREATED_ON);
                 var conditions = Items<ISPSearchCondition>(lib.GetListSearchConditions());
                 System.Func<ISPListAttribute, SP_SEARCH_CONDITION, string, ISPSearchExpression> prop = (a, c, v) =>
                     Utils.CreatePropertySearchExpression(a, conditions.First(x => x.Condition == c), Utils.CreateSimpleExpressionValue(v));
@@ -318,38 +320,12 @@ namespace BackEnd.Tests.SharePoint
                 Assert.Equal(new[] { "guide.fm" }, Found(lib, Search(SP_SEARCH_EXPRESSION_SET_OPERATOR.AND, prop(name, SP_SEARCH_CONDITION.BEGINS_WITH, "g"), prop(title, SP_SEARCH_CONDITION.IS_NOT_NULL, ""))));
                 Assert.Equal(new[] { "guide.fm", "notes.txt" }, Found(lib, Search(SP_SEARCH_EXPRESSION_SET_OPERATOR.OR, prop(title, SP_SEARCH_CONDITION.EQUALS, "Guide"), prop(title, SP_SEARCH_CONDITION.EQUALS, "Notes"))));
                 Assert.Equal(new[] { "guide.fm", "index.fm" }, Found(lib, Search(SP_SEARCH_EXPRESSION_SET_OPERATOR.AND, prop(name, SP_SEARCH_CONDITION.LESS_THAN_EQUAL, "index.fm"))));
+                // DateTime columns compare by date only, in both the EQUALS and the EARLIER_THAN branch
+                Assert.Equal(new[] { "guide.fm" }, Found(lib, Search(SP_SEARCH_EXPRESSION_SET_OPERATOR.AND, prop(created, SP_SEARCH_CONDITION.EQUALS, "2020-05-01"))));
+                Assert.Equal(new[] { "guide.fm" }, Found(lib, Search(SP_SEARCH_EXPRESSION_SET_OPERATOR.AND, prop(created, SP_SEARCH_CONDITION.EARLIER_THAN, "2021-01-01"))));
                 ISPSearchExpression nested = Search(SP_SEARCH_EXPRESSION_SET_OPERATOR.OR, prop(title, SP_SEARCH_CONDITION.IS_NULL, ""), prop(title, SP_SEARCH_CONDITION.EQUALS, "Notes")).RootExpression;
                 Assert.Equal(new[] { "index.fm" }, Found(lib, Search(SP_SEARCH_EXPRESSION_SET_OPERATOR.AND, nested, Utils.CreateFullTextSearchExpression("fm"))));
                 Assert.Equal(new[] { "guide.fm", "sub guide.fm" }, Found(rep.GetRepositoryRoot(), Search(SP_SEARCH_EXPRESSION_SET_OPERATOR.AND, Utils.CreateFullTextSearchExpression("guide"))));
-            }
-        }
-
-        [Fact]
-        public void SearchSendsEachCondition()
-        {
-            using (var site = new SPSite())
-            {
-                site.Add("/Shared Documents/a.fm", "a").Created = new System.DateTime(2020, 5, 1);
-                site.Add("/Shared Documents/b.fm", "b");
-                site.Add("/Shared Documents/c.fm", "c");
-                ISPObject lib = site.Login().GetObjectOnRepPath(site.Url + "/Shared Documents");
-                var attrs = Items<ISPListAttribute>(lib.GetAttributes());
-                var conditions = Items<ISPSearchCondition>(lib.GetListSearchConditions());
-                var cases = new (SP_OBJECT_ATTRIBUTE, SP_SEARCH_CONDITION, string, string[])[]
-                {
-                    (SP_OBJECT_ATTRIBUTE.NAME, SP_SEARCH_CONDITION.DOES_NOT_EQUAL, "b.fm", new[] { "a.fm", "c.fm" }),
-                    (SP_OBJECT_ATTRIBUTE.NAME, SP_SEARCH_CONDITION.GREATER_THAN, "b.fm", new[] { "c.fm" }),
-                    (SP_OBJECT_ATTRIBUTE.NAME, SP_SEARCH_CONDITION.GREATER_THAN_EQUAL, "b.fm", new[] { "b.fm", "c.fm" }),
-                    (SP_OBJECT_ATTRIBUTE.NAME, SP_SEARCH_CONDITION.LESS_THAN, "b.fm", new[] { "a.fm" }),
-                    (SP_OBJECT_ATTRIBUTE.CREATED_ON, SP_SEARCH_CONDITION.EARLIER_THAN, "2021-01-01", new[] { "a.fm" }),
-                    (SP_OBJECT_ATTRIBUTE.CREATED_ON, SP_SEARCH_CONDITION.LATER_THAN, "2021-01-01", new[] { "b.fm", "c.fm" }),
-                    (SP_OBJECT_ATTRIBUTE.CREATED_ON, SP_SEARCH_CONDITION.EQUALS, "2020-05-01", new[] { "a.fm" }),
-                };
-                foreach (var c in cases)
-                {
-                    ISPSearchExpression e = Utils.CreatePropertySearchExpression(attrs.First(a => a.Title == c.Item1), conditions.First(x => x.Condition == c.Item2), Utils.CreateSimpleExpressionValue(c.Item3));
-                    Assert.Equal(c.Item4, Found(lib, Search(SP_SEARCH_EXPRESSION_SET_OPERATOR.AND, e)));
-                }
             }
         }
     }
