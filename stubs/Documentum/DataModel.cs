@@ -30,7 +30,7 @@ namespace Emc.Documentum.FS.DataModel.Core
         public override string ToString() { return String; }
     }
 
-    public enum ObjectIdentityType { OBJECT_ID, OBJECT_PATH, QUALIFICATION }
+    public enum ObjectIdentityType { OBJECT_ID, OBJECT_PATH }
 
     public class ObjectIdentity
     {

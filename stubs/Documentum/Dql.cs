@@ -1,6 +1,6 @@
-// Stand-in for the content server's DQL: SELECT with (ALL), WHERE (=, <>, <, >, <=, >=, ANY, IS [NOT] NULLSTRING,
-// IS [NOT] NULL, FOLDER(ID('...')|'path'[, DESCEND]), AND, OR, NOT, parentheses), ORDER BY; CREATE TYPE ... SUPERTYPE ...
-// Anything else fails with a DqlException. Also the rendering of rows as data objects.
+// Stand-in for the content server's DQL as part 001 sends it: SELECT with (ALL), WHERE (=, ANY, IS NOT NULLSTRING,
+// FOLDER(ID('...')[, DESCEND]), AND, parentheses), ORDER BY; CREATE TYPE ... SUPERTYPE ...
+// Anything else fails with a DqlException (the query answers FAILURE). Also the rendering of rows as data objects.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -64,7 +64,7 @@ namespace Emc.Documentum.FS.Server
             return result;
         }
 
-        /// <summary>The rows of "type [(ALL)] [WHERE ...] [ORDER BY ...]"; attrs are the type's attributes.</summary>
+        /// <summary>The rows of "type [(ALL)] [WHERE ...] [ORDER BY attribute]"; attrs are the type's attributes.</summary>
         public List<Row> Select(Parser p, out List<AttrDef> attrs)
         {
             string typeName = p.Ident();
@@ -79,22 +79,13 @@ namespace Emc.Documentum.FS.Server
                 all = true;
             }
             Func<Row, bool> where = r => true;
-            if (p.Keyword("WHERE")) where = Or(p, t);
+            if (p.Keyword("WHERE")) where = And(p, t);
             List<Row> rows = Rows.Where(r => r.Type.Is(t.Name) && (all || !r.Type.Is("dm_sysobject") || r.IsCurrent) && where(r)).ToList();
             if (p.Keyword("ORDER"))
             {
                 p.Expect("BY");
-                IOrderedEnumerable<Row> ordered = null;
-                do
-                {
-                    string key = p.Ident();
-                    bool desc = p.Keyword("DESC");
-                    if (!desc) p.Keyword("ASC");
-                    Func<Row, object> k = r => Comparable(r[key]);
-                    ordered = ordered == null ? (desc ? rows.OrderByDescending(k, Comparer) : rows.OrderBy(k, Comparer))
-                                              : (desc ? ordered.ThenByDescending(k, Comparer) : ordered.ThenBy(k, Comparer));
-                } while (p.Symbol(","));
-                rows = ordered.ToList();
+                string key = p.Ident();
+                rows = rows.OrderBy(r => Comparable(r[key]), Comparer).ToList();
             }
             p.End();
             return rows;
@@ -105,17 +96,6 @@ namespace Emc.Documentum.FS.Server
                                        : System.Collections.Comparer.DefaultInvariant.Compare(a, b));
 
         private static object Comparable(object v) { return v is List<string> l ? string.Join(",", l) : v; }
-
-        private Func<Row, bool> Or(Parser p, TypeDef t)
-        {
-            Func<Row, bool> left = And(p, t);
-            while (p.Keyword("OR"))
-            {
-                Func<Row, bool> l = left, right = And(p, t);
-                left = r => l(r) || right(r);
-            }
-            return left;
-        }
 
         private Func<Row, bool> And(Parser p, TypeDef t)
         {
@@ -130,65 +110,38 @@ namespace Emc.Documentum.FS.Server
 
         private Func<Row, bool> Term(Parser p, TypeDef t)
         {
-            if (p.Keyword("NOT"))
-            {
-                Func<Row, bool> inner = Term(p, t);
-                return r => !inner(r);
-            }
             if (p.Symbol("("))
             {
-                Func<Row, bool> inner = Or(p, t);
+                Func<Row, bool> inner = And(p, t);
                 p.Expect(")");
                 return inner;
             }
             if (p.Keyword("FOLDER"))
             {
                 p.Expect("(");
-                string folderId;
-                if (p.Keyword("ID"))
-                {
-                    p.Expect("(");
-                    folderId = p.String();
-                    p.Expect(")");
-                }
-                else
-                {
-                    Row f = ByPath(p.String());
-                    folderId = f == null ? null : f.Id;
-                }
+                p.Expect("ID");
+                p.Expect("(");
+                string folderId = p.String();
+                p.Expect(")");
                 bool descend = p.Symbol(",") && p.Expect("DESCEND");
                 p.Expect(")");
-                return r => folderId != null && IsUnder(r, folderId, descend);
+                return r => IsUnder(r, folderId, descend);
             }
             p.Keyword("ANY");
             string name = p.Ident();
             AttrDef a = t.Attr(name) ?? throw new DqlException("Attribute " + name + " is not an attribute of type " + t.Name);
             if (p.Keyword("IS"))
             {
-                bool not = p.Keyword("NOT");
-                if (!p.Keyword("NULLSTRING")) p.Expect("NULL");
-                return r => Values(r, a).Any(v => v != null && v.ToString().Length > 0) == not;
+                p.Expect("NOT");
+                p.Expect("NULLSTRING");
+                return r => Values(r, a).Any(v => v != null && v.ToString().Length > 0);
             }
-            string op = p.Operator();
-            string literal = p.Literal();
-            object value = Row.Convert(new AttrDef { Kind = a.Kind }, literal);
-            return r => Values(r, a).Any(v => Test(op, Comparer.Compare(Comparable(v), value)));
+            p.Expect("=");
+            object value = Row.Convert(new AttrDef { Kind = a.Kind }, p.String());
+            return r => Values(r, a).Any(v => Comparer.Compare(Comparable(v), value) == 0);
         }
 
         private static IEnumerable<object> Values(Row r, AttrDef a) { return a.Repeating ? r.List(a.Name).Cast<object>() : new[] { r[a.Name] }; }
-
-        private static bool Test(string op, int c)
-        {
-            switch (op)
-            {
-                case "=": return c == 0;
-                case "<>": case "!=": return c != 0;
-                case "<": return c < 0;
-                case ">": return c > 0;
-                case "<=": return c <= 0;
-                default: return c >= 0;
-            }
-        }
 
         /// <summary>A row as a data object: the attributes named, typed as DQL answers them or as the services do.</summary>
         public DataObject Render(Row r, IEnumerable<AttrDef> attrs, bool dql)
@@ -214,7 +167,7 @@ namespace Emc.Documentum.FS.Server
             return d;
         }
 
-        /// <summary>Reads DQL tokens: keywords and identifiers (bare or quoted), 'strings', numbers and symbols.</summary>
+        /// <summary>Reads DQL tokens: keywords and identifiers (bare or quoted), 'strings' and symbols.</summary>
         internal class Parser
         {
             private readonly List<string> m_tokens = new List<string>();
@@ -241,9 +194,8 @@ namespace Emc.Documentum.FS.Server
                         m_tokens.Add(sb.ToString());
                         continue;
                     }
-                    if (char.IsLetterOrDigit(c) || c == '_' || c == '.' || c == '-')
-                        while (i < text.Length && (char.IsLetterOrDigit(text[i]) || text[i] == '_' || text[i] == '.' || text[i] == '-' && i == start)) i++;
-                    else if ((c == '<' || c == '>' || c == '!') && i + 1 < text.Length && (text[i + 1] == '=' || text[i + 1] == '>')) i += 2;
+                    if (char.IsLetterOrDigit(c) || c == '_')
+                        while (i < text.Length && (char.IsLetterOrDigit(text[i]) || text[i] == '_')) i++;
                     else i++;
                     m_tokens.Add(text.Substring(start, i - start));
                 }
@@ -280,20 +232,6 @@ namespace Emc.Documentum.FS.Server
                 if (t == null || t[0] != '\'') throw new DqlException("Syntax error: a quoted value expected at " + (t ?? "the end"));
                 m_at++;
                 return t.Substring(1);
-            }
-
-            public string Literal()
-            {
-                string t = Peek;
-                if (t != null && t[0] != '\'' && (char.IsDigit(t[0]) || t[0] == '-')) { m_at++; return t; }
-                return String();
-            }
-
-            public string Operator()
-            {
-                string t = Peek;
-                if (t == "=" || t == "<>" || t == "!=" || t == "<" || t == ">" || t == "<=" || t == ">=") { m_at++; return t; }
-                throw new DqlException("Syntax error: an operator expected at " + (t ?? "the end"));
             }
 
             public void End()

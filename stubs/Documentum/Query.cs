@@ -165,12 +165,11 @@ namespace Emc.Documentum.FS.Runtime.Context
         {
             private readonly Dictionary<Type, object> m_profiles = new Dictionary<Type, object>();
             private readonly List<RepositoryIdentity> m_identities = new List<RepositoryIdentity>();
-            public string Locale { get; private set; }
             public void SetProfile(object profile) { m_profiles[profile.GetType()] = profile; }
             public object GetProfile(Type type) { object p; return m_profiles.TryGetValue(type, out p) ? p : null; }
             public void AddIdentity(RepositoryIdentity identity) { m_identities.Add(identity); }
             public IEnumerator GetIdentities() { return m_identities.GetEnumerator(); }
-            public void SetLocale(string locale) { Locale = locale; }
+            public void SetLocale(string locale) { }
         }
     }
 }

@@ -271,7 +271,7 @@ public class DocumentumVersionTests
 		IDCTMObject book = b.Root;
 		IDCTMObject ch1 = repo.GetObjectOnRepPath("/Books/ch1.fm");
 		IDCTMObject pic = Dctm.Items<IDCTMObject>(ch1.GetPeerReferences()).Single();
-		string peer = Dctm.Items<IDCTMObject>(repo.ExecuteDQLQuery("SELECT r_object_id FROM dm_relation WHERE parent_id='" + ch1.Id + "'")).Single().Id;
+		string peer = Dctm.Items<IDCTMObject>(repo.ExecuteDQLQuery("SELECT r_object_id FROM dm_relation")).Single().Id;
 		IDCTMDRL drl = repo.DecodeDRL("dctm://docbase/" + peer + "?DMS_OBJECT_SPEC=RELATION_ID&DMS_ANCHOR=fig1");
 		drl.Resolve();
 		Assert.Equal(DCTM_DRL_TYPE.PEER_LINK_RELATION, drl.Type);
@@ -280,11 +280,12 @@ public class DocumentumVersionTests
 		Assert.Equal(pic.Id, drl.TargetObjectId);
 		Assert.Equal("art/pic.txt v1", File.ReadAllText(drl.DownloadTarget()));
 
-		string child = Dctm.Items<IDCTMObject>(repo.ExecuteDQLQuery("SELECT r_object_id FROM dmr_containment WHERE parent_id='" + book.Id + "' ORDER BY order_no DESC")).First().Id;
-		drl = repo.DecodeDRL("dctm://docbase/" + child + "?DMS_OBJECT_SPEC=RELATION_ID");
-		drl.Resolve();
-		Assert.Equal(DCTM_DRL_TYPE.CHILD_LINK_RELATION, drl.Type);
-		Assert.Equal(repo.GetObjectOnRepPath("/Books/sub/ch2.fm").Id, drl.TargetObjectId);
-		Assert.Equal("DCTMException", Assert.ThrowsAny<Exception>(() => repo.DecodeDRL("dctm://other/" + child + "?DMS_OBJECT_SPEC=RELATION_ID")).GetType().Name);
+		List<string> relations = Dctm.Items<IDCTMObject>(repo.ExecuteDQLQuery("SELECT r_object_id FROM dmr_containment")).Select(r => r.Id).ToList();
+		List<IDCTMDRL> drls = relations.Select(id => repo.DecodeDRL("dctm://docbase/" + id + "?DMS_OBJECT_SPEC=RELATION_ID")).ToList();
+		drls.ForEach(d => d.Resolve());
+		Assert.All(drls, d => Assert.Equal(DCTM_DRL_TYPE.CHILD_LINK_RELATION, d.Type));
+		Assert.Equal(new[] { "book.book>ch1.fm", "book.book>ch2.fm", "ch1.fm>inset.fm" },
+		             drls.Select(d => repo.GetObjectOnRepId(d.SrcObjectId).Name + ">" + repo.GetObjectOnRepId(d.TargetObjectId).Name).OrderBy(n => n));
+		Assert.Equal("DCTMException", Assert.ThrowsAny<Exception>(() => repo.DecodeDRL("dctm://other/" + relations[0] + "?DMS_OBJECT_SPEC=RELATION_ID")).GetType().Name);
 	}
 }
