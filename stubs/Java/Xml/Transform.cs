@@ -123,13 +123,17 @@ namespace javax.xml.transform
 			{
 				using (XmlReader reader = SourceResolver.open(source))
 				{
+					// Mono fails to word a parse error met while compiling (an ArgumentNullException): a stream is parsed through first.
+					if (!(source is SAXSource)) using (XmlReader check = SourceResolver.open(source)) while (check.Read()) { }
 					xslt.Load(reader, new XsltSettings(true, false), resolver);
 				}
 			}
 			catch (global::System.Exception e) when (Located.failure(e) || resolver.failed != null)
 			{
 				// Mono fails to wrap what an include could not read (an ArgumentNullException): that failure is told instead.
-				throw Located.report(e is XsltException x ? new TransformerConfigurationException(x.Message, Located.of(x), e) : new TransformerConfigurationException(resolver.failed ?? e), errorListener);
+				throw Located.report(e is XsltException x ? new TransformerConfigurationException(x.Message, Located.of(x.SourceUri, x.LineNumber, x.LinePosition), e)
+					: e is XmlException p ? new TransformerConfigurationException(p.Message, Located.of(p.SourceUri, p.LineNumber, p.LinePosition), e)
+					: new TransformerConfigurationException(resolver.failed ?? e), errorListener);
 			}
 			return new XslTransformer(xslt, uriResolver, errorListener, source.getSystemId());
 		}
@@ -196,7 +200,8 @@ namespace javax.xml.transform
 				Match m = Regex.Match(p.Key, "^(?:\\{(.*)\\})?(.*)$");
 				args.AddParam(m.Groups[2].Value, m.Groups[1].Value, p.Value.ToString());
 			}
-			args.XsltMessageEncountered += (sender, e) => errorListener?.warning(new TransformerException(e.Message, new Located(null, stylesheetId, -1, -1), null));
+			string said = null;
+			args.XsltMessageEncountered += (sender, e) => errorListener?.warning(new TransformerException(said = e.Message, new Located(null, stylesheetId, -1, -1), null));
 			java.io.Writer writer = ((StreamResult)outputTarget).getWriter();
 			try
 			{
@@ -210,7 +215,12 @@ namespace javax.xml.transform
 			}
 			catch (global::System.Exception e) when (Located.failure(e))
 			{
-				throw Located.report(e is XsltException x ? new TransformerException(x.Message, Located.of(x), e) : new TransformerException(e), errorListener);
+				throw Located.report(e is XsltException x ? new TransformerException(x.Message, Located.of(x.SourceUri, x.LineNumber, x.LinePosition), e) : new TransformerException(e), errorListener);
+			}
+			catch (global::System.ArgumentNullException) when (said != null)
+			{
+				// Mono fails to word the stop of a terminating xsl:message: the message is told instead.
+				throw Located.report(new TransformerException(said, new Located(null, stylesheetId, -1, -1), null), errorListener);
 			}
 		}
 	}
@@ -228,10 +238,9 @@ namespace javax.xml.transform
 			this.column = column;
 		}
 
-		internal static Located of(XsltException e)
+		internal static Located of(string uri, int line, int column)
 		{
-			string uri = e.SourceUri;
-			return string.IsNullOrEmpty(uri) && e.LineNumber <= 0 ? null : new Located(null, string.IsNullOrEmpty(uri) ? null : java.net.URI.fromDotNet(new global::System.Uri(uri)), e.LineNumber, e.LinePosition);
+			return string.IsNullOrEmpty(uri) && line <= 0 ? null : new Located(null, string.IsNullOrEmpty(uri) ? null : java.net.URI.fromDotNet(new global::System.Uri(uri)), line, column);
 		}
 
 		// What reading or running a stylesheet can fail with.

@@ -111,6 +111,13 @@ public unsafe class XsltTests : IDisposable
 		Assert.Contains("Fatal error: ", host);
 		Assert.Contains("(file:" + xsl + ", line 1,", host);
 
+		xsl = Xsl("open.xsl", "<xsl:template match='/'>\n<r></xsl:template>");
+		host = Transform(out done, xml, xsl, output);
+		Assert.False(done);
+		Assert.False(File.Exists(output));
+		Assert.Contains("Fatal error: The 'r' start tag on line 2", host);
+		Assert.Contains("(file:" + xsl + ", line 2,", host);
+
 		string bad = Write("bad.xml", "<doc>\n<a></doc>");
 		host = Transform(out done, bad, Xsl("ok.xsl", "<xsl:template match='/'><r/></xsl:template>"), output);
 		Assert.False(done);
