@@ -173,13 +173,13 @@ namespace FMWpfControls
                     if (node.mDescription.Length != 0)
                     {
                         if (mDesconly)
-                            session.Items.Add(new CompletionItem(node.mDescription, new MyIImageSourceProvider(node.mIconType)) { Tag = node.mLabel });
+                            session.Items.Add(new CompletionItem(node.mDescription, new MyIImageSourceProvider(node.mIconType), node.mLabel));
                         else
-                            session.Items.Add(new CompletionItem(node.mLabel + " (" + white + node.mDescription + ")", new MyIImageSourceProvider(node.mIconType)) { Tag = node.mLabel });
+                            session.Items.Add(new CompletionItem(node.mLabel + " (" + white + node.mDescription + ")", new MyIImageSourceProvider(node.mIconType), node.mLabel));
                     }
                     else
                     {
-                        session.Items.Add(new CompletionItem(node.mLabel, new MyIImageSourceProvider(node.mIconType)) { Tag = node.mLabel });
+                        session.Items.Add(new CompletionItem(node.mLabel, new MyIImageSourceProvider(node.mIconType), node.mLabel));
                     }
                     count++;
                 }

@@ -78,7 +78,7 @@ namespace ActiproSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt
 {
 	public interface ICompletionItem
 	{
-		object Tag { get; set; }
+		object Tag { get; }
 	}
 
 	public interface IImageSourceProvider
@@ -120,17 +120,18 @@ namespace ActiproSoftware.Windows.Controls.SyntaxEditor.IntelliPrompt.Implementa
 {
 	public class CompletionItem : ICompletionItem
 	{
-		public CompletionItem(string text, IImageSourceProvider imageSourceProvider)
+		public CompletionItem(string text, IImageSourceProvider imageSourceProvider, object tag)
 		{
 			Text = text;
 			ImageSourceProvider = imageSourceProvider;
+			Tag = tag;
 		}
 
 		public string Text { get; }
 
 		public IImageSourceProvider ImageSourceProvider { get; }
 
-		public object Tag { get; set; }
+		public object Tag { get; }
 	}
 
 	public abstract class RegexCompletionItemMatcherBase : ICompletionItemMatcher
