@@ -1038,6 +1038,7 @@ namespace Adobe.FM.Documentum.Connector
             {
                 return;
             }
+            RemoveAllExisitngVDRelation(dctmObjRoot);
 
             List<VdmChildrenActionInfo> listToDctmObj = new List<VdmChildrenActionInfo>();
             List<IDCTMComponent> listFromDctmComponent = new List<IDCTMComponent>();
@@ -1667,7 +1668,7 @@ namespace Adobe.FM.Documentum.Connector
                 rootObj = (IDCTMObject)htLocalPathToExistingDCTMObject[dctmComponent.ComponentAbsoluteLocalPath];
                 rootObj = rootObj == null ? (IDCTMObject)htNewLocalPathToDCTMObject[dctmComponent.ComponentAbsoluteLocalPath]
                                           : rootObj;
-                return rootObj;
+                return rootObj == null ? null : GetObjectOnRepId(rootObj.Id);
             }
             catch (Exception ex)
             {

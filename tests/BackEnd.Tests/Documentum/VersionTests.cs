@@ -156,8 +156,8 @@ public class DocumentumVersionTests
 		Assert.Equal(new[] { "art", "sub", "book.book", "ch1.fm", "inset.fm" }, Dctm.Names(repo.GetObjectOnRepPath("/Books").GetChildren(true)));
 		IDCTMObject book = repo.GetObjectOnRepPath("/Books/book.book");
 		Assert.Equal(root.Id, book.Id);
-		Assert.Equal(DCTM_OBJECT_TYPE.VIRTUAL_DOCUMENT, book.ObjectType);
-		Assert.Equal(new[] { "ch1.fm", "ch2.fm" }, Dctm.Names(book.GetChildren(true)));
+		Assert.Equal(DCTM_OBJECT_TYPE.VIRTUAL_DOCUMENT, root.ObjectType);
+		Assert.Equal(new[] { "ch1.fm", "ch2.fm" }, Dctm.Names(root.GetChildren(true)));
 		Assert.Equal(new[] { "pic.txt" }, Dctm.Names(repo.GetObjectOnRepPath("/Books/ch1.fm").GetPeerReferences()));
 
 		File.WriteAllText(Path.Combine(b.Dir, "sub/ch2.fm"), "ch2 v2");
@@ -174,6 +174,16 @@ public class DocumentumVersionTests
 		keep.VersionExistingObjectOnUpload = false;
 		Dctm.Connect(repo.DCTMPreference.DFSUrl, "alice", keep).Upload("/Books", b.Tree);
 		Assert.Equal(2, repo.GetObjectOnRepPath("/Books/book.book").GetAllVersions().Count);
+
+		IDCTMComponent[] chapters = Dctm.Items<IDCTMComponent>(b.Tree.Children).ToArray();
+		File.WriteAllText(Path.Combine(b.Dir, "new.fm"), "new.fm v1");
+		IDCTMComponent added = Comp(b.Dir, "new.fm", chapters[1].ComponentFormat);
+		foreach (IDCTMComponent[] list in new[] { new[] { chapters[0], added, chapters[1] }, new[] { added, chapters[1] } })
+		{
+			IDCTMNode node = repo.Upload("/Books", Comp(b.Dir, "book.book", b.Tree.ComponentFormat, list)).GetDCTMNode(false, DCTM_VDM_DOWNLOAD.NEVER);
+			Assert.Equal(list.Select(c => c.ComponentRelativeFilePath + ">" + Path.GetFileName(c.ComponentRelativeFilePath)),
+			             Dctm.Items<IDCTMNode>(node.Children).Select(n => n.ComponentRelativeFilePath + ">" + n.DCTMObject.Name));
+		}
 	}
 
 	[Fact]
