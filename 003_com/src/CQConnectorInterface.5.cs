@@ -408,7 +408,7 @@ public partial class CQConnectorInterface
 
 	private string executeQuery(string cmsSession, java.lang.StringBuilder query)
 	{
-		string file = MyHttpClient.GetMetaDataInfo(cmsSession, "/bin/querybuilder.json?" + query.toString(), MyHttpClient._METADATA_);
+		string file = MyHttpClient.GetMetaDataInfo(cmsSession, "/bin/querybuilder.json?" + query.toString(), System.Guid.NewGuid() + MyHttpClient._METADATA_);
 		return file ?? "";
 	}
 
