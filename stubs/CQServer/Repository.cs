@@ -331,7 +331,7 @@ namespace CQServer
 		public static DateTime? ParseDate(string s)
 		{
 			if (string.IsNullOrEmpty(s)) return null;
-			string plain = s.Length > 24 && s.Substring(0, 25).Contains("GMT") ? s.Substring(4, 20) : s;
+			string plain = s.Length > 27 && s.Substring(0, 28).Contains("GMT") ? s.Substring(4, 20) : s;
 			return DateTime.TryParse(plain, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime d) ? d : (DateTime?)null;
 		}
 

@@ -192,10 +192,14 @@ namespace BackEnd.Tests.CQ
 				Repo.Post("/content/dam/find/" + name, new List<KeyValuePair<string, string>> { CQFixture.Pair("jcr:content/metadata/dc:format", format), CQFixture.Pair("jcr:content/metadata/cq:tags", tag) }, "alice");
 			}
 			string query = Path.Combine(f.Dir, "query.xml");
-			File.WriteAllText(query, "<AdvanceSearch><Path value=\"/content/dam/find\"/><FileTypes><FmDocuments><Entry label=\"Book\"/></FmDocuments></FileTypes>"
-				+ "<Tags><Lifestyle><Entry label=\"Travel\"/></Lifestyle></Tags></AdvanceSearch>");
-			string result = Cq.CQAdvanceSearchQueryExec(S, query);
-			Assert.Equal(new[] { "/content/dam/find/hit.fm" }, XDocument.Load(result).Root.Elements("node").Select(e => (string)e.Attribute("serverpath")));
+			// A modified-date range around the uploads, then one before any upload.
+			foreach (var (from, hits) in new[] { (DateTime.Now.AddMinutes(-1), new[] { "/content/dam/find/hit.fm" }), (new DateTime(2000, 1, 1), new string[0]) })
+			{
+				File.WriteAllText(query, "<AdvanceSearch><Path value=\"/content/dam/find\"/><FileTypes><FmDocuments><Entry label=\"Book\"/></FmDocuments></FileTypes>"
+					+ "<Tags><Lifestyle><Entry label=\"Travel\"/></Lifestyle></Tags><DateModified from=\"" + from.ToString("s") + "\" to=\"" + from.AddMinutes(2).ToString("s") + "\"/></AdvanceSearch>");
+				string result = Cq.CQAdvanceSearchQueryExec(S, query);
+				Assert.Equal(hits, XDocument.Load(result).Root.Elements("node").Select(e => (string)e.Attribute("serverpath")));
+			}
 		}
 
 		[Fact]
