@@ -1,5 +1,6 @@
 // Does what the native host does to start a part, then runs the calls that the part's issue names and prints what comes back.
 using System;
+using System.Linq;
 
 internal static class Program
 {
@@ -18,10 +19,14 @@ internal static class Program
 				return Xslt.Run(args);
 			case "cq":
 				return CQ.Run(args);
+			case "cq-test":
+				CQ.Environment();
+				CQConnectorTest.main(args.Skip(1).ToArray());
+				return 0;
 			case "wpf": return Wpf.Run(args);
 			case "sharepoint": return SharePoint.Run(args);
 			default:
-				Console.Error.WriteLine("usage: Host.exe encrypt <text> | documentum <dfs url> <repository> <user> <password> <local file> | wpf [assembly...] | xslt <transformer class> <in.xml> <style.xsl or \"\"> <out> [name value]... | sharepoint <site url> <user> <password> <domain> [<local file>] | cq <server url> <user> <password> <workspace> <user area>");
+				Console.Error.WriteLine("usage: Host.exe encrypt <text> | documentum <dfs url> <repository> <user> <password> <local file> | wpf [assembly...] | xslt <transformer class> <in.xml> <style.xsl or \"\"> <out> [name value]... | sharepoint <site url> <user> <password> <domain> [<local file>] | cq <server url> <user> <password> <workspace> <user area> | cq-test [arg...]");
 				return 2;
 		}
 	}

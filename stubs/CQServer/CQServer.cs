@@ -411,6 +411,8 @@ namespace CQServer
 					string folder = parts.Length == 2 ? parts[0].Substring(0, parts[0].LastIndexOf('/')) : parts[0];
 					server.Repo.Make(folder, folder.StartsWith("/content") ? "sling:OrderedFolder" : "nt:folder");
 					if (parts.Length == 2) server.Repo.PutFile(parts[0], File.ReadAllBytes(parts[1]));
+					// A file under /content/dam is left as the part's DAM upload leaves it: versionable (with its first version) and lockable.
+					if (parts.Length == 2 && parts[0].StartsWith("/content/dam/")) foreach (string mixin in new[] { "mix:versionable", "mix:lockable" }) server.Repo.AddMixin(server.Repo.Find(parts[0]), mixin);
 				}
 				server.Start();
 				Console.WriteLine("CQ stand-in listening on " + server.Url + " (Ctrl-C or end of input stops it)");
