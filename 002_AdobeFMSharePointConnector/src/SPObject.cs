@@ -3662,13 +3662,38 @@ namespace Adobe.FM.SharePoint.Connector
         }
 
         /// <summary>
-        /// Delete the dependents
+        /// Delete the dependents named in the local dependency file of localFileName and, in turn,
+        /// of each dependent, with the same parameter. The dependency files outlive the local
+        /// files deleted before them. dict, keyed by server URL and seeded with this object, stops
+        /// cycles. A failure throws to Delete, which reports it.
         /// </summary>
-        /// <param name="localFileName"></param>
-        /// <returns></returns>
         private void DeleteDependents(string localFileName, ISPDeleteParam SPDeleteParam)
         {
-            string depListFileName        = GetDepListFileName;
+            Dictionary<string, int> dict = new Dictionary<string, int>();
+            dict.Add(GetObjServerSideUrl(), 0);
+            List<string> parents = new List<string>();
+            parents.Add(localFileName);
+            for (int index = 0; index < parents.Count; index++)
+            {
+                string depListFileName = SPUtility.GetDependencyFileName(parents[index]);
+                if (!File.Exists(depListFileName))
+                {
+                    continue;
+                }
+                SPLocalDependencyReader localDependents = new SPLocalDependencyReader(depListFileName);
+                String fileName = String.Empty;
+                while ((String.IsNullOrEmpty(fileName = localDependents.GetNextFileName())) == false)
+                {
+                    string absLocalPath = SPUtility.GetAbsoluteFileName(parents[index], fileName);
+                    string serverURL    = ServerPathForDepFile(absLocalPath);
+                    if (!String.IsNullOrEmpty(serverURL) && !dict.ContainsKey(serverURL))
+                    {
+                        dict.Add(serverURL, 0);
+                        ReallyDeleteFileFromServer(serverURL, absLocalPath, SPDeleteParam);
+                        parents.Add(absLocalPath);
+                    }
+                }
+            }
         }
 
         private string GetFileNameFrmUrl(string Url)
