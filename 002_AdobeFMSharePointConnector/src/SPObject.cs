@@ -1989,6 +1989,11 @@ namespace Adobe.FM.SharePoint.Connector
                 // With a null parameter nothing is deleted, and SUCCESS is returned.
                 if(SPDeleteParam != null)
                 {
+                    // The dependents go first: their lists are gone with the main file.
+                    if (SPDeleteParam.DeleteDependents)
+                    {
+                        DeleteDependents(GetObjLocalPath(), SPDeleteParam);
+                    }
                     switch (this.ObjectType)
                     {
                         case SP_OBJECT_TYPE.SIMPLE_DOCUMENT:
@@ -2008,10 +2013,6 @@ namespace Adobe.FM.SharePoint.Connector
                             }
                             break;
                         }
-                    }
-                    if (SPDeleteParam.DeleteDependents)
-                    {
-                        DeleteDependents(GetObjLocalPath(), SPDeleteParam);
                     }
                 }
             }
@@ -3662,37 +3663,35 @@ namespace Adobe.FM.SharePoint.Connector
         }
 
         /// <summary>
-        /// Delete the dependents named in the local dependency file of localFileName and, in turn,
-        /// of each dependent, with the same parameter. The dependency files outlive the local
-        /// files deleted before them. dict, keyed by server URL and seeded with this object, stops
-        /// cycles. A failure throws to Delete, which reports it.
+        /// Delete the dependents named in the server's dependency list of this file and, in turn,
+        /// of each dependent, with the same parameter. All lists are read before anything is
+        /// deleted; names resolve against localFileName as in GetAllDependents. dict, keyed by
+        /// server URL and seeded with this object, stops cycles. A failure throws to Delete.
         /// </summary>
         private void DeleteDependents(string localFileName, ISPDeleteParam SPDeleteParam)
         {
             Dictionary<string, int> dict = new Dictionary<string, int>();
             dict.Add(GetObjServerSideUrl(), 0);
-            List<string> parents = new List<string>();
-            parents.Add(localFileName);
-            for (int index = 0; index < parents.Count; index++)
+            List<string[]> files = new List<string[]>();
+            files.Add(new string[] { localFileName, GetObjServerSideUrl() });
+            for (int index = 0; index < files.Count; index++)
             {
-                string depListFileName = SPUtility.GetDependencyFileName(parents[index]);
-                if (!File.Exists(depListFileName))
+                SPDepFileUtil depFileListService = new SPDepFileUtil(Repository, files[index][1], m_DownloadDependents);
+                string serverFileName = String.Empty;
+                while (String.IsNullOrEmpty((serverFileName = depFileListService.GetNextFileName())) == false)
                 {
-                    continue;
-                }
-                SPLocalDependencyReader localDependents = new SPLocalDependencyReader(depListFileName);
-                String fileName = String.Empty;
-                while ((String.IsNullOrEmpty(fileName = localDependents.GetNextFileName())) == false)
-                {
-                    string absLocalPath = SPUtility.GetAbsoluteFileName(parents[index], fileName);
+                    string absLocalPath = SPUtility.GetAbsoluteFileName(files[index][0], SPUtility.ServerRelPathToWinRelPath(serverFileName));
                     string serverURL    = ServerPathForDepFile(absLocalPath);
                     if (!String.IsNullOrEmpty(serverURL) && !dict.ContainsKey(serverURL))
                     {
                         dict.Add(serverURL, 0);
-                        ReallyDeleteFileFromServer(serverURL, absLocalPath, SPDeleteParam);
-                        parents.Add(absLocalPath);
+                        files.Add(new string[] { absLocalPath, serverURL });
                     }
                 }
+            }
+            for (int index = 1; index < files.Count; index++)
+            {
+                ReallyDeleteFileFromServer(files[index][1], files[index][0], SPDeleteParam);
             }
         }
 

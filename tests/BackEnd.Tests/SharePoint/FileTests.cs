@@ -229,7 +229,7 @@ namespace BackEnd.Tests.SharePoint
                 Assert.Equal(SPS_ERROR.SUCCESS, rep.GetObjectOnRepPath(site.Url + "/Shared Documents/f").Delete(param).Error.ErrorCode);
                 Assert.Null(site.Find("/Shared Documents/f/b.fm"));
 
-                // a checked-out book deleted without, then with its dependents (one lists it back)
+                // an uploaded book (its dependency list on the server alone) deleted without, then with its dependents (one lists it back)
                 site.Add("/Shared Documents/c.fm", "c");
                 site.Add("/Shared Documents/sub");
                 site.Add("/Shared Documents/sub/d.fm", "d").Values["FMDependency"] = "../book.fm|";
@@ -237,7 +237,7 @@ namespace BackEnd.Tests.SharePoint
                 {
                     site.Add("/Shared Documents/book.fm", "book").Values["FMDependency"] = "c.fm|sub/d.fm|";
                     param.DeleteDependents = dependents;
-                    Assert.Equal(SPS_ERROR.SUCCESS, CheckedOut(site, rep, "/Shared Documents/book.fm", true).Delete(param).Error.ErrorCode);
+                    Assert.Equal(SPS_ERROR.SUCCESS, rep.GetObjectOnRepPath(site.Url + "/Shared Documents/book.fm").Delete(param).Error.ErrorCode);
                     Assert.Null(site.Find("/Shared Documents/book.fm"));
                     Assert.Equal(dependents ? 0 : 2, new[] { "c.fm", "sub/d.fm" }.Count(p => site.Find("/Shared Documents/" + p) != null));
                 }
