@@ -123,9 +123,16 @@ namespace javax.xml.transform
 			{
 				using (XmlReader reader = SourceResolver.open(source))
 				{
-					// Mono fails to word a parse error met while compiling (an ArgumentNullException): a stream is parsed through first.
-					if (!(source is SAXSource)) using (XmlReader check = SourceResolver.open(source)) while (check.Read()) { }
-					xslt.Load(reader, new XsltSettings(true, false), resolver);
+					try
+					{
+						xslt.Load(reader, new XsltSettings(true, false), resolver);
+					}
+					catch (global::System.ArgumentNullException) when (resolver.failed == null && !(source is SAXSource))
+					{
+						// Mono fails to word a parse error met while compiling: the stream is read again for the parser's own error.
+						using (XmlReader check = SourceResolver.open(source)) while (check.Read()) { }
+						throw;
+					}
 				}
 			}
 			catch (global::System.Exception e) when (Located.failure(e) || resolver.failed != null)
