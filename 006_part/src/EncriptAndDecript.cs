@@ -30,7 +30,7 @@ public class EncriptAndDecript : Object
 	[Throws(new string[] { "java.security.InvalidKeyException", "javax.crypto.BadPaddingException", "javax.crypto.IllegalBlockSizeException" })]
 	public static string getEncryptStringValue(string input)
 	{
-		return String.newhelper(EncriptAndDecript.encrypt(input));
+		return String.newhelper(EncriptAndDecript.encrypt(input), "ISO-8859-1");
 	}
 
 	[LineNumberTable(new byte[] { 159, 157, 134, 116, 127, 7, 129 })]

@@ -18,6 +18,11 @@ namespace java.lang
 			return DefaultCharset.GetString(bytes);
 		}
 
+		public static string newhelper(byte[] bytes, string charsetName)
+		{
+			return Encoding.GetEncoding(charsetName).GetString(bytes);
+		}
+
 		public static byte[] instancehelper_getBytes(string self)
 		{
 			if (self == null)

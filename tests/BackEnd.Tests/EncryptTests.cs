@@ -10,6 +10,8 @@ public class EncryptTests
 		byte[] bytes = EncriptAndDecript.encrypt("hello world");
 		Assert.NotEqual("hello world", System.Text.Encoding.UTF8.GetString(bytes, 8, bytes.Length - 8));
 		Assert.Equal("hello world", EncriptAndDecript.decrypt(bytes));
+		string text = EncriptAndDecript.getEncryptStringValue("hello world");
+		Assert.Equal("hello world", EncriptAndDecript.decrypt(System.Text.Encoding.GetEncoding("ISO-8859-1").GetBytes(text)));
 	}
 
 	[Fact]
