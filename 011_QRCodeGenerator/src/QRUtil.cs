@@ -27,7 +27,7 @@ namespace QRCodeGenerator {
       sbyte[][] imgNew = getQrCode(txt, qrsize);
 
       BitmapMetadata md = new BitmapMetadata("png");
-      md.SetQuery("/tEXT/Comment", metadata);
+      md.SetQuery("/tEXt/{str=Comment}", metadata);
       BitmapEncoder enc = new PngBitmapEncoder();
 
       encode2Png(qrsize, imgNew, dstfile, md, enc);
