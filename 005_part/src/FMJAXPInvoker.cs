@@ -113,9 +113,10 @@ public partial class FMJAXPInvoker : object {
                 transform_factory.setErrorListener(transformer_error_handler);
                 transform_factory.setURIResolver(m_URIResolver);
                 factory_map.put(tFactoryClass, transform_factory);
-            } catch (Exception ignored) {
-                // Any failure yields null. SetTransformer stores that null, and the private
-                // transform then reports it and returns false.
+            } catch (Exception error) {
+                // Any failure is reported and yields null. SetTransformer stores that null and
+                // returns false, and the private transform then reports it and returns false.
+                FMXSLTJavaLayer.GetInstance().Message(java.lang.Throwable.instancehelper_getMessage(error));
                 return null;
             }
         }
@@ -218,7 +219,7 @@ public partial class FMJAXPInvoker : object {
             return false;
         }
         m_tFactory = createTransformerFactory(tFactoryClass);
-        return true;
+        return m_tFactory != null;
     }
 
     /// <summary>

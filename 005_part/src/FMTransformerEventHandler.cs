@@ -16,7 +16,7 @@ public class FMTransformerEventHandler : java.lang.Object, javax.xml.transform.E
         string causeMessage = "";
         string tpMessage = "";
         string finalMessage = "";
-        tpMessage = e.getMessage();
+        tpMessage = e.getMessage() ?? "";
         if (e.getException() != null && Throwable.instancehelper_getMessage(e.getException()) != null)
         {
             excMessage = Throwable.instancehelper_getMessage(e.getException());

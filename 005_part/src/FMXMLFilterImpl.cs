@@ -52,7 +52,7 @@ public class FMXMLFilterImpl : XMLFilterImpl, EntityResolver2, LexicalHandler
         // if a downstream handler throws.
         FMXSLTJavaLayer.GetInstance().StartDocument(documentId);
 
-        // A downstream SAXException is only reported as a message and is not rethrown.
+        // A downstream SAXException is reported as a message and rethrown, so the parse stops.
         try
         {
             base.startDocument();
@@ -60,6 +60,7 @@ public class FMXMLFilterImpl : XMLFilterImpl, EntityResolver2, LexicalHandler
         catch (SAXException e)
         {
             FMXSLTJavaLayer.GetInstance().Message(e.getMessage());
+            throw;
         }
     }
 
