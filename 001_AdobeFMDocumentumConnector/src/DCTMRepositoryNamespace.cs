@@ -160,7 +160,8 @@ namespace Adobe.FM.Documentum.Connector
                 strManagedAssemblyPath += infos[0];
                 strManagedAssemblyPath += ".dll";
 
-				assembly = Assembly.LoadFrom(strManagedAssemblyPath);
+				if (System.IO.File.Exists(strManagedAssemblyPath))
+					assembly = Assembly.LoadFrom(strManagedAssemblyPath);
 			}
             return assembly;
 		}

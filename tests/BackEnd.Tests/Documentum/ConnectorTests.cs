@@ -24,6 +24,21 @@ public class DocumentumConnectorTests
 		Assert.Equal("DCTMException", Assert.ThrowsAny<Exception>(() => ns.GetRepository("docbase", null, "pw", pref)).GetType().Name);
 		ns.GetRepository("docbase", "alice", "pw", pref);
 		Assert.Equal("DCTMException", Assert.ThrowsAny<Exception>(() => ns.GetRepository("DOCBASE", "bob", "pw", pref)).GetType().Name);
+
+		// Given an SDK folder, an assembly that is not in it is left to the process's other resolvers.
+		ResolveEventHandler other = (s, a) => a.Name.StartsWith("HostPlugin") ? typeof(Dctm).Assembly : null;
+		ns.Init(Path.GetDirectoryName(Dctm.TempFile("readme.txt", "")));
+		AppDomain.CurrentDomain.AssemblyResolve += other;
+		try
+		{
+			Assert.Equal("alice", ns.GetRepository("docbase", "alice", "pw", pref).ConnectedUser.Name);
+			Assert.Same(typeof(Dctm).Assembly, System.Reflection.Assembly.Load("HostPlugin"));
+		}
+		finally
+		{
+			AppDomain.CurrentDomain.AssemblyResolve -= other;
+			ns.Init(null);
+		}
 	}
 
 	[Fact]
