@@ -132,7 +132,7 @@ namespace Adobe.FM.Documentum.Connector
                 string strParentPath = strPath.Substring(0, nLastIndex);
                 string strObjName = strPath.Substring(nLastIndex + 1);
                 IDCTMObject parentObj = (IDCTMObject)htDCTMContainerPathToDCTMObject[strParentPath];
-                if (parentObj == null)
+                if (parentObj == null && strParentPath.Length > 0)
                 {
                     parentObj = GetObjectOnRepPath(strParentPath,
                                                   htDCTMContainerPathToDCTMObject,
