@@ -568,11 +568,11 @@ namespace Adobe.FM.Documentum.Connector
                     string sUCFLatestViewedPath = null;
 
                     // Support both new and old UCF registry settings
-                    Microsoft.Win32.RegistryKey UCFViewedKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(DCTMConstants.UCF_VIEWED_REGISTRY_KEY + "\\" +
+                    using (Microsoft.Win32.RegistryKey UCFViewedKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(DCTMConstants.UCF_VIEWED_REGISTRY_KEY + "\\" +
                                                                                                                 Id
-                                                                                                               );
-                    if (UCFViewedKey != null)
-                        sUCFLatestViewedPath = UCFViewedKey.GetValue(DCTMConstants.FILE_NAME_VALUE).ToString();
+                                                                                                               ))
+                        if (UCFViewedKey != null)
+                            sUCFLatestViewedPath = UCFViewedKey.GetValue(DCTMConstants.FILE_NAME_VALUE).ToString();
 
                     if (sUCFLatestViewedPath == null)   // UCF registry setting is not configured
                     {                                   // use Documentum INI setting
@@ -1093,11 +1093,11 @@ namespace Adobe.FM.Documentum.Connector
             try
             {
                 // First check new UCF registry entry
-                Microsoft.Win32.RegistryKey UCFChkdoutKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(DCTMConstants.UCF_CHECK_OUT_REGISTRY_KEY + "\\" +
+                using (Microsoft.Win32.RegistryKey UCFChkdoutKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(DCTMConstants.UCF_CHECK_OUT_REGISTRY_KEY + "\\" +
                                                                                                             Id
-                                                                                                            );
-                if (UCFChkdoutKey != null)
-                    sUCFChkdoutPath = UCFChkdoutKey.GetValue(DCTMConstants.FILE_NAME_VALUE).ToString();
+                                                                                                            ))
+                    if (UCFChkdoutKey != null)
+                        sUCFChkdoutPath = UCFChkdoutKey.GetValue(DCTMConstants.FILE_NAME_VALUE).ToString();
 
                 if (sUCFChkdoutPath == null)    // UCF registry setting is not configured
                 {                               // use Documentum INI setting
