@@ -572,7 +572,7 @@ namespace Adobe.FM.Documentum.Connector
                                                                                                                 Id
                                                                                                                ))
                         if (UCFViewedKey != null)
-                            sUCFLatestViewedPath = UCFViewedKey.GetValue(DCTMConstants.FILE_NAME_VALUE).ToString();
+                            sUCFLatestViewedPath = UCFViewedKey.GetValue(DCTMConstants.FILE_NAME_VALUE) as string;
 
                     if (sUCFLatestViewedPath == null)   // UCF registry setting is not configured
                     {                                   // use Documentum INI setting
@@ -1097,7 +1097,7 @@ namespace Adobe.FM.Documentum.Connector
                                                                                                             Id
                                                                                                             ))
                     if (UCFChkdoutKey != null)
-                        sUCFChkdoutPath = UCFChkdoutKey.GetValue(DCTMConstants.FILE_NAME_VALUE).ToString();
+                        sUCFChkdoutPath = UCFChkdoutKey.GetValue(DCTMConstants.FILE_NAME_VALUE) as string;
 
                 if (sUCFChkdoutPath == null)    // UCF registry setting is not configured
                 {                               // use Documentum INI setting
