@@ -1468,7 +1468,7 @@ namespace Adobe.FM.SharePoint.Connector
                 string relUrl        = serverSideUrl.Substring(Repository.ServerUrl.Length);
                 // FSObjType 1 makes the new item a folder. The name is trimmed and escaped for
                 // XML.
-                string newfolderProperties = "<Batch PreCalc='TRUE' OnError='Continue' RootFolder='" + relUrl + "'>" +
+                string newfolderProperties = "<Batch PreCalc='TRUE' OnError='Continue' RootFolder='" + SPUtility.EscapeCharForXml(relUrl) + "'>" +
                                           "<Method ID='1' Cmd='New'>" +
                                           "<Field Name='ID'>New</Field>" +
                                           "<Field Name='FSObjType'>1</Field>" +

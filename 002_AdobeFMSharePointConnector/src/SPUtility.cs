@@ -764,7 +764,7 @@ namespace Adobe.FM.SharePoint.Connector
 
         public static String EscapeCharForXml(String s)
         {
-            return s.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;");
+            return s.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;").Replace("'", "&apos;");
         }
 
         /* change the file name after FM requests to rename the file in the FM */

@@ -91,6 +91,12 @@ namespace SharePointStandIn
 
         // ---- FrontPage RPC ----
 
+        // The paths the client reads back are escaped as HTML (an apostrophe as &#39;), as it decodes them.
+        static string H(string s)
+        {
+            return HttpUtility.HtmlEncode(s ?? "");
+        }
+
         static string List(string v)
         {
             return v == null ? "" : v.Trim().TrimStart('[').TrimEnd(']');
@@ -117,7 +123,7 @@ namespace SharePointStandIn
                             string path = PathOf(args["url"]);
                             Web web = Store.WebOf(path);
                             if (web == null) throw new Fault("The url " + path + " is not in a web.");
-                            html += "<p>webUrl=" + X(web.Url == "" ? "/" : web.Url) + "\n<p>fileUrl=" + X(path.Substring(Math.Min(path.Length, web.Url.Length + 1))) + "\n";
+                            html += "<p>webUrl=" + H(web.Url == "" ? "/" : web.Url) + "\n<p>fileUrl=" + H(path.Substring(Math.Min(path.Length, web.Url.Length + 1))) + "\n";
                             break;
                         }
                     case "get document":
@@ -182,9 +188,9 @@ namespace SharePointStandIn
                         {
                             var docs = List(args["url_list"]).Split(';').Where(d => d != "").ToList();
                             Func<string, bool> exists = d => { Library l; return Store.Find(webUrl + "/" + d, out l) != null || Store.IsContainer(webUrl + "/" + d); };
-                            html += "<p>document_list=\n<ul>\n" + string.Concat(docs.Where(exists).Select(d => "<ul>\n<li>document_name=" + X(d) + "\n</ul>\n")) + "</ul>\n";
+                            html += "<p>document_list=\n<ul>\n" + string.Concat(docs.Where(exists).Select(d => "<ul>\n<li>document_name=" + H(d) + "\n</ul>\n")) + "</ul>\n";
                             var failed = docs.Where(d => !exists(d)).ToList();
-                            if (failed.Count > 0) html += "<p>failedUrls=\n<ul>\n" + string.Concat(failed.Select(d => "<li>" + X(d) + "\n")) + "</ul>\n";
+                            if (failed.Count > 0) html += "<p>failedUrls=\n<ul>\n" + string.Concat(failed.Select(d => "<li>" + H(d) + "\n")) + "</ul>\n";
                             break;
                         }
                     default:

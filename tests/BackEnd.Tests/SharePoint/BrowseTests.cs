@@ -187,14 +187,14 @@ namespace BackEnd.Tests.SharePoint
                 SPRepository rep = site.Login();
                 ISPObject lib = rep.GetObjectOnRepPath(site.Url + "/Shared Documents");
                 ISPObjectParam param = new SPUtils().CreateObjectParam(SP_OBJECT_TYPE.FOLDER);
-                param.Name = "guide";
+                param.Name = "guide's";
                 ISPObject folder = lib.CreateRepositoryObject(param);
                 Assert.Equal(SP_OBJECT_TYPE.FOLDER, folder.ObjectType);
-                Assert.Equal("Shared Documents/guide", folder.Url);
+                Assert.Equal("Shared Documents/guide's", folder.Url);
                 param.Name = "part 1";
                 ISPObject sub = folder.CreateRepositoryObject(param);
-                Assert.Equal("Shared Documents/guide/part 1", sub.Url);
-                Assert.True(site.Find("/Shared Documents/guide/part 1").IsFolder);
+                Assert.Equal("Shared Documents/guide's/part 1", sub.Url);
+                Assert.True(site.Find("/Shared Documents/guide's/part 1").IsFolder);
                 Assert.True(System.IO.Directory.Exists(sub.LocalPath.Replace('\\', '/')));
                 Assert.Null(rep.GetRepositoryRoot().CreateRepositoryObject(param));
             }

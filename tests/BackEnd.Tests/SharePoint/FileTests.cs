@@ -159,10 +159,10 @@ namespace BackEnd.Tests.SharePoint
             using (var site = new SPSite())
             {
                 string dir = Path.Combine(site.Cache, "in");
-                Directory.CreateDirectory(Path.Combine(dir, "tree", "sub"));
+                Directory.CreateDirectory(Path.Combine(dir, "tree", "it's", "sub"));
                 File.WriteAllText(Path.Combine(dir, "a.fm"), "new");
                 File.WriteAllText(Path.Combine(dir, "tree", "t.fm"), "t");
-                File.WriteAllText(Path.Combine(dir, "tree", "sub", "u.fm"), "u");
+                File.WriteAllText(Path.Combine(dir, "tree", "it's", "sub", "u.fm"), "u");
                 SPRepository rep = site.Login(configure: p => p.VersionStrategyForExistingObjectOnUpload = SP_VERSIONING_STRATEGY.NEXT_MAJOR);
                 ISPObject lib = rep.GetObjectOnRepPath(site.Url + "/Shared Documents");
                 ISPUploadParam param = Utils.CreateUploadParam();
@@ -194,8 +194,8 @@ namespace BackEnd.Tests.SharePoint
                 param.FilePath = Path.Combine(dir, "tree");
                 param.IsFolderPath = true;
                 Assert.Equal(SPS_ERROR.SUCCESS, lib.Upload(param).ErrorCode);
-                Assert.True(site.Find("/Shared Documents/tree/sub").IsFolder);
-                Assert.Equal("u", Text(site.Find("/Shared Documents/tree/sub/u.fm")));
+                Assert.True(site.Find("/Shared Documents/tree/it's/sub").IsFolder);
+                Assert.Equal("u", Text(site.Find("/Shared Documents/tree/it's/sub/u.fm")));
                 Assert.Equal("t", Text(site.Find("/Shared Documents/tree/t.fm")));
             }
         }
