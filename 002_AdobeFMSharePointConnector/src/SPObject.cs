@@ -4626,14 +4626,15 @@ namespace Adobe.FM.SharePoint.Connector
 
                 bool bOk = false;
                 // A file already checked out is downloaded only when missing locally, and made
-                // read-only when someone else holds it. A new checkout is undone when its download
-                // fails. In both cases its dependents are still walked when requested.
+                // read-only when someone else holds it; a failed download is reported and leaves
+                // that checkout, which was not made here, in place. A new checkout is undone when
+                // its download fails. In both cases its dependents are still walked when requested.
                 if (objCurrentObj != null && objCurrentObj.IsCheckedOut)
                 {
                     //Object already checked out
                     if (!File.Exists(localFileName) && DownloadFromRepository(localFileName, serverFileName, true, string.Empty) == false)
                     {                        
-                        UndoCheckoutWrapper(serverFileName);
+                        SPUtility.AddMsgToSPError(ref spErr, serverFileName, String.Empty);
                     }
                     else if (!objCurrentObj.CheckOutByMe)
                     {
