@@ -1998,7 +1998,10 @@ namespace Adobe.FM.SharePoint.Connector
                     {
                         case SP_OBJECT_TYPE.SIMPLE_DOCUMENT:
                         {
-                            ReallyDeleteFileFromServer(GetObjServerSideUrl(), GetObjLocalPath(), SPDeleteParam);
+                            if (!ReallyDeleteFileFromServer(GetObjServerSideUrl(), GetObjLocalPath(), SPDeleteParam))
+                            {
+                                spErr.ErrorCode = SPS_ERROR.FAILURE;
+                            }
                             break;
                         }
                         case SP_OBJECT_TYPE.FOLDER:
@@ -2010,6 +2013,10 @@ namespace Adobe.FM.SharePoint.Connector
                             if (canDeleteDir)
                             {
                                 SPUtility.ForcedDeleteDirectory(localObjPath);
+                            }
+                            else
+                            {
+                                spErr.ErrorCode = SPS_ERROR.FAILURE;
                             }
                             break;
                         }
