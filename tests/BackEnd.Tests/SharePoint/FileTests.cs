@@ -88,6 +88,12 @@ namespace BackEnd.Tests.SharePoint
                 other.IsCheckedOut = false;
                 Assert.Equal(SPS_ERROR.OBJECT_ALREADY_CHECKEDOUT, other.Checkout(Utils.CreateCheckOutParam()).Error.ErrorCode);
                 Assert.Equal("Alice Smith", site.Find("/Shared Documents/book.fm").CheckoutUser.Name);
+
+                // a book in a subsite reads its dependency list from its own web
+                site.Add("/sub/Docs/book.fm", "sub book").Values["FMDependency"] = "s.fm|";
+                site.Add("/sub/Docs/s.fm", "s");
+                CheckedOut(site, rep, "/sub/Docs/book.fm", true);
+                Assert.Equal("Alice Smith", site.Find("/sub/Docs/s.fm").CheckoutUser.Name);
             }
         }
 
