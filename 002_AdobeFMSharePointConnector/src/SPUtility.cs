@@ -1154,7 +1154,7 @@ namespace Adobe.FM.SharePoint.Connector
         public static string GetCurrentMethod()
         {
             System.Diagnostics.StackTrace st = new System.Diagnostics.StackTrace();
-            System.Diagnostics.StackFrame frame = st.GetFrame(1);
+            System.Diagnostics.StackFrame frame = st.GetFrame(2);
 
             return frame.GetMethod().Name;
         }
