@@ -1772,6 +1772,7 @@ namespace Adobe.FM.SharePoint.Connector
             catch (SoapException ex)
             {
                 SPError spErr = new SPError(SPS_ERROR.FAILURE, String.Empty, ex.Detail.InnerText);
+                SPUtility.AddSoapExceptionToLogFile(Repository, ex);
             }
 
             try
