@@ -4409,7 +4409,7 @@ namespace Adobe.FM.SharePoint.Connector
                     }
                     result += this.ReallyCancelCheckoutFile(depFilePathForCancelCheckout, ServerURL, ref spErr, ref dictFiles);
                     relPath = SPUtility.WinRelPathToServerRelPath(fileName);
-                    strDep = strDep + relPath + ",";
+                    strDep = relPath + ",";
                     result += strDep;
                     if (bUpdated)
                     {
