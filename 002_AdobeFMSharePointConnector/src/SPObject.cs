@@ -1468,7 +1468,7 @@ namespace Adobe.FM.SharePoint.Connector
                 string relUrl        = serverSideUrl.Substring(Repository.ServerUrl.Length);
                 // FSObjType 1 makes the new item a folder. The name is trimmed and escaped for
                 // XML.
-                string newfolderProperties = "<Batch PreCalc='TRUE' OnError='Continue' RootFolder='" + relUrl + "'>" +
+                string newfolderProperties = "<Batch PreCalc='TRUE' OnError='Continue' RootFolder='" + SPUtility.EscapeCharForXml(relUrl) + "'>" +
                                           "<Method ID='1' Cmd='New'>" +
                                           "<Field Name='ID'>New</Field>" +
                                           "<Field Name='FSObjType'>1</Field>" +
@@ -1772,6 +1772,7 @@ namespace Adobe.FM.SharePoint.Connector
             catch (SoapException ex)
             {
                 SPError spErr = new SPError(SPS_ERROR.FAILURE, String.Empty, ex.Detail.InnerText);
+                SPUtility.AddSoapExceptionToLogFile(Repository, ex);
             }
 
             try
@@ -1998,7 +1999,10 @@ namespace Adobe.FM.SharePoint.Connector
                     {
                         case SP_OBJECT_TYPE.SIMPLE_DOCUMENT:
                         {
-                            ReallyDeleteFileFromServer(GetObjServerSideUrl(), GetObjLocalPath(), SPDeleteParam);
+                            if (!ReallyDeleteFileFromServer(GetObjServerSideUrl(), GetObjLocalPath(), SPDeleteParam))
+                            {
+                                spErr.ErrorCode = SPS_ERROR.FAILURE;
+                            }
                             break;
                         }
                         case SP_OBJECT_TYPE.FOLDER:
@@ -2010,6 +2014,10 @@ namespace Adobe.FM.SharePoint.Connector
                             if (canDeleteDir)
                             {
                                 SPUtility.ForcedDeleteDirectory(localObjPath);
+                            }
+                            else
+                            {
+                                spErr.ErrorCode = SPS_ERROR.FAILURE;
                             }
                             break;
                         }
@@ -4401,7 +4409,7 @@ namespace Adobe.FM.SharePoint.Connector
                     }
                     result += this.ReallyCancelCheckoutFile(depFilePathForCancelCheckout, ServerURL, ref spErr, ref dictFiles);
                     relPath = SPUtility.WinRelPathToServerRelPath(fileName);
-                    strDep = strDep + relPath + ",";
+                    strDep = relPath + ",";
                     result += strDep;
                     if (bUpdated)
                     {
@@ -4626,14 +4634,15 @@ namespace Adobe.FM.SharePoint.Connector
 
                 bool bOk = false;
                 // A file already checked out is downloaded only when missing locally, and made
-                // read-only when someone else holds it. A new checkout is undone when its download
-                // fails. In both cases its dependents are still walked when requested.
+                // read-only when someone else holds it; a failed download is reported and leaves
+                // that checkout, which was not made here, in place. A new checkout is undone when
+                // its download fails. In both cases its dependents are still walked when requested.
                 if (objCurrentObj != null && objCurrentObj.IsCheckedOut)
                 {
                     //Object already checked out
                     if (!File.Exists(localFileName) && DownloadFromRepository(localFileName, serverFileName, true, string.Empty) == false)
                     {                        
-                        UndoCheckoutWrapper(serverFileName);
+                        SPUtility.AddMsgToSPError(ref spErr, serverFileName, String.Empty);
                     }
                     else if (!objCurrentObj.CheckOutByMe)
                     {
