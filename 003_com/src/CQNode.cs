@@ -462,7 +462,13 @@ public class CQNode
 
     public virtual void forceInit()
     {
+        this.checkedOut = this.checkedOutByCurrentUser = this.lockable = this.versionable = false;
+        this.lockOwner = null;
+        this.fmDependents.clear();
+        this.children.clear();
+        this.fmPreference.clear();
         this.getNodeInfo();
+        this.init = true;
     }
 
     public virtual Node getNode()

@@ -81,6 +81,10 @@ namespace BackEnd.Tests.CQ
 				Assert.True(Cq.CRXNodeContainsFMDependents(S, "/content/dam/docs/book.fm"));
 				Assert.False(Cq.CRXNodeContainsFMDependents(S, "/var/files/plain.txt"));
 				Assert.Equal("/content/dam/docs/img/a.png", new CQNode(S, null, "/content/dam/docs/img/../img/a.png", "alice").getPath());
+				CQNode node = new CQNode(S, null, "/content/dam/docs/book.fm", "alice");
+				Assert.Equal(2, node.getFmDependents().size());
+				node.forceInit();
+				Assert.Equal(2, node.getFmDependents().size());
 			}
 			finally
 			{
