@@ -207,7 +207,7 @@ public class CQNode
     public virtual Date getLastModified()
     {
         this.ensureInit();
-        SimpleDateFormat dateFormat = new SimpleDateFormat("EEE MMM dd yyyy HH:mm:ss 'GMT'z", java.util.Locale.getDefault());  // Ex: Mon Jun 23 2014 14:52:44 GMT-0700 (PDT)
+        SimpleDateFormat dateFormat = new SimpleDateFormat("EEE MMM dd yyyy HH:mm:ss 'GMT'z", java.util.Locale.ENGLISH);  // Ex: Mon Jun 23 2014 14:52:44 GMT-0700 (PDT)
         try
         {
             Date dateLastModified = dateFormat.parse(this.lastModified);

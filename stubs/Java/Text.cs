@@ -37,17 +37,20 @@ namespace java.text
 		public ParseException(string message) : base(message) { }
 	}
 
-	// Java patterns turned into .NET custom formats; a zone letter (z, Z) is written and read as GMT offset +hhmm.
+	// Java patterns turned into .NET custom formats, names in the locale's language (the default locale's when none is
+	// given); a zone letter (z, Z) is written and read as GMT offset +hhmm.
 	public class SimpleDateFormat : java.lang.Object
 	{
 		private readonly string pattern;
 		private readonly bool zone;
+		private readonly CultureInfo culture;
 
 		public SimpleDateFormat(string pattern) : this(pattern, null) { }
 
 		public SimpleDateFormat(string javaPattern, java.util.Locale locale)
 		{
 			string pattern = javaPattern;
+			culture = (locale ?? java.util.Locale.getDefault()).culture;
 			var sb = new StringBuilder();
 			for (int i = 0; i < pattern.Length;)
 			{
@@ -85,7 +88,7 @@ namespace java.text
 		{
 			DateTime t = date.Local;
 			string offset = t.ToString("zzz", CultureInfo.InvariantCulture).Replace(":", "");
-			return t.ToString(pattern.Replace("\u0001", "'" + offset + "'"), CultureInfo.InvariantCulture);
+			return t.ToString(pattern.Replace("\u0001", "'" + offset + "'"), culture);
 		}
 
 		// Text after the date (and after the zone offset) is ignored, as Java does.
@@ -105,7 +108,7 @@ namespace java.text
 			}
 			for (int len = s.Length; len > 0; len--)
 			{
-				if (DateTime.TryParseExact(s.Substring(0, len).TrimEnd(), f.TrimEnd(), CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime t))
+				if (DateTime.TryParseExact(s.Substring(0, len).TrimEnd(), f.TrimEnd(), culture, DateTimeStyles.None, out DateTime t))
 				{
 					DateTimeOffset at = offset == null ? new DateTimeOffset(t) : new DateTimeOffset(t, offset.Value);
 					return new java.util.Date(at.ToUnixTimeMilliseconds());

@@ -267,11 +267,16 @@ namespace java.util
 		public HashMap() : base(new Dictionary<object, object>()) { }
 	}
 
+	// A locale is a .NET culture; the default one follows the running thread's culture, as Java's follows the system's.
 	public sealed class Locale
 	{
-		private static readonly Locale Default = new Locale();
+		public static readonly Locale ENGLISH = new Locale(System.Globalization.CultureInfo.GetCultureInfo("en"));
 
-		public static Locale getDefault() => Default;
+		internal readonly System.Globalization.CultureInfo culture;
+
+		private Locale(System.Globalization.CultureInfo culture) { this.culture = culture; }
+
+		public static Locale getDefault() => new Locale(System.Globalization.CultureInfo.CurrentCulture);
 	}
 }
 

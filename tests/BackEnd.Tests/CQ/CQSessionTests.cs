@@ -1,3 +1,5 @@
+using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -85,6 +87,20 @@ namespace BackEnd.Tests.CQ
 				Assert.Equal(2, node.getFmDependents().size());
 				node.forceInit();
 				Assert.Equal(2, node.getFmDependents().size());
+
+				// The server's English dates, read under another culture.
+				f.Put("/var/files/dated.txt", "d");
+				f.Server.Repo.Find("/var/files/dated.txt").Child("jcr:content").Props["jcr:lastModified"] = "Mon Jun 23 2014 14:52:44 GMT-0700";
+				CultureInfo culture = CultureInfo.CurrentCulture;
+				CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+				try
+				{
+					Assert.Equal(new DateTimeOffset(2014, 6, 23, 14, 52, 44, TimeSpan.FromHours(-7)).ToUnixTimeMilliseconds(), new CQNode(S, null, "/var/files/dated.txt", "alice").getLastModified().getTime());
+				}
+				finally
+				{
+					CultureInfo.CurrentCulture = culture;
+				}
 			}
 			finally
 			{
