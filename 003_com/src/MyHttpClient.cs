@@ -885,6 +885,7 @@ public class MyHttpClient
 		catch (System.Exception ex)
 		{
 			java.lang.System.@out.println(ex.Message);
+			throw;
 		}
 	}
 

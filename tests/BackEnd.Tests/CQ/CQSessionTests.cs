@@ -116,6 +116,12 @@ namespace BackEnd.Tests.CQ
 			Assert.Equal("plain", File.ReadAllText(f.Local("/var/files/plain.txt")));
 			Assert.Equal(local, Cq.CQNodeGetCheckedOutFilePath(S, "/var/files/plain.txt"));
 			Assert.Null(Cq.CRXNodeDownload(S, "/var/files/none.txt"));
+			// A local file where the node's folder would go: the copy cannot be written.
+			f.Server.Repo.Make("/var/files/blocked", "nt:folder");
+			f.Put("/var/files/blocked/x.txt", "x");
+			File.WriteAllText(f.Local("/var/files/blocked"), "local");
+			Assert.Null(Cq.CRXNodeDownload(S, "/var/files/blocked/x.txt"));
+			Assert.Contains("/var/files/blocked/x.txt", Cq.GetMissingFileList());
 
 			string view = Cq.CRXNodeOpenReadOnly(S, "/content/dam/docs/book.fm", true);
 			string viewDir = Path.Combine(f.Area, S) + "_viewOnly";
