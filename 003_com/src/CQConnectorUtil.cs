@@ -218,7 +218,7 @@ public class CQConnectorUtil : java.lang.Object
 			commonCount = 0;
 			while (commonCount < targetParts.Length && commonCount < baseParts.Length && java.lang.String.instancehelper_equals(targetParts[commonCount], baseParts[commonCount]))
 			{
-				if (commonCount == baseParts.Length - 1)
+				if (commonCount == targetParts.Length - 1)
 				{
 					common.append(targetParts[commonCount]);
 				}

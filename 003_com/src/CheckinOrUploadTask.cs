@@ -44,7 +44,7 @@ public class CheckinOrUploadTask : CQTask
 		        CQConnectorInterface.AddToMissingFile("Checkin failed (Cannot resolve node): " + filePath);
 		        return;
 		    }
-		    jcrPath = URLDecoder.decode (jcrPath.Replace('\\', '/'), "UTF-8");
+		    jcrPath = URLDecoder.decode ("/" + jcrPath.Replace('\\', '/'), "UTF-8");
 		    
 		    CQNode nodeToCheckin = new CQNode(cmsSession, null, jcrPath, userId);
 		    //if not exist upload it

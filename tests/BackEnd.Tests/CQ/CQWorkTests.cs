@@ -119,6 +119,7 @@ namespace BackEnd.Tests.CQ
 			Assert.NotNull(Cq.CRXNodeCheckout(S, "/var/files/ci 1+.txt", false));
 			string local = f.Local("/var/files/ci 1+.txt");
 			File.WriteAllText(local, "v1");
+			Assert.Equal("var\\files\\ci 1+.txt", CQConnectorUtil.getRelativePath(local, Path.Combine(f.Area, S), "\\"));
 			Assert.True(Cq.CRXNodeCheckin(S, Job((local, null, new[] { "ci-pic.png" })), "release-1"));
 			RepoNode node = Repo.Find("/var/files/ci 1+.txt");
 			Assert.Equal("v1", System.Text.Encoding.UTF8.GetString(node.Data));
