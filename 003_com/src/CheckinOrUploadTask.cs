@@ -72,8 +72,9 @@ public class CheckinOrUploadTask : CQTask
 		        CQConnectorUtil.WriteStringToLog("  {uploadAllNodesContent} Upload Content", jcrPath);
 		        try
 		        {
-		            CQConnectorInterface.ExecuteCheckin(cmsSession, nodeToCheckin, filePath, 
-		                nodeToCheckin.getPath(), versionLabel, dependents, lockTokenInfos);
+		            if (!CQConnectorInterface.ExecuteCheckin(cmsSession, nodeToCheckin, filePath, 
+		                nodeToCheckin.getPath(), versionLabel, dependents, lockTokenInfos))
+		                CQConnectorInterface.AddToMissingFile(filePath);
 		        }
 		        catch(Exception e)
 		        {
