@@ -87,7 +87,10 @@ internal sealed class FileUploadWrapperTask : CQTask
         }
       }
       if (nodePath == null || String.instancehelper_isEmpty(nodePath))
+      {
         this.AddToMissingFileWrapper(filePath, this.context);
+        return;
+      }
       CQNode node = !String.instancehelper_equals(nodePath, this.basePath) ? new CQNode(this.session, (javax.jcr.Node) null, nodePath, this.userId) : this.parentNode;
       string[] dependency = (string[]) this.fileNode.getDependents().toArray(new string[this.fileNode.getDependents().size()]);
       filePath = URLDecoder.decode(filePath, "UTF-8");
