@@ -194,8 +194,6 @@ public partial class CQConnectorInterface : java.lang.Object
 					CQConnectorUtil.WriteStringToLog("  {uploadSingleNode} CACHE HIT");
 					return true;
 				}
-				m_nodePathMap.add(nodePath);
-				dumpNodeMap();
 				if (!checkIfNodeNameIsValid(nodeName, true))
 				{
 					if (baseFilePath != null && baseFilePath.Length != 0)
@@ -210,6 +208,8 @@ public partial class CQConnectorInterface : java.lang.Object
 					}
 					return false;
 				}
+				m_nodePathMap.add(nodePath);
+				dumpNodeMap();
 			}
 			ExecuteTask(new NodeUploadTask(session, node, nodeName, localFilePath, dependency, isMainNode, baseFilePath));
 		}
