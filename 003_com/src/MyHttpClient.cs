@@ -877,10 +877,16 @@ public class MyHttpClient
 				file.delete();
 			}
 			FileOutputStream output = new FileOutputStream(file);
-			IOUtils.copyLarge(instream, output);
-			instream.close();
-			output.flush();
-			output.close();
+			try
+			{
+				IOUtils.copyLarge(instream, output);
+				output.flush();
+			}
+			finally
+			{
+				instream.close();
+				output.close();
+			}
 		}
 		catch (System.Exception ex)
 		{
