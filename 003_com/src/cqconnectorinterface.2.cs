@@ -235,11 +235,17 @@ public partial class CQConnectorInterface : java.lang.Object
 		try
 		{
 			global::java.io.FileInputStream fileInputStream = new global::java.io.FileInputStream(filePath);
-			global::java.io.InputStreamReader inputStreamReader = new global::java.io.InputStreamReader(fileInputStream, "UTF-8");
-			global::java.io.StringWriter stringWriter = new global::java.io.StringWriter();
-			global::org.apache.commons.io.IOUtils.copy(inputStreamReader, stringWriter);
-			fileInputStream.close();
-			return stringWriter.toString();
+			try
+			{
+				global::java.io.InputStreamReader inputStreamReader = new global::java.io.InputStreamReader(fileInputStream, "UTF-8");
+				global::java.io.StringWriter stringWriter = new global::java.io.StringWriter();
+				global::org.apache.commons.io.IOUtils.copy(inputStreamReader, stringWriter);
+				return stringWriter.toString();
+			}
+			finally
+			{
+				fileInputStream.close();
+			}
 		}
 		catch (global::System.Exception receivedException)
 		{
