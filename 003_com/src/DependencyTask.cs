@@ -104,7 +104,10 @@ internal sealed class DependencyTask : CQTask
     catch (System.Exception ex)
     {
       if (ByteCodeHelper.MapException<java.lang.Exception>(ex, ByteCodeHelper.MapFlags.Unused) != null)
+      {
+        CQConnectorUtil.WriteStackToLog(ex, this.dependent);
         return;
+      }
       throw;
     }
   }
