@@ -25,7 +25,7 @@ public class CQConnectorUtil : java.lang.Object
 
 	private static string userAreaDir;
 
-	[Signature("Ljava/util/Stack<Ljava/util/Date;>;")]
+	[Signature("Ljava/util/Stack<Ljava/util/Date;>;"), ThreadStatic]
 	public static java.util.Stack dateStack;
 
 	public static bool m_enableLogging;
@@ -136,6 +136,10 @@ public class CQConnectorUtil : java.lang.Object
 			if (!CQConnectorUtil.m_enableLogging)
 			{
 				return;
+			}
+			if (CQConnectorUtil.dateStack == null)
+			{
+				CQConnectorUtil.dateStack = new java.util.Stack();
 			}
 			java.text.SimpleDateFormat simpleDateFormat = new java.text.SimpleDateFormat("HH:mm:ss");
 			java.util.Date localTime = CQConnectorUtil.GetLocalTime();
@@ -361,7 +365,7 @@ public class CQConnectorUtil : java.lang.Object
 	}), MethodImpl(MethodImplOptions.NoInlining)]
 	public static void ClearLogStack()
 	{
-		CQConnectorUtil.dateStack.clear();
+		CQConnectorUtil.dateStack?.clear();
 	}
 	public static string GetNodeNameHasInvalidCharsMsg()
 	{
