@@ -25,7 +25,7 @@ public class CQConnectorUtil : java.lang.Object
 
 	private static string userAreaDir;
 
-	[Signature("Ljava/util/Stack<Ljava/util/Date;>;")]
+	[Signature("Ljava/util/Stack<Ljava/util/Date;>;"), ThreadStatic]
 	public static java.util.Stack dateStack;
 
 	public static bool m_enableLogging;
@@ -137,6 +137,10 @@ public class CQConnectorUtil : java.lang.Object
 			{
 				return;
 			}
+			if (CQConnectorUtil.dateStack == null)
+			{
+				CQConnectorUtil.dateStack = new java.util.Stack();
+			}
 			java.text.SimpleDateFormat simpleDateFormat = new java.text.SimpleDateFormat("HH:mm:ss");
 			java.util.Date localTime = CQConnectorUtil.GetLocalTime();
 			string nodeTag = "";
@@ -218,7 +222,7 @@ public class CQConnectorUtil : java.lang.Object
 			commonCount = 0;
 			while (commonCount < targetParts.Length && commonCount < baseParts.Length && java.lang.String.instancehelper_equals(targetParts[commonCount], baseParts[commonCount]))
 			{
-				if (commonCount == baseParts.Length - 1)
+				if (commonCount == targetParts.Length - 1)
 				{
 					common.append(targetParts[commonCount]);
 				}
@@ -361,7 +365,7 @@ public class CQConnectorUtil : java.lang.Object
 	}), MethodImpl(MethodImplOptions.NoInlining)]
 	public static void ClearLogStack()
 	{
-		CQConnectorUtil.dateStack.clear();
+		CQConnectorUtil.dateStack?.clear();
 	}
 	public static string GetNodeNameHasInvalidCharsMsg()
 	{

@@ -207,7 +207,7 @@ public class CQNode
     public virtual Date getLastModified()
     {
         this.ensureInit();
-        SimpleDateFormat dateFormat = new SimpleDateFormat("EEE MMM dd yyyy HH:mm:ss 'GMT'z", java.util.Locale.getDefault());  // Ex: Mon Jun 23 2014 14:52:44 GMT-0700 (PDT)
+        SimpleDateFormat dateFormat = new SimpleDateFormat("EEE MMM dd yyyy HH:mm:ss 'GMT'z", java.util.Locale.ENGLISH);  // Ex: Mon Jun 23 2014 14:52:44 GMT-0700 (PDT)
         try
         {
             Date dateLastModified = dateFormat.parse(this.lastModified);
@@ -462,7 +462,13 @@ public class CQNode
 
     public virtual void forceInit()
     {
+        this.checkedOut = this.checkedOutByCurrentUser = this.lockable = this.versionable = false;
+        this.lockOwner = null;
+        this.fmDependents.clear();
+        this.children.clear();
+        this.fmPreference.clear();
         this.getNodeInfo();
+        this.init = true;
     }
 
     public virtual Node getNode()

@@ -44,7 +44,7 @@ public class CheckinOrUploadTask : CQTask
 		        CQConnectorInterface.AddToMissingFile("Checkin failed (Cannot resolve node): " + filePath);
 		        return;
 		    }
-		    jcrPath = URLDecoder.decode (jcrPath.Replace('\\', '/'), "UTF-8");
+		    jcrPath = URLDecoder.decode ("/" + jcrPath.Replace('\\', '/'), "UTF-8");
 		    
 		    CQNode nodeToCheckin = new CQNode(cmsSession, null, jcrPath, userId);
 		    //if not exist upload it
@@ -72,8 +72,9 @@ public class CheckinOrUploadTask : CQTask
 		        CQConnectorUtil.WriteStringToLog("  {uploadAllNodesContent} Upload Content", jcrPath);
 		        try
 		        {
-		            CQConnectorInterface.ExecuteCheckin(cmsSession, nodeToCheckin, filePath, 
-		                nodeToCheckin.getPath(), versionLabel, dependents, lockTokenInfos);
+		            if (!CQConnectorInterface.ExecuteCheckin(cmsSession, nodeToCheckin, filePath, 
+		                nodeToCheckin.getPath(), versionLabel, dependents, lockTokenInfos))
+		                CQConnectorInterface.AddToMissingFile(filePath);
 		        }
 		        catch(Exception e)
 		        {

@@ -1,3 +1,5 @@
+using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -81,6 +83,24 @@ namespace BackEnd.Tests.CQ
 				Assert.True(Cq.CRXNodeContainsFMDependents(S, "/content/dam/docs/book.fm"));
 				Assert.False(Cq.CRXNodeContainsFMDependents(S, "/var/files/plain.txt"));
 				Assert.Equal("/content/dam/docs/img/a.png", new CQNode(S, null, "/content/dam/docs/img/../img/a.png", "alice").getPath());
+				CQNode node = new CQNode(S, null, "/content/dam/docs/book.fm", "alice");
+				Assert.Equal(2, node.getFmDependents().size());
+				node.forceInit();
+				Assert.Equal(2, node.getFmDependents().size());
+
+				// The server's English dates, read under another culture.
+				f.Put("/var/files/dated.txt", "d");
+				f.Server.Repo.Find("/var/files/dated.txt").Child("jcr:content").Props["jcr:lastModified"] = "Mon Jun 23 2014 14:52:44 GMT-0700";
+				CultureInfo culture = CultureInfo.CurrentCulture;
+				CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+				try
+				{
+					Assert.Equal(new DateTimeOffset(2014, 6, 23, 14, 52, 44, TimeSpan.FromHours(-7)).ToUnixTimeMilliseconds(), new CQNode(S, null, "/var/files/dated.txt", "alice").getLastModified().getTime());
+				}
+				finally
+				{
+					CultureInfo.CurrentCulture = culture;
+				}
 			}
 			finally
 			{
@@ -96,6 +116,12 @@ namespace BackEnd.Tests.CQ
 			Assert.Equal("plain", File.ReadAllText(f.Local("/var/files/plain.txt")));
 			Assert.Equal(local, Cq.CQNodeGetCheckedOutFilePath(S, "/var/files/plain.txt"));
 			Assert.Null(Cq.CRXNodeDownload(S, "/var/files/none.txt"));
+			// A local file where the node's folder would go: the copy cannot be written.
+			f.Server.Repo.Make("/var/files/blocked", "nt:folder");
+			f.Put("/var/files/blocked/x.txt", "x");
+			File.WriteAllText(f.Local("/var/files/blocked"), "local");
+			Assert.Null(Cq.CRXNodeDownload(S, "/var/files/blocked/x.txt"));
+			Assert.Contains("/var/files/blocked/x.txt", Cq.GetMissingFileList());
 
 			string view = Cq.CRXNodeOpenReadOnly(S, "/content/dam/docs/book.fm", true);
 			string viewDir = Path.Combine(f.Area, S) + "_viewOnly";
