@@ -1,9 +1,7 @@
 using System;
 using IKVM.Attributes;
 using IKVM.Runtime;
-using java.io;
 using java.security;
-using java.time;
 using javax.crypto;
 using javax.crypto.spec;
 using Object = java.lang.Object;
@@ -41,9 +39,9 @@ public class EncriptAndDecript : Object
 			EncriptAndDecript.key = KeyGenerator.getInstance(EncriptAndDecript.algorithm).generateKey();
 			EncriptAndDecript.cipher = Cipher.getInstance(EncriptAndDecript.transformation);
 		}
-		catch (System.Exception e2)
+		catch (System.Exception e)
 		{
-			if (ByteCodeHelper.MapException<java.lang.Exception>(e2, ByteCodeHelper.MapFlags.Unused) == null)
+			if (ByteCodeHelper.MapException<java.lang.Exception>(e, ByteCodeHelper.MapFlags.Unused) == null)
 			{
 				throw;
 			}
@@ -54,7 +52,7 @@ public class EncriptAndDecript : Object
 	[Throws(new string[] { "java.security.InvalidKeyException", "javax.crypto.BadPaddingException", "javax.crypto.IllegalBlockSizeException" })]
 	public static byte[] encrypt(string input)
 	{
-		EncriptAndDecript.cipher.init(1, EncriptAndDecript.key);
+		EncriptAndDecript.cipher.init(Cipher.ENCRYPT_MODE, EncriptAndDecript.key);
 		byte[] bytes = String.instancehelper_getBytes(input);
 		byte[] iv = EncriptAndDecript.cipher.getIV();
 		byte[] body = EncriptAndDecript.cipher.doFinal(bytes);
@@ -73,10 +71,9 @@ public class EncriptAndDecript : Object
 		{
 			throw new IllegalBlockSizeException("Input too short");
 		}
-		EncriptAndDecript.cipher.init(2, EncriptAndDecript.key, new IvParameterSpec(encryptionBytes, 0, ivLength));
+		EncriptAndDecript.cipher.init(Cipher.DECRYPT_MODE, EncriptAndDecript.key, new IvParameterSpec(encryptionBytes, 0, ivLength));
 		byte[] src = EncriptAndDecript.cipher.doFinal(encryptionBytes, ivLength, encryptionBytes.Length - ivLength);
-		string result = String.newhelper(src);
-		return result;
+		return String.newhelper(src);
 	}
 
 	private static string algorithm;

@@ -226,14 +226,6 @@ namespace java.io
 	}
 }
 
-namespace java.time
-{
-	// Only imported (by 006); nothing of it is called.
-	internal static class Placeholder
-	{
-	}
-}
-
 // java.lang for part 003: the String helpers it calls, StringBuilder/StringBuffer, the boxed numbers, Thread, Runnable, System.out.
 namespace java.lang
 {
