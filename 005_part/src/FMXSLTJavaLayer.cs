@@ -1,25 +1,25 @@
 public interface IFMContentHandler
 {
-    void StartDocument(string str);
+    void StartDocument(string filePath);
     void EndDocument();
 }
 
 public interface IFMEntityResolver
 {
-    string ResolveEntity(string str1, string str2, string str3, string str4);
-    string ResolveEntity(string str1, string str2);
-    void StartEntity(string str);
-    void EndEntity(string str);
-    void StartDTD(string str1, string str2, string str3);
+    string ResolveEntity(string name, string publicId, string baseURI, string systemId);
+    string ResolveEntity(string publicId, string systemId);
+    void StartEntity(string name);
+    void EndEntity(string name);
+    void StartDTD(string name, string publicId, string systemId);
     void EndDTD();
 }
 
 public interface IFMErrorHandler
 {
-    void FatalError(string str1, string str2, string str3, int i1, int i2);
-    void Warning(string str1, string str2, string str3, int i1, int i2);
-    void Error(string str1, string str2, string str3, int i1, int i2);
-    void Message(string str);
+    void FatalError(string message, string publicId, string systemId, int lineNumber, int columnNumber);
+    void Warning(string message, string publicId, string systemId, int lineNumber, int columnNumber);
+    void Error(string message, string publicId, string systemId, int lineNumber, int columnNumber);
+    void Message(string message);
 }
 
 /// <summary>
