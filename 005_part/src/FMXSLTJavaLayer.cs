@@ -42,11 +42,11 @@ public class FMXSLTJavaLayer : java.lang.Object
     private IFMXSLTJavaHandler m_fmXSLTJavaHandler;
     private static FMXSLTJavaLayer m_fmXSLTJavaLayer = null;
 
-        /// <summary>
-        /// The one instance is created on the first call. The private constructor stops any other
-        /// code from creating one.
-        /// </summary>
-        public static FMXSLTJavaLayer GetInstance()
+    /// <summary>
+    /// The one instance is created on the first call. The private constructor stops any other
+    /// code from creating one.
+    /// </summary>
+    public static FMXSLTJavaLayer GetInstance()
     {
         if (m_fmXSLTJavaLayer == null)
         {
@@ -55,127 +55,106 @@ public class FMXSLTJavaLayer : java.lang.Object
         return m_fmXSLTJavaLayer;
     }
 
-        public virtual void StartDocument(string filePath)
+    public virtual void StartDocument(string filePath)
     {
         if (m_fmXSLTJavaHandler != null)
         {
             m_fmXSLTJavaHandler.StartDocument(filePath);
         }
-
-        return;
     }
 
-        public virtual void Message(string message)
+    public virtual void Message(string message)
     {
         if (m_fmXSLTJavaHandler != null)
         {
             m_fmXSLTJavaHandler.Message(message);
         }
-
-        return;
     }
 
-        public virtual void EndDocument()
+    public virtual void EndDocument()
     {
         if (m_fmXSLTJavaHandler != null)
         {
             m_fmXSLTJavaHandler.EndDocument();
         }
-
-        return;
     }
 
-        public virtual string ResolveEntity(string publicId, string systemId)
+    public virtual string ResolveEntity(string publicId, string systemId)
     {
         if (m_fmXSLTJavaHandler != null)
-            return ((IFMEntityResolver)m_fmXSLTJavaHandler).ResolveEntity(publicId, systemId);
+            return m_fmXSLTJavaHandler.ResolveEntity(publicId, systemId);
         // With no handler set, no entity is resolved here and null is returned.
         return null;
     }
 
-        public virtual string ResolveEntity(string name, string publicId, string baseURI, string systemId)
+    public virtual string ResolveEntity(string name, string publicId, string baseURI, string systemId)
     {
         if (m_fmXSLTJavaHandler != null)
-            return ((IFMEntityResolver)m_fmXSLTJavaHandler).ResolveEntity(name, publicId, baseURI, systemId);
+            return m_fmXSLTJavaHandler.ResolveEntity(name, publicId, baseURI, systemId);
         return null;
     }
 
-        public virtual void StartEntity(string name)
+    public virtual void StartEntity(string name)
     {
         if (m_fmXSLTJavaHandler != null)
         {
             m_fmXSLTJavaHandler.StartEntity(name);
         }
-
-        return;
     }
 
-        public virtual void EndEntity(string name)
+    public virtual void EndEntity(string name)
     {
         if (m_fmXSLTJavaHandler != null)
         {
             m_fmXSLTJavaHandler.EndEntity(name);
         }
-
-        return;
     }
 
-        public virtual void StartDTD(string name, string publicId, string systemId)
+    public virtual void StartDTD(string name, string publicId, string systemId)
     {
         if (m_fmXSLTJavaHandler != null)
         {
             m_fmXSLTJavaHandler.StartDTD(name, publicId, systemId);
         }
-
-        return;
     }
 
-        public virtual void EndDTD()
+    public virtual void EndDTD()
     {
         if (m_fmXSLTJavaHandler != null)
         {
             m_fmXSLTJavaHandler.EndDTD();
         }
-
-        return;
     }
 
-        public virtual void FatalError(string message, string publicId, string systemId, int lineNumber, int columnNumber)
+    public virtual void FatalError(string message, string publicId, string systemId, int lineNumber, int columnNumber)
     {
         if (m_fmXSLTJavaHandler != null)
         {
             m_fmXSLTJavaHandler.FatalError(message, publicId, systemId, lineNumber, columnNumber);
         }
-
-        return;
     }
 
-        public virtual void Warning(string message, string publicId, string systemId, int lineNumber, int columnNumber)
+    public virtual void Warning(string message, string publicId, string systemId, int lineNumber, int columnNumber)
     {
         if (m_fmXSLTJavaHandler != null)
         {
             m_fmXSLTJavaHandler.Warning(message, publicId, systemId, lineNumber, columnNumber);
         }
-
-        return;
     }
 
-        public virtual void Error(string message, string publicId, string systemId, int lineNumber, int columnNumber)
+    public virtual void Error(string message, string publicId, string systemId, int lineNumber, int columnNumber)
     {
         if (m_fmXSLTJavaHandler != null)
         {
             m_fmXSLTJavaHandler.Error(message, publicId, systemId, lineNumber, columnNumber);
         }
-
-        return;
     }
 
-        private FMXSLTJavaLayer()
+    private FMXSLTJavaLayer()
     {
-        return;
     }
 
-        public virtual IFMXSLTJavaHandler GetFMXSLTJavaHandler()
+    public virtual IFMXSLTJavaHandler GetFMXSLTJavaHandler()
     {
         return m_fmXSLTJavaHandler;
     }
@@ -186,7 +165,7 @@ public class FMXSLTJavaLayer : java.lang.Object
         m_fmXSLTJavaHandler = fmXSLTJavaHandler;
     }
 
-        public virtual bool TransformXMLFile(string inputFilePath, string xslFilePath,
+    public virtual bool TransformXMLFile(string inputFilePath, string xslFilePath,
 		 string outputFilePath, string[] stylesheetParams)
 	{
 		// Returns the shared invoker's result, so the transformer set through SetTransformer
@@ -194,12 +173,12 @@ public class FMXSLTJavaLayer : java.lang.Object
 		return FMJAXPInvoker.GetInstance().transform(inputFilePath, xslFilePath, outputFilePath, stylesheetParams);
 	}
 
-        public virtual bool SetTransformer(string tClass)
+    public virtual bool SetTransformer(string tClass)
 	{
 		return FMJAXPInvoker.GetInstance().SetTransformer(tClass);
 	}
 
-        public virtual void SetClassPath(string classPath)
+    public virtual void SetClassPath(string classPath)
     {
 		// An empty string leaves java.class.path unchanged. Each non-empty call prepends again and
 		// re-appends CLASSPATH, so repeated calls make the property longer.
