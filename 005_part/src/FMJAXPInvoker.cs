@@ -9,7 +9,7 @@ using javax.xml.transform;
 using javax.xml.transform.sax;
 using javax.xml.transform.stream;
 
-public partial class FMJAXPInvoker : object {
+public partial class FMJAXPInvoker {
     private string TRANSFORMER_FACTORY_CLASS_PROPERTY = "javax.xml.transform.TransformerFactory";
     private string LEXICAL_HANDLER_PROPERTY = "http://xml.org/sax/properties/lexical-handler";
     public static FMJAXPInvoker m_fmJAXPInvoker = null;
@@ -84,12 +84,12 @@ public partial class FMJAXPInvoker : object {
             // the XSLT processor matches on.
             m_xmlReader.setFeature("http://xml.org/sax/features/namespaces", true);
 
-            m_xmlReader.setProperty("http://xml.org/sax/properties/lexical-handler", m_xmlFilter);
-            m_xmlFilter.setProperty("http://xml.org/sax/properties/lexical-handler", m_xmlFilter);
+            m_xmlReader.setProperty(LEXICAL_HANDLER_PROPERTY, m_xmlFilter);
+            m_xmlFilter.setProperty(LEXICAL_HANDLER_PROPERTY, m_xmlFilter);
         } catch (SAXNotRecognizedException error1) {
-            FMXSLTJavaLayer.GetInstance().Message(((SAXException)error1).getMessage());
+            FMXSLTJavaLayer.GetInstance().Message(error1.getMessage());
         } catch (SAXNotSupportedException error2) {
-            FMXSLTJavaLayer.GetInstance().Message(((SAXException)error2).getMessage());
+            FMXSLTJavaLayer.GetInstance().Message(error2.getMessage());
         }
 
     }
@@ -126,7 +126,7 @@ public partial class FMJAXPInvoker : object {
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private Source getStylesheetSource(string inputFilePath, string xslFilePath) {
-        object xslObject = null;
+        Source xslObject = null;
 
         // A null or empty stylesheet path means the stylesheet linked from the input file is used.
         if (xslFilePath == null || xslFilePath.Length == 0) {
@@ -141,7 +141,7 @@ public partial class FMJAXPInvoker : object {
             }
         }
 
-        return (Source)xslObject;
+        return xslObject;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -185,9 +185,9 @@ public partial class FMJAXPInvoker : object {
             m_xmlReader.setProperty(LEXICAL_HANDLER_PROPERTY, m_xmlFilter);
             m_xmlFilter.setProperty(LEXICAL_HANDLER_PROPERTY, m_xmlFilter);
         } catch (SAXNotRecognizedException error1) {
-            FMXSLTJavaLayer.GetInstance().Message(((SAXException)error1).getMessage());
+            FMXSLTJavaLayer.GetInstance().Message(error1.getMessage());
         } catch (SAXNotSupportedException error2) {
-            FMXSLTJavaLayer.GetInstance().Message(((SAXException)error2).getMessage());
+            FMXSLTJavaLayer.GetInstance().Message(error2.getMessage());
         }
     }
 

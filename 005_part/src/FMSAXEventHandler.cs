@@ -50,7 +50,7 @@ public class FMSAXEventHandler : DefaultHandler2
             }
             catch (MalformedURLException e)
             {
-                return null; ;//let the subsequent processing handle the exception
+                return null; //let the subsequent processing handle the exception
             }
         }
         return null;

@@ -42,16 +42,16 @@ public class TestFactory : com.sun.org.apache.xerces.@internal.jaxp.SAXParserFac
         }
 
         // Listen for errors
-        m_xmlReader.setErrorHandler((ErrorHandler)m_xmlFilter);
-        m_xmlFilter.setErrorHandler((ErrorHandler)m_xmlFilter);
+        m_xmlReader.setErrorHandler(m_xmlFilter);
+        m_xmlFilter.setErrorHandler(m_xmlFilter);
 
         // Override default entity resolver
-        m_xmlReader.setEntityResolver((EntityResolver)m_xmlFilter);
-        m_xmlFilter.setEntityResolver((EntityResolver)m_xmlFilter);
+        m_xmlReader.setEntityResolver(m_xmlFilter);
+        m_xmlFilter.setEntityResolver(m_xmlFilter);
 
         // Monitor document content
-        m_xmlReader.setContentHandler((ContentHandler)m_xmlFilter);
-        m_xmlFilter.setContentHandler((ContentHandler)m_xmlFilter);
+        m_xmlReader.setContentHandler(m_xmlFilter);
+        m_xmlFilter.setContentHandler(m_xmlFilter);
 
         // Turn on namespace support, if supported
         try
