@@ -116,9 +116,9 @@ namespace FMXSLT
 		{
 		}
 
-protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
-        {
-        }
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+		}
 
 		public void Dispose()
 		{
@@ -134,43 +134,35 @@ protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		/// U1 marshals the result to the native caller as a one-byte bool.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions][return: MarshalAs(UnmanagedType.U1)]
-unsafe public bool TransformXMLFile(byte* xmlFilePath, byte* xslFilePath, byte* outputFilePath, _masterListT* stylesheetParams)
+		unsafe public bool TransformXMLFile(byte* xmlFilePath, byte* xslFilePath, byte* outputFilePath, _masterListT* stylesheetParams)
 		{
-		unsafe {
 			bool returnValue;
 			string workXmlFilePath = Module1.FmStringToManagedString( xmlFilePath );
 			string workXslFilePath = Module1.FmStringToManagedString( xslFilePath );
 			string workOutputFilePath = Module1.FmStringToManagedString( outputFilePath );
-			string[] workStylesheetParams = Module1.FmStringListToManagedStringArray( stylesheetParams );	
+			string[] workStylesheetParams = Module1.FmStringListToManagedStringArray( stylesheetParams );
 			try
 			{
-				returnValue = FMXSLTJavaLayer.GetInstance().TransformXMLFile(workXmlFilePath, workXslFilePath, workOutputFilePath, workStylesheetParams);	
+				returnValue = FMXSLTJavaLayer.GetInstance().TransformXMLFile(workXmlFilePath, workXslFilePath, workOutputFilePath, workStylesheetParams);
 			}
 			finally
 			{
 				// This runs whether the transform returns or throws, so this host call follows
 				// every transform attempt.
-				Module1.mw( Module1.mr() );	
-			}	
+				Module1.mw( Module1.mr() );
+			}
 			return returnValue;
 		}
-	}
 
-	[return: MarshalAs(UnmanagedType.U1)]
-unsafe public bool SetTransformer(byte* tClass)
+		[return: MarshalAs(UnmanagedType.U1)]
+		unsafe public bool SetTransformer(byte* tClass)
 		{
-		unsafe {
-			string workTClass = Module1.FmStringToManagedString(tClass);
-			return FMXSLTJavaLayer.GetInstance().SetTransformer(workTClass);
-		}
+			return FMXSLTJavaLayer.GetInstance().SetTransformer(Module1.FmStringToManagedString(tClass));
 		}
 
 		unsafe public void SetClassPath(byte* classPath)
 		{
-		unsafe {
-			string workClassPath = Module1.FmStringToManagedString(classPath);
-			FMXSLTJavaLayer.GetInstance().SetClassPath(workClassPath);
-		}
+			FMXSLTJavaLayer.GetInstance().SetClassPath(Module1.FmStringToManagedString(classPath));
 		}
 
 		public static XSLTManagedLayer GetInstance()
