@@ -30,7 +30,7 @@ public partial class FmWpfInAppImpl : IDisposable
     }
     #region IDisposable Members
 
-    protected virtual void Dispose( [MarshalAs(UnmanagedType.U1)] bool t) {
+    protected virtual void Dispose( [MarshalAs(UnmanagedType.U1)] bool disposing) {
     }
 
     public void Dispose() {
