@@ -40,14 +40,14 @@ namespace QRCodeGenerator {
 
       int stride = width * pixelFormat.BitsPerPixel / 8;
       byte[] buffer = new byte[height * stride];
-      int i1 = 0;
+      int index = 0;
       for (var i = 0; i <= imgNew.Length - 1; i++) {
         for (var ii = 0; ii <= imgNew[i].Length - 1; ii++) {
-          buffer[i1++] = (byte)(imgNew[i][ii] == (sbyte)0 ? 0 : 1);
+          buffer[index++] = (byte)(imgNew[i][ii] == 0 ? 0 : 1);
         }
       }
-      var lastParameter = BitmapSource.Create(width, height, dpi, dpi, pixelFormat, palette, buffer, stride);
-      enc.Frames.Add(BitmapFrame.Create(lastParameter, null, metadata, null));
+      var bitmap = BitmapSource.Create(width, height, dpi, dpi, pixelFormat, palette, buffer, stride);
+      enc.Frames.Add(BitmapFrame.Create(bitmap, null, metadata, null));
       using (FileStream stream = new FileStream(fname, FileMode.Create, FileAccess.Write)) {
         enc.Save(stream);
       }
@@ -61,8 +61,7 @@ namespace QRCodeGenerator {
       ht.Add(com.google.zxing.EncodeHintType.CHARACTER_SET, "UTF-8");
       ht.Add("Version", "7");
       var m = qw.encode(txt, BarcodeFormat.QR_CODE, sz, sz, ht);
-      var imgNew = m.Array;
-      return imgNew;
+      return m.Array;
 
     }
 
