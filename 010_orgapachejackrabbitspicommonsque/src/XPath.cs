@@ -15,19 +15,19 @@ namespace org.apache.jackrabbit.spi.commons.query.xpath
 		{
 			SimpleNode node = new SimpleNode(this, 90);
 			bool nodeOpen = true;
-			akn.openNodeScope(node);
+			jjtree.openNodeScope(node);
 			try
 			{
-				int kind = ako != -1 ? ako : jj_ntk();
+				int kind = nextTokenKind != -1 ? nextTokenKind : jj_ntk();
 				if (kind == 140)
 				{
 					jj_consume_token(140);
 					SimpleNode someNode = new SimpleNode(this, 91);
 					bool someOpen = true;
-					akn.openNodeScope(someNode);
+					jjtree.openNodeScope(someNode);
 					try
 					{
-						akn.closeNodeScope(someNode, true);
+						jjtree.closeNodeScope(someNode, true);
 						someOpen = false;
 						someNode.processToken(token);
 					}
@@ -35,7 +35,7 @@ namespace org.apache.jackrabbit.spi.commons.query.xpath
 					{
 						if (someOpen)
 						{
-							akn.closeNodeScope(someNode, true);
+							jjtree.closeNodeScope(someNode, true);
 						}
 					}
 				}
@@ -44,10 +44,10 @@ namespace org.apache.jackrabbit.spi.commons.query.xpath
 					jj_consume_token(141);
 					SimpleNode everyNode = new SimpleNode(this, 92);
 					bool everyOpen = true;
-					akn.openNodeScope(everyNode);
+					jjtree.openNodeScope(everyNode);
 					try
 					{
-						akn.closeNodeScope(everyNode, true);
+						jjtree.closeNodeScope(everyNode, true);
 						everyOpen = false;
 						everyNode.processToken(token);
 					}
@@ -55,7 +55,7 @@ namespace org.apache.jackrabbit.spi.commons.query.xpath
 					{
 						if (everyOpen)
 						{
-							akn.closeNodeScope(everyNode, true);
+							jjtree.closeNodeScope(everyNode, true);
 						}
 					}
 				}
@@ -69,10 +69,10 @@ namespace org.apache.jackrabbit.spi.commons.query.xpath
 				jj_consume_token(50);
 				SimpleNode varNode = new SimpleNode(this, 54);
 				bool varOpen = true;
-				akn.openNodeScope(varNode);
+				jjtree.openNodeScope(varNode);
 				try
 				{
-					akn.closeNodeScope(varNode, true);
+					jjtree.closeNodeScope(varNode, true);
 					varOpen = false;
 					varNode.processToken(token);
 				}
@@ -80,11 +80,11 @@ namespace org.apache.jackrabbit.spi.commons.query.xpath
 				{
 					if (varOpen)
 					{
-						akn.closeNodeScope(varNode, true);
+						jjtree.closeNodeScope(varNode, true);
 					}
 				}
 
-				if ((ako != -1 ? ako : jj_ntk()) == 72)
+				if ((nextTokenKind != -1 ? nextTokenKind : jj_ntk()) == 72)
 				{
 					TypeDeclaration();
 				}
@@ -96,10 +96,10 @@ namespace org.apache.jackrabbit.spi.commons.query.xpath
 				jj_consume_token(45);
 				SimpleNode inNode = new SimpleNode(this, 74);
 				bool inOpen = true;
-				akn.openNodeScope(inNode);
+				jjtree.openNodeScope(inNode);
 				try
 				{
-					akn.closeNodeScope(inNode, true);
+					jjtree.closeNodeScope(inNode, true);
 					inOpen = false;
 					inNode.processToken(token);
 				}
@@ -107,14 +107,14 @@ namespace org.apache.jackrabbit.spi.commons.query.xpath
 				{
 					if (inOpen)
 					{
-						akn.closeNodeScope(inNode, true);
+						jjtree.closeNodeScope(inNode, true);
 					}
 				}
 				ExprSingle();
 
 				while (true)
 				{
-					if ((ako != -1 ? ako : jj_ntk()) != 168)
+					if ((nextTokenKind != -1 ? nextTokenKind : jj_ntk()) != 168)
 					{
 						jj_la1[55] = jj_gen;
 						break;
@@ -124,10 +124,10 @@ namespace org.apache.jackrabbit.spi.commons.query.xpath
 					jj_consume_token(50);
 					SimpleNode nextVarNode = new SimpleNode(this, 54);
 					bool nextVarOpen = true;
-					akn.openNodeScope(nextVarNode);
+					jjtree.openNodeScope(nextVarNode);
 					try
 					{
-						akn.closeNodeScope(nextVarNode, true);
+						jjtree.closeNodeScope(nextVarNode, true);
 						nextVarOpen = false;
 						nextVarNode.processToken(token);
 					}
@@ -135,11 +135,11 @@ namespace org.apache.jackrabbit.spi.commons.query.xpath
 					{
 						if (nextVarOpen)
 						{
-							akn.closeNodeScope(nextVarNode, true);
+							jjtree.closeNodeScope(nextVarNode, true);
 						}
 					}
 
-					if ((ako != -1 ? ako : jj_ntk()) == 72)
+					if ((nextTokenKind != -1 ? nextTokenKind : jj_ntk()) == 72)
 					{
 						TypeDeclaration();
 					}
@@ -151,10 +151,10 @@ namespace org.apache.jackrabbit.spi.commons.query.xpath
 					jj_consume_token(45);
 					SimpleNode nextInNode = new SimpleNode(this, 74);
 					bool nextInOpen = true;
-					akn.openNodeScope(nextInNode);
+					jjtree.openNodeScope(nextInNode);
 					try
 					{
-						akn.closeNodeScope(nextInNode, true);
+						jjtree.closeNodeScope(nextInNode, true);
 						nextInOpen = false;
 						nextInNode.processToken(token);
 					}
@@ -162,7 +162,7 @@ namespace org.apache.jackrabbit.spi.commons.query.xpath
 					{
 						if (nextInOpen)
 						{
-							akn.closeNodeScope(nextInNode, true);
+							jjtree.closeNodeScope(nextInNode, true);
 						}
 					}
 					ExprSingle();
@@ -171,10 +171,10 @@ namespace org.apache.jackrabbit.spi.commons.query.xpath
 				jj_consume_token(55);
 				SimpleNode satisfiesNode = new SimpleNode(this, 93);
 				bool satisfiesOpen = true;
-				akn.openNodeScope(satisfiesNode);
+				jjtree.openNodeScope(satisfiesNode);
 				try
 				{
-					akn.closeNodeScope(satisfiesNode, true);
+					jjtree.closeNodeScope(satisfiesNode, true);
 					satisfiesOpen = false;
 					satisfiesNode.processToken(token);
 				}
@@ -182,7 +182,7 @@ namespace org.apache.jackrabbit.spi.commons.query.xpath
 				{
 					if (satisfiesOpen)
 					{
-						akn.closeNodeScope(satisfiesNode, true);
+						jjtree.closeNodeScope(satisfiesNode, true);
 					}
 				}
 				ExprSingle();
@@ -191,12 +191,12 @@ namespace org.apache.jackrabbit.spi.commons.query.xpath
 			{
 				if (nodeOpen)
 				{
-					akn.clearNodeScope(node);
+					jjtree.clearNodeScope(node);
 					nodeOpen = false;
 				}
 				else
 				{
-					akn.popNode();
+					jjtree.popNode();
 				}
 				throw;
 			}
@@ -204,7 +204,7 @@ namespace org.apache.jackrabbit.spi.commons.query.xpath
 			{
 				if (nodeOpen)
 				{
-					akn.closeNodeScope(node, true);
+					jjtree.closeNodeScope(node, true);
 				}
 			}
 		}
@@ -214,7 +214,7 @@ namespace org.apache.jackrabbit.spi.commons.query.xpath
 		{
 			SimpleNode node = new SimpleNode(this, 94);
 			bool nodeOpen = true;
-			akn.openNodeScope(node);
+			jjtree.openNodeScope(node);
 			try
 			{
 				jj_consume_token(167);
@@ -223,7 +223,7 @@ namespace org.apache.jackrabbit.spi.commons.query.xpath
 				while (true)
 				{
 					CaseClause();
-					if ((ako != -1 ? ako : jj_ntk()) != 74)
+					if ((nextTokenKind != -1 ? nextTokenKind : jj_ntk()) != 74)
 					{
 						break;
 					}
@@ -233,10 +233,10 @@ namespace org.apache.jackrabbit.spi.commons.query.xpath
 				jj_consume_token(59);
 				SimpleNode defaultNode = new SimpleNode(this, 95);
 				bool defaultOpen = true;
-				akn.openNodeScope(defaultNode);
+				jjtree.openNodeScope(defaultNode);
 				try
 				{
-					akn.closeNodeScope(defaultNode, true);
+					jjtree.closeNodeScope(defaultNode, true);
 					defaultOpen = false;
 					defaultNode.processToken(token);
 				}
@@ -244,20 +244,20 @@ namespace org.apache.jackrabbit.spi.commons.query.xpath
 				{
 					if (defaultOpen)
 					{
-						akn.closeNodeScope(defaultNode, true);
+						jjtree.closeNodeScope(defaultNode, true);
 					}
 				}
 
-				if ((ako != -1 ? ako : jj_ntk()) == 49)
+				if ((nextTokenKind != -1 ? nextTokenKind : jj_ntk()) == 49)
 				{
 					jj_consume_token(49);
 					jj_consume_token(50);
 					SimpleNode varNode = new SimpleNode(this, 54);
 					bool varOpen = true;
-					akn.openNodeScope(varNode);
+					jjtree.openNodeScope(varNode);
 					try
 					{
-						akn.closeNodeScope(varNode, true);
+						jjtree.closeNodeScope(varNode, true);
 						varOpen = false;
 						varNode.processToken(token);
 					}
@@ -265,7 +265,7 @@ namespace org.apache.jackrabbit.spi.commons.query.xpath
 					{
 						if (varOpen)
 						{
-							akn.closeNodeScope(varNode, true);
+							jjtree.closeNodeScope(varNode, true);
 						}
 					}
 				}
@@ -281,12 +281,12 @@ namespace org.apache.jackrabbit.spi.commons.query.xpath
 			{
 				if (nodeOpen)
 				{
-					akn.clearNodeScope(node);
+					jjtree.clearNodeScope(node);
 					nodeOpen = false;
 				}
 				else
 				{
-					akn.popNode();
+					jjtree.popNode();
 				}
 				throw;
 			}
@@ -294,7 +294,7 @@ namespace org.apache.jackrabbit.spi.commons.query.xpath
 			{
 				if (nodeOpen)
 				{
-					akn.closeNodeScope(node, true);
+					jjtree.closeNodeScope(node, true);
 				}
 			}
 		}

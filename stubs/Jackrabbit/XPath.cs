@@ -40,9 +40,9 @@ namespace org.apache.jackrabbit.spi.commons.query.xpath
 
 	public partial class XPath
 	{
-		protected internal JJTXPathState akn = new JJTXPathState();
+		protected internal JJTXPathState jjtree = new JJTXPathState();
 
-		public int ako = -1;
+		public int nextTokenKind = -1;
 
 		public Token token = new Token();
 
@@ -52,7 +52,7 @@ namespace org.apache.jackrabbit.spi.commons.query.xpath
 
 		private int jj_ntk()
 		{
-			return ako = token.kind;
+			return nextTokenKind = token.kind;
 		}
 
 		private Token jj_consume_token(int kind)
@@ -61,7 +61,7 @@ namespace org.apache.jackrabbit.spi.commons.query.xpath
 			{
 				throw new ParseException();
 			}
-			ako = -1;
+			nextTokenKind = -1;
 			jj_gen++;
 			return token;
 		}
