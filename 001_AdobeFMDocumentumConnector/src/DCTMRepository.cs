@@ -14,7 +14,6 @@ using Emc.Documentum.FS.DataModel.Core.Content;
 using Emc.Documentum.FS.DataModel.Core.Schema;
 using Emc.Documentum.FS.DataModel.Core.Vdm;
 using Emc.Documentum.FS.DataModel.Core.Profiles;
-using Emc.Documentum.FS.DataModel.Search;
 
 using Emc.Documentum.FS.Services.Core;
 using Emc.Documentum.FS.Services.Search;

@@ -3,17 +3,13 @@ using System.Collections.Generic;
 
 using Emc.Documentum.FS.DataModel.Core;
 using Emc.Documentum.FS.Services.Search;
-using Emc.Documentum.FS.DataModel.Core.Security;
 using Emc.Documentum.FS.DataModel.Core.Search;
 using Emc.Documentum.FS.DataModel.Core.Context;
 using Emc.Documentum.FS.Services.Core;
 using Emc.Documentum.FS.DataModel.Core.Content;
 using Emc.Documentum.FS.DataModel.Core.Query;
-using Emc.Documentum.FS.DataModel.Core.List;
 using Emc.Documentum.FS.Runtime;
 using Emc.Documentum.FS.Runtime.Context;
-using Emc.Documentum.FS.Runtime.Impl;
-using Emc.Documentum.FS.DataModel.Core.Query.DPM;
 using Emc.Documentum.FS.DataModel.Core.Profiles;
 
 namespace Adobe.FM.Documentum.Connector

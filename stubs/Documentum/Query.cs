@@ -138,13 +138,6 @@ namespace Emc.Documentum.FS.DataModel.Core.Search
     }
 }
 
-// Namespaces that part 001 imports without naming a type of them.
-namespace Emc.Documentum.FS.DataModel.Core.List { internal static class NamespaceMarker { } }
-namespace Emc.Documentum.FS.DataModel.Core.Query.DPM { internal static class NamespaceMarker { } }
-namespace Emc.Documentum.FS.DataModel.Core.Security { internal static class NamespaceMarker { } }
-namespace Emc.Documentum.FS.DataModel.Search { internal static class NamespaceMarker { } }
-namespace Emc.Documentum.FS.Runtime.Impl { internal static class NamespaceMarker { } }
-
 namespace Emc.Documentum.FS.Runtime.Context
 {
     public interface IServiceContext
