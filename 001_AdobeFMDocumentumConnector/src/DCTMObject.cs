@@ -631,14 +631,12 @@ namespace Adobe.FM.Documentum.Connector
 
         private IDCTMAttribute GetDctmAttributes(string attrName)
         {
-            IDCTMAttribute dctmAttribute;
             IDCTMAttributes dctmAttributes = RepositoryInstance.GetType(this).GetAttributes(true);
             foreach (IDCTMAttribute attr in dctmAttributes)
             {
                 if (attrName == attr.Name)
                 {
-                    dctmAttribute = attr;
-                    return dctmAttribute;
+                    return attr;
                 }
             }
             return null;

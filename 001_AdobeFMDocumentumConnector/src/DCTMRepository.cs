@@ -334,11 +334,9 @@ namespace Adobe.FM.Documentum.Connector
 
         public IDCTMObjectFormats GetObjectFormats(bool bFetchCachedFormats)
         {
-            DCTMObjectFormats dctmObjectFormats = null;
             if (bFetchCachedFormats && ObjectFormats != null)
             {
-                dctmObjectFormats = new DCTMObjectFormats(new ArrayList(ObjectFormats.Values));
-                return dctmObjectFormats;
+                return new DCTMObjectFormats(new ArrayList(ObjectFormats.Values));
             }
 
             m_htFormatNameToFormat = new Hashtable();
@@ -364,8 +362,7 @@ namespace Adobe.FM.Documentum.Connector
                 }
             }
 
-            dctmObjectFormats = new DCTMObjectFormats(new ArrayList(ObjectFormats.Values));
-            return dctmObjectFormats;
+            return new DCTMObjectFormats(new ArrayList(ObjectFormats.Values));
         }
 
         public IDCTMObjects GetCabinets()

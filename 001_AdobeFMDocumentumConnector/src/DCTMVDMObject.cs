@@ -91,8 +91,7 @@ namespace Adobe.FM.Documentum.Connector
 				propertyProfile.IncludeProperties = new System.Collections.Generic.List<string>(DCTMConstants.COMPLETE_OBJECT_ATTRIBUTE_LIST);
 				operationOptions.PropertyProfile = propertyProfile;
             
-				DataPackage objDataPackage = RepositoryInstance.ObjectService.Get(new ObjectIdentitySet(new ObjectIdentity(new ObjectId(Id), RepositoryInstance.DCTMRepositoryContextInfo.RepositoryName)), operationOptions);
-				return objDataPackage;
+				return RepositoryInstance.ObjectService.Get(new ObjectIdentitySet(new ObjectIdentity(new ObjectId(Id), RepositoryInstance.DCTMRepositoryContextInfo.RepositoryName)), operationOptions);
 			}
 			catch(Exception e)			
 			{
