@@ -1015,7 +1015,7 @@ namespace Adobe.FM.Documentum.Connector
                     objOperationOptions.VdmUpdateProfile = objVdmUpdateProfile;
                 }
 
-                DataObject objUpdatedDataObj = VirtualDocumentService.Update(new DataObject(new ObjectIdentity(new ObjectId(dctmObject.Id),
+                VirtualDocumentService.Update(new DataObject(new ObjectIdentity(new ObjectId(dctmObject.Id),
                                                                                             DCTMRepositoryContextInfo.RepositoryName)),
                                                                            childActions, objOperationOptions);
             }
@@ -1081,7 +1081,7 @@ namespace Adobe.FM.Documentum.Connector
 
             using (new DCTMUCFDirectory())
             {
-                DataObject objUpdatedDataObj = VirtualDocumentService.Update(new DataObject(new ObjectIdentity(new ObjectId(dctmObjRoot.Id),
+                VirtualDocumentService.Update(new DataObject(new ObjectIdentity(new ObjectId(dctmObjRoot.Id),
                                                                                             DCTMRepositoryContextInfo.RepositoryName)),
                                                                            listToDctmObj, objOperationOptions);
             }
@@ -1650,7 +1650,7 @@ namespace Adobe.FM.Documentum.Connector
                 htLocalPathToRelation.Clear();
                 if (dataPackageForUpdateRelation.DataObjects.Count > 0)
                 {
-                    DataPackage resultDataPackage = ObjectService.Update(dataPackageForUpdateRelation, null);
+                    ObjectService.Update(dataPackageForUpdateRelation, null);
                 }
 
                 /* resolve source -> target peer link relations */
@@ -1658,7 +1658,7 @@ namespace Adobe.FM.Documentum.Connector
                 BuildReferences(dctmComponent, htLocalPathToExistingFMObject, htFilePathToDCTMObject, htLocalPathToRelation, dataPackageForCreateRelation);
                 if (dataPackageForCreateRelation.DataObjects.Count > 0)
                 {
-                    DataPackage resultDataPackage = ObjectService.Create(dataPackageForCreateRelation, null);
+                    ObjectService.Create(dataPackageForCreateRelation, null);
                 }
 
                 rootObj = (IDCTMObject)htLocalPathToExistingDCTMObject[dctmComponent.ComponentAbsoluteLocalPath];
@@ -1716,7 +1716,7 @@ namespace Adobe.FM.Documentum.Connector
                 htLocalPathToRelation.Clear();
                 if (dataPackageForUpdateRelation.DataObjects.Count > 0)
                 {
-                    DataPackage resultDataPackage = ObjectService.Update(dataPackageForUpdateRelation, null);
+                    ObjectService.Update(dataPackageForUpdateRelation, null);
                 }
 
                 /* resolve source -> target peer link relations */
@@ -1724,7 +1724,7 @@ namespace Adobe.FM.Documentum.Connector
                 BuildReferencesForExistingObject(dctmComponent, htLocalPathToRelation, htFilePathToDCTMObject, htLocalPathToExistingDCTMObject, dataPackageForCreateRelation);
                 if (dataPackageForCreateRelation.DataObjects.Count > 0)
                 {
-                    DataPackage resultDataPackage = ObjectService.Create(dataPackageForCreateRelation, null);
+                    ObjectService.Create(dataPackageForCreateRelation, null);
                 }
             }
             catch (Exception ex)
