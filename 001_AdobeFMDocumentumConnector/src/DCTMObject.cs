@@ -756,13 +756,6 @@ namespace Adobe.FM.Documentum.Connector
             {
                 try
                 {
-                    PropertyInfo pInfo = new PropertyInfo();
-                    pInfo.Name = attrName;
-                    pInfo.IsArray = false;
-                    pInfo.IsReadOnly = false;
-                    pInfo.Label = attrName;
-                    pInfo.DataType = DataType.STRING;
-                    DCTMAttribute dctmAttr = new DCTMAttribute(RepositoryInstance, pInfo);
                     dctmAttValPair = GetCustAttribute(attrName);
                     if (dctmAttValPair == null)
                         return null;
@@ -868,13 +861,6 @@ namespace Adobe.FM.Documentum.Connector
                 {
                     try
                     {
-                        PropertyInfo pInfo = new PropertyInfo();
-                        pInfo.Name = attr.Name;
-                        pInfo.IsArray = false;
-                        pInfo.IsReadOnly = false;
-                        pInfo.Label = attr.Name;
-                        pInfo.DataType = DataType.STRING;
-                        DCTMAttribute dctmAttr = new DCTMAttribute(RepositoryInstance, pInfo);
                         attValPair = GetCustAttribute(attr.Name); 
                         if (attValPair == null)
                             continue;
