@@ -1319,9 +1319,9 @@ namespace Adobe.FM.Documentum.Connector
 
 			if ( null != dctmNode.Children)
 			{
-				foreach (IDCTMNode index in dctmNode.Children)
+				foreach (IDCTMNode childNode in dctmNode.Children)
 				{
-					BuildDownloadedObjectIds(index, htObjectsIds);
+					BuildDownloadedObjectIds(childNode, htObjectsIds);
 				}
 			}
 		}
@@ -1431,9 +1431,9 @@ namespace Adobe.FM.Documentum.Connector
 
 			if (dctmSrcNode.Children != null)
 			{
-				foreach (DCTMNode childIndex in dctmSrcNode.Children)
+				foreach (DCTMNode childNode in dctmSrcNode.Children)
 				{
-					BuildReferencedDCTMNode(childIndex,
+					BuildReferencedDCTMNode(childNode,
 											htObjIdToDCTMNodeWithChildren,
 											htObjIdToCompleteDCTMNode
 											);
