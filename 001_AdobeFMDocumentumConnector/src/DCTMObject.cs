@@ -577,15 +577,15 @@ namespace Adobe.FM.Documentum.Connector
                     if (sUCFLatestViewedPath == null)   // UCF registry setting is not configured
                     {                                   // use Documentum INI setting
                         int nSize = DCTMUtils.GetDctmIniFilePath().Length + DCTMConstants.MAX_FILEPATH_LEN;
-                        StringBuilder sUCFChkdoutPath = new StringBuilder(nSize);
+                        StringBuilder sbIniViewedPath = new StringBuilder(nSize);
 
                         GetPrivateProfileString(DCTMConstants.DCTM_VIEWED_INI_KEY + Id,
                                                 "FileName", "",
-                                                sUCFChkdoutPath, nSize,
+                                                sbIniViewedPath, nSize,
                                                 DCTMUtils.GetDctmIniFilePath()
                                                );
 
-                        sUCFLatestViewedPath = sUCFChkdoutPath.ToString();
+                        sUCFLatestViewedPath = sbIniViewedPath.ToString();
                     }
 
                     return sUCFLatestViewedPath;
@@ -1086,15 +1086,15 @@ namespace Adobe.FM.Documentum.Connector
                 if (sUCFChkdoutPath == null)    // UCF registry setting is not configured
                 {                               // use Documentum INI setting
                     int nSize = DCTMUtils.GetDctmIniFilePath().Length + DCTMConstants.MAX_FILEPATH_LEN;
-                    StringBuilder sUCFChkdoutPath1 = new StringBuilder(nSize);
+                    StringBuilder sbIniChkdoutPath = new StringBuilder(nSize);
 
                     GetPrivateProfileString(DCTMConstants.DCTM_CHKDOUT_INI_KEY + Id,
                                             "FileName", "",
-                                            sUCFChkdoutPath1, nSize,
+                                            sbIniChkdoutPath, nSize,
                                             DCTMUtils.GetDctmIniFilePath()
                                             );
 
-                    sUCFChkdoutPath = sUCFChkdoutPath1.ToString();
+                    sUCFChkdoutPath = sbIniChkdoutPath.ToString();
                 }
             }
             catch
