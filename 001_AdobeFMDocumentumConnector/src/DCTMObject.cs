@@ -577,15 +577,15 @@ namespace Adobe.FM.Documentum.Connector
                     if (sUCFLatestViewedPath == null)   // UCF registry setting is not configured
                     {                                   // use Documentum INI setting
                         int nSize = DCTMUtils.GetDctmIniFilePath().Length + DCTMConstants.MAX_FILEPATH_LEN;
-                        StringBuilder sUCFChkdoutPath = new StringBuilder(nSize);
+                        StringBuilder sbIniViewedPath = new StringBuilder(nSize);
 
                         GetPrivateProfileString(DCTMConstants.DCTM_VIEWED_INI_KEY + Id,
                                                 "FileName", "",
-                                                sUCFChkdoutPath, nSize,
+                                                sbIniViewedPath, nSize,
                                                 DCTMUtils.GetDctmIniFilePath()
                                                );
 
-                        sUCFLatestViewedPath = sUCFChkdoutPath.ToString();
+                        sUCFLatestViewedPath = sbIniViewedPath.ToString();
                     }
 
                     return sUCFLatestViewedPath;
@@ -631,14 +631,12 @@ namespace Adobe.FM.Documentum.Connector
 
         private IDCTMAttribute GetDctmAttributes(string attrName)
         {
-            IDCTMAttribute dctmAttribute;
             IDCTMAttributes dctmAttributes = RepositoryInstance.GetType(this).GetAttributes(true);
             foreach (IDCTMAttribute attr in dctmAttributes)
             {
                 if (attrName == attr.Name)
                 {
-                    dctmAttribute = attr;
-                    return dctmAttribute;
+                    return attr;
                 }
             }
             return null;
@@ -758,13 +756,6 @@ namespace Adobe.FM.Documentum.Connector
             {
                 try
                 {
-                    PropertyInfo pInfo = new PropertyInfo();
-                    pInfo.Name = attrName;
-                    pInfo.IsArray = false;
-                    pInfo.IsReadOnly = false;
-                    pInfo.Label = attrName;
-                    pInfo.DataType = DataType.STRING;
-                    DCTMAttribute dctmAttr = new DCTMAttribute(RepositoryInstance, pInfo);
                     dctmAttValPair = GetCustAttribute(attrName);
                     if (dctmAttValPair == null)
                         return null;
@@ -870,13 +861,6 @@ namespace Adobe.FM.Documentum.Connector
                 {
                     try
                     {
-                        PropertyInfo pInfo = new PropertyInfo();
-                        pInfo.Name = attr.Name;
-                        pInfo.IsArray = false;
-                        pInfo.IsReadOnly = false;
-                        pInfo.Label = attr.Name;
-                        pInfo.DataType = DataType.STRING;
-                        DCTMAttribute dctmAttr = new DCTMAttribute(RepositoryInstance, pInfo);
                         attValPair = GetCustAttribute(attr.Name); 
                         if (attValPair == null)
                             continue;
@@ -1102,15 +1086,15 @@ namespace Adobe.FM.Documentum.Connector
                 if (sUCFChkdoutPath == null)    // UCF registry setting is not configured
                 {                               // use Documentum INI setting
                     int nSize = DCTMUtils.GetDctmIniFilePath().Length + DCTMConstants.MAX_FILEPATH_LEN;
-                    StringBuilder sUCFChkdoutPath1 = new StringBuilder(nSize);
+                    StringBuilder sbIniChkdoutPath = new StringBuilder(nSize);
 
                     GetPrivateProfileString(DCTMConstants.DCTM_CHKDOUT_INI_KEY + Id,
                                             "FileName", "",
-                                            sUCFChkdoutPath1, nSize,
+                                            sbIniChkdoutPath, nSize,
                                             DCTMUtils.GetDctmIniFilePath()
                                             );
 
-                    sUCFChkdoutPath = sUCFChkdoutPath1.ToString();
+                    sUCFChkdoutPath = sbIniChkdoutPath.ToString();
                 }
             }
             catch
@@ -1335,9 +1319,9 @@ namespace Adobe.FM.Documentum.Connector
 
 			if ( null != dctmNode.Children)
 			{
-				foreach (IDCTMNode index in dctmNode.Children)
+				foreach (IDCTMNode childNode in dctmNode.Children)
 				{
-					BuildDownloadedObjectIds(index, htObjectsIds);
+					BuildDownloadedObjectIds(childNode, htObjectsIds);
 				}
 			}
 		}
@@ -1447,9 +1431,9 @@ namespace Adobe.FM.Documentum.Connector
 
 			if (dctmSrcNode.Children != null)
 			{
-				foreach (DCTMNode childIndex in dctmSrcNode.Children)
+				foreach (DCTMNode childNode in dctmSrcNode.Children)
 				{
-					BuildReferencedDCTMNode(childIndex,
+					BuildReferencedDCTMNode(childNode,
 											htObjIdToDCTMNodeWithChildren,
 											htObjIdToCompleteDCTMNode
 											);

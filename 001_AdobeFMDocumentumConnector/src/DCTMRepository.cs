@@ -14,7 +14,6 @@ using Emc.Documentum.FS.DataModel.Core.Content;
 using Emc.Documentum.FS.DataModel.Core.Schema;
 using Emc.Documentum.FS.DataModel.Core.Vdm;
 using Emc.Documentum.FS.DataModel.Core.Profiles;
-using Emc.Documentum.FS.DataModel.Search;
 
 using Emc.Documentum.FS.Services.Core;
 using Emc.Documentum.FS.Services.Search;
@@ -335,11 +334,9 @@ namespace Adobe.FM.Documentum.Connector
 
         public IDCTMObjectFormats GetObjectFormats(bool bFetchCachedFormats)
         {
-            DCTMObjectFormats dctmObjectFormats = null;
             if (bFetchCachedFormats && ObjectFormats != null)
             {
-                dctmObjectFormats = new DCTMObjectFormats(new ArrayList(ObjectFormats.Values));
-                return dctmObjectFormats;
+                return new DCTMObjectFormats(new ArrayList(ObjectFormats.Values));
             }
 
             m_htFormatNameToFormat = new Hashtable();
@@ -365,8 +362,7 @@ namespace Adobe.FM.Documentum.Connector
                 }
             }
 
-            dctmObjectFormats = new DCTMObjectFormats(new ArrayList(ObjectFormats.Values));
-            return dctmObjectFormats;
+            return new DCTMObjectFormats(new ArrayList(ObjectFormats.Values));
         }
 
         public IDCTMObjects GetCabinets()
@@ -1019,7 +1015,7 @@ namespace Adobe.FM.Documentum.Connector
                     objOperationOptions.VdmUpdateProfile = objVdmUpdateProfile;
                 }
 
-                DataObject objUpdatedDataObj = VirtualDocumentService.Update(new DataObject(new ObjectIdentity(new ObjectId(dctmObject.Id),
+                VirtualDocumentService.Update(new DataObject(new ObjectIdentity(new ObjectId(dctmObject.Id),
                                                                                             DCTMRepositoryContextInfo.RepositoryName)),
                                                                            childActions, objOperationOptions);
             }
@@ -1085,7 +1081,7 @@ namespace Adobe.FM.Documentum.Connector
 
             using (new DCTMUCFDirectory())
             {
-                DataObject objUpdatedDataObj = VirtualDocumentService.Update(new DataObject(new ObjectIdentity(new ObjectId(dctmObjRoot.Id),
+                VirtualDocumentService.Update(new DataObject(new ObjectIdentity(new ObjectId(dctmObjRoot.Id),
                                                                                             DCTMRepositoryContextInfo.RepositoryName)),
                                                                            listToDctmObj, objOperationOptions);
             }
@@ -1654,7 +1650,7 @@ namespace Adobe.FM.Documentum.Connector
                 htLocalPathToRelation.Clear();
                 if (dataPackageForUpdateRelation.DataObjects.Count > 0)
                 {
-                    DataPackage resultDataPackage = ObjectService.Update(dataPackageForUpdateRelation, null);
+                    ObjectService.Update(dataPackageForUpdateRelation, null);
                 }
 
                 /* resolve source -> target peer link relations */
@@ -1662,7 +1658,7 @@ namespace Adobe.FM.Documentum.Connector
                 BuildReferences(dctmComponent, htLocalPathToExistingFMObject, htFilePathToDCTMObject, htLocalPathToRelation, dataPackageForCreateRelation);
                 if (dataPackageForCreateRelation.DataObjects.Count > 0)
                 {
-                    DataPackage resultDataPackage = ObjectService.Create(dataPackageForCreateRelation, null);
+                    ObjectService.Create(dataPackageForCreateRelation, null);
                 }
 
                 rootObj = (IDCTMObject)htLocalPathToExistingDCTMObject[dctmComponent.ComponentAbsoluteLocalPath];
@@ -1720,7 +1716,7 @@ namespace Adobe.FM.Documentum.Connector
                 htLocalPathToRelation.Clear();
                 if (dataPackageForUpdateRelation.DataObjects.Count > 0)
                 {
-                    DataPackage resultDataPackage = ObjectService.Update(dataPackageForUpdateRelation, null);
+                    ObjectService.Update(dataPackageForUpdateRelation, null);
                 }
 
                 /* resolve source -> target peer link relations */
@@ -1728,7 +1724,7 @@ namespace Adobe.FM.Documentum.Connector
                 BuildReferencesForExistingObject(dctmComponent, htLocalPathToRelation, htFilePathToDCTMObject, htLocalPathToExistingDCTMObject, dataPackageForCreateRelation);
                 if (dataPackageForCreateRelation.DataObjects.Count > 0)
                 {
-                    DataPackage resultDataPackage = ObjectService.Create(dataPackageForCreateRelation, null);
+                    ObjectService.Create(dataPackageForCreateRelation, null);
                 }
             }
             catch (Exception ex)
