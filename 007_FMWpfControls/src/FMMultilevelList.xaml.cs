@@ -16,7 +16,7 @@ using SplitButton = ActiproSoftware.Windows.Controls.Ribbon.Controls.SplitButton
 namespace FMWpfControls
 {
     /// <summary>
-    /// Interaction logic for FMPopupMenu.xaml
+    /// Interaction logic for FMMultilevelList.xaml
     /// </summary>
     public partial class FMMultiLevelList : FMPopupMenu
     {
@@ -70,9 +70,9 @@ namespace FMWpfControls
                 {
                     // The empty string asks the handler for the top-level entries; sub-menus pass
                     // the split button's label instead.
-                    List<FMTreeNode> myAl = new List<FMTreeNode>();
-                    this.getExpandedList("", ref myAl);
-                    this.addItemsToMenu(myTopMenu, myAl);
+                    List<FMTreeNode> nodes = new List<FMTreeNode>();
+                    this.getExpandedList("", ref nodes);
+                    this.addItemsToMenu(myTopMenu, nodes);
                 }                
 
                 // Select first menu item.
@@ -136,11 +136,11 @@ namespace FMWpfControls
 
                 if (false == childMenu.HasItems)
                 {
-                    List<FMTreeNode> myAl = new List<FMTreeNode>();
+                    List<FMTreeNode> nodes = new List<FMTreeNode>();
                     // The handler uses the split button's label as the key for its children, so
                     // labels also serve as identifiers.
-                    this.getExpandedList(mySplitButton.Label, ref myAl);
-                    this.addItemsToMenu(childMenu, myAl);
+                    this.getExpandedList(mySplitButton.Label, ref nodes);
+                    this.addItemsToMenu(childMenu, nodes);
                 }
             }
         }
