@@ -69,12 +69,8 @@ namespace FMWpfControls
                 int count = addItemsToMenu(session, items);
                 if (count > 0)
                 {
-                    CharClass charClass = new CharClass();
-                    charClass = CharClass.LineTerminator;
-                    session.CommitCharacters = charClass;
-                    CharClass charClass1 = new CharClass();
-                    charClass1 = CharClass.All;
-                    session.AllowedCharacters = charClass1;
+                    session.CommitCharacters = CharClass.LineTerminator;
+                    session.AllowedCharacters = CharClass.All;
                     session.Open(SearchBox.ActiveView);
                     if (session.Bounds != null)
                     {
@@ -100,7 +96,7 @@ namespace FMWpfControls
                     SearchBox.Visibility = Visibility.Hidden;
                     DefaultText.Visibility = Visibility.Hidden;
                     CatalogBorder1.Visibility = Visibility.Hidden;
-                    CatalogBorder.Width = CatalogBorder1.Width = minwidth; ;
+                    CatalogBorder.Width = CatalogBorder1.Width = minwidth;
                     CatalogHost.Width = OuterPopup.Width = minwidth+5;
                     OuterPopup.StaysOpen = false ;
                     OuterPopup.KeyDown += new System.Windows.Input.KeyEventHandler(onOuterPopupKeyDown);
@@ -167,7 +163,7 @@ namespace FMWpfControls
             int count = 0;
             for (int i = 0; i < items.Count; i++)
             {
-                FMTreeNode node = (FMTreeNode)items[i];
+                FMTreeNode node = items[i];
                 if (FMTreeNodeType.eButton == node.mNodeType || FMTreeNodeType.eSplitButton == node.mNodeType)
                 {
                     if (node.mDescription.Length != 0)
@@ -260,7 +256,6 @@ namespace FMWpfControls
 
         public ImageSource GetImageSource()
         {
-            ImageSourceConverter imageSourceConverter = new ImageSourceConverter();
             if (FMTreeNodeIconType.eNoMark == iconType)
                 return null;
 

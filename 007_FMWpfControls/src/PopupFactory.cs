@@ -43,8 +43,7 @@ namespace FMWpfControls
             object[] args = { x, y, desconly };
             // The class needs a public (double, double, bool) constructor that matches this
             // argument order.
-            var obj = Activator.CreateInstance(theClass, args);            
-            return (FMPopupMenu)obj;
+            return (FMPopupMenu)Activator.CreateInstance(theClass, args);
         }
     }
 }
