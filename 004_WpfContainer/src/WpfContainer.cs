@@ -24,7 +24,7 @@ namespace WpfContainer
                     }
                     else
                         return null;
-                };
+                }
             };
         }
 
