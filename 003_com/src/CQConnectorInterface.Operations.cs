@@ -5,8 +5,8 @@ using javax.xml.transform.dom;
 using javax.xml.transform.stream;
 using org.w3c.dom;
 
-// The members the other slices call but no slice held: operation state, the executor's start and end, names, folders,
-// downloads, checkout and tokens, upload, check-in, cancel, delete, search, and the status the host reads afterwards.
+// Operation state, the executor's start and end, names, folders, downloads, checkout and tokens, upload, check-in,
+// cancel, delete, search, and the status the host reads afterwards.
 public partial class CQConnectorInterface
 {
 	private static readonly string m_refusedNameChars = "/:[]*|";
