@@ -16,8 +16,7 @@ public partial class CQConnectorInterface : java.lang.Object
 		{
 			CQNode cqNode = userPrefNode(cmsSession, userId);
 			CQConnectorUtil.WriteStringToLog("Get User Lock TOKEN preference", userId);
-			bool flag = (object) cqNode != null && cqNode.exists() && !cqNode.getFmPreference().isEmpty();
-			if (flag)
+			if (cqNode != null && cqNode.exists() && !cqNode.getFmPreference().isEmpty())
 			{
 				return cqNode.getFmPreference();
 			}
@@ -46,43 +45,35 @@ public partial class CQConnectorInterface : java.lang.Object
 	{
 		try
 		{
-			ConcurrentHashSet concurrentHashSet = CQNodeToken.GetNodeTokenList();
-			bool flag = concurrentHashSet.isEmpty();
-			if (flag)
+			ConcurrentHashSet tokens = CQNodeToken.GetNodeTokenList();
+			if (tokens.isEmpty())
 			{
 				return;
 			}
 			global::java.util.List list = getLockTokenInfo(cmsSession, _User_Id);
-			bool flag2 = list == null;
-			if (flag2)
+			if (list == null)
 			{
 				return;
 			}
-			global::java.util.Iterator iterator = concurrentHashSet.iterator();
+			global::java.util.Iterator iterator = tokens.iterator();
 			while (iterator.hasNext())
 			{
-				CQNodeToken cqnodeToken = (CQNodeToken)iterator.next();
-				for (int num2 = 0; num2 < list.size(); num2++)
+				CQNodeToken nodeToken = (CQNodeToken)iterator.next();
+				for (int i = 0; i < list.size(); i++)
 				{
-					string entry = (string)list.get(num2);
-					string text = entry.Substring(0, entry.IndexOf("::", StringComparison.Ordinal));
-					string text2 = cqnodeToken.getLockToken();
-					bool flag3 = text.Equals(cqnodeToken.getNodePath());
-					if (flag3)
+					string entry = (string)list.get(i);
+					string entryPath = entry.Substring(0, entry.IndexOf("::", StringComparison.Ordinal));
+					if (entryPath.Equals(nodeToken.getNodePath()))
 					{
-						string text3 = (string)list.get(num2);
-						int num3 = text3.IndexOf("::", StringComparison.Ordinal);
-						string text4 = text3.Substring(num3 + 2);
-						int num4 = text4.LastIndexOf("::", StringComparison.Ordinal);
-						bool flag4 = num4 != -1;
-						if (flag4)
+						string entryToken = entry.Substring(entry.IndexOf("::", StringComparison.Ordinal) + 2);
+						int timeIndex = entryToken.LastIndexOf("::", StringComparison.Ordinal);
+						if (timeIndex != -1)
 						{
-							text4 = text4.Substring(0, num4);
+							entryToken = entryToken.Substring(0, timeIndex);
 						}
-						bool flag5 = text4.Equals(text2);
-						if (flag5)
+						if (entryToken.Equals(nodeToken.getLockToken()))
 						{
-							list.remove(num2);
+							list.remove(i);
 							break;
 						}
 					}
@@ -105,8 +96,7 @@ public partial class CQConnectorInterface : java.lang.Object
 	{
 		lock (m_nodePathMap)
 		{
-			bool contains = m_nodePathMap.contains(nodePath);
-			if (contains)
+			if (m_nodePathMap.contains(nodePath))
 			{
 				CQConnectorUtil.WriteStringToLog("  {syncronizeMap} CACHE HIT ", nodePath);
 				return true;
@@ -114,18 +104,17 @@ public partial class CQConnectorInterface : java.lang.Object
 			m_nodePathMap.add(nodePath);
 			dumpNodeMap();
 		}
-		bool result = false;
-		return result;
+		return false;
 	}
 
-	private void addVersionLabelOnAllNodes(string cmsSession, string userId)
+	private void addVersionLabelOnAllNodes(string cmsSession, string versionLabel)
 	{
 		initExecutor();
 		global::java.util.Iterator iterator = m_newNodePathSet.iterator();
 		while (iterator.hasNext())
 		{
 			string nodeFilePath = (string)iterator.next();
-			ExecuteTask(new AddVersionLabelTask(this, nodeFilePath, cmsSession, userId));
+			ExecuteTask(new AddVersionLabelTask(this, nodeFilePath, cmsSession, versionLabel));
 		}
 		exitExecutor();
 	}
@@ -136,40 +125,36 @@ public partial class CQConnectorInterface : java.lang.Object
 		{
 			global::java.lang.StringBuilder stringBuilder = new global::java.lang.StringBuilder();
 			string userID = MyHttpClient.GetUserID(cmsSession);
-			string text = cqNode.getPath();
-			bool flag = IsValidFileNodeType(cqNode.getNodeType());
-			if (flag)
+			string nodePath = cqNode.getPath();
+			if (IsValidFileNodeType(cqNode.getNodeType()))
 			{
-				CQConnectorUtil.WriteStringToLog("{ShowResult} Get Parent", text);
-				CQNode cqNode2 = new CQNode(cmsSession, null, text.Substring(0, text.LastIndexOf('/')), userID);
-				bool flag2 = !cqNode2.exists();
-				if (flag2)
+				CQConnectorUtil.WriteStringToLog("{ShowResult} Get Parent", nodePath);
+				CQNode parentNode = new CQNode(cmsSession, null, nodePath.Substring(0, nodePath.LastIndexOf('/')), userID);
+				if (!parentNode.exists())
 				{
 					return false;
 				}
-				cqNode = cqNode2;
-				CQConnectorUtil.WriteStringToLog("{ShowResult} Get Parent", text, true);
+				cqNode = parentNode;
+				CQConnectorUtil.WriteStringToLog("{ShowResult} Get Parent", nodePath, true);
 			}
 			stringBuilder.append("p.hitwriter=full&");
-			CQConnectorUtil.WriteStringToLog("{ShowResult} Node allows DAM", text);
-			bool flag3 = cqNode.isDamAsset();
-			if (flag3)
+			CQConnectorUtil.WriteStringToLog("{ShowResult} Node allows DAM", nodePath);
+			if (cqNode.isDamAsset())
 			{
 				stringBuilder.append("mainasset=true&");
 				stringBuilder.append("type=dam:Asset&");
 			}
-			CQConnectorUtil.WriteStringToLog("{ShowResult} Node allows DAM", text, true);
+			CQConnectorUtil.WriteStringToLog("{ShowResult} Node allows DAM", nodePath, true);
 			stringBuilder.append("orderby=path&");
 			stringBuilder.append("path=" + cqNode.getPath() + "&");
 			stringBuilder.append("p.limit=-1&");
 			stringBuilder.append("p.offset=0");
-			CQConnectorUtil.WriteStringToLog("{ShowResult} Execute Query", text);
-			string text2 = executeQuery(cmsSession, stringBuilder);
-			CQConnectorUtil.WriteStringToLog("{ShowResult} Execute Query", text, true);
-			bool flag4 = text2.Length == 0;
-			if (!flag4)
+			CQConnectorUtil.WriteStringToLog("{ShowResult} Execute Query", nodePath);
+			string resultFile = executeQuery(cmsSession, stringBuilder);
+			CQConnectorUtil.WriteStringToLog("{ShowResult} Execute Query", nodePath, true);
+			if (resultFile.Length != 0)
 			{
-				return checkSearchResultHasCheckedOutNodes(cmsSession, text2);
+				return checkSearchResultHasCheckedOutNodes(cmsSession, resultFile);
 			}
 		}
 		catch (global::System.Exception receivedException)
@@ -195,18 +180,16 @@ public partial class CQConnectorInterface : java.lang.Object
 		{
 			return;
 		}
-		string text = cqNode.getPath();
-		CQConnectorUtil.WriteStringToLog("DELETE NODE: started...", text);
-		bool exists = cqNode.exists();
-		if (!exists)
+		string nodePath = cqNode.getPath();
+		CQConnectorUtil.WriteStringToLog("DELETE NODE: started...", nodePath);
+		if (!cqNode.exists())
 		{
-			CQConnectorUtil.WriteStringToLog("DELETE NODE: Node already deleted. Success", text);
+			CQConnectorUtil.WriteStringToLog("DELETE NODE: Node already deleted. Success", nodePath);
 			return;
 		}
-		bool flag = cqNode.isCheckedOut();
-		if (flag)
+		if (cqNode.isCheckedOut())
 		{
-			CQConnectorUtil.WriteStringToLog("DELETE NODE: Node already checkedout. Failure", text);
+			CQConnectorUtil.WriteStringToLog("DELETE NODE: Node already checkedout. Failure", nodePath);
 			threadProcessing.set(false);
 			return;
 		}
@@ -221,7 +204,7 @@ public partial class CQConnectorInterface : java.lang.Object
 				{
 					return;
 				}
-				string relativePath = relativizeNodePath(text.Substring(0, text.LastIndexOf('/') + 1), dependentPath);
+				string relativePath = relativizeNodePath(nodePath.Substring(0, nodePath.LastIndexOf('/') + 1), dependentPath);
 				if (relativePath != null)
 				{
 					ExecuteTask(new DeleteDependentTask(this, relativePath, cmsSession, cqNode, recurse, threadProcessing));
@@ -264,23 +247,20 @@ public partial class CQConnectorInterface : java.lang.Object
 		try
 		{
 			global::org.json.simple.parser.JSONParser jsonParser = new global::org.json.simple.parser.JSONParser();
-			string text = readJsonFile(jsonFile);
-			global::org.json.simple.JSONObject jsonObject = (global::org.json.simple.JSONObject)jsonParser.parse(text);
-			long num = ((global::java.lang.Long)((global::java.util.HashMap)jsonObject).get("total")).longValue();
-			bool flag = num > 0L;
-			if (flag)
+			string json = readJsonFile(jsonFile);
+			global::org.json.simple.JSONObject jsonObject = (global::org.json.simple.JSONObject)jsonParser.parse(json);
+			long total = ((global::java.lang.Long)jsonObject.get("total")).longValue();
+			if (total > 0L)
 			{
-				string text2 = MyHttpClient.GetUserID(cmsSession);
-				global::org.json.simple.JSONArray jsonArray = (global::org.json.simple.JSONArray)((global::java.util.HashMap)jsonObject).get("hits");
-				global::java.util.Iterator iterator = ((global::java.util.ArrayList)jsonArray).iterator();
+				string userId = MyHttpClient.GetUserID(cmsSession);
+				global::org.json.simple.JSONArray jsonArray = (global::org.json.simple.JSONArray)jsonObject.get("hits");
+				global::java.util.Iterator iterator = jsonArray.iterator();
 				while (iterator.hasNext())
 				{
-					object obj = iterator.next();
-					global::org.json.simple.JSONObject jsonObject2 = (global::org.json.simple.JSONObject)obj;
-					string nodePath = (string)((global::java.util.HashMap)jsonObject2).get("jcr:path");
-					CQNode cqNode = new CQNode(cmsSession, null, nodePath, text2);
-					bool flag2 = cqNode.exists();
-					if (flag2)
+					global::org.json.simple.JSONObject hit = (global::org.json.simple.JSONObject)iterator.next();
+					string nodePath = (string)hit.get("jcr:path");
+					CQNode cqNode = new CQNode(cmsSession, null, nodePath, userId);
+					if (cqNode.exists())
 					{
 						return cqNode;
 					}
@@ -299,7 +279,7 @@ public partial class CQConnectorInterface : java.lang.Object
 		return null;
 	}
 
-	private CQNode getVersionHistoryNode(string cmsSession, string filePath)
+	private CQNode getVersionHistoryNode(string cmsSession, string versionHistory)
 	{
 		try
 		{
@@ -307,15 +287,13 @@ public partial class CQConnectorInterface : java.lang.Object
 			stringBuilder.append("p.hitwriter=full&");
 			stringBuilder.append("orderby=path&");
 			stringBuilder.append("path=" + JCR_VERSION_STORAGE + "&");
-			stringBuilder.append("fulltext=" + filePath + "&");
+			stringBuilder.append("fulltext=" + versionHistory + "&");
 			stringBuilder.append("p.limit=-1&");
 			stringBuilder.append("p.offset=0");
-			string text = executeQuery(cmsSession, stringBuilder);
-			bool flag = text.Length != 0;
-			if (flag)
+			string resultFile = executeQuery(cmsSession, stringBuilder);
+			if (resultFile.Length != 0)
 			{
-				CQNode cqNode = matchVersionHistoryNode(cmsSession, text);
-				return cqNode;
+				return matchVersionHistoryNode(cmsSession, resultFile);
 			}
 		}
 		catch (global::System.Exception receivedException)
@@ -336,8 +314,7 @@ public partial class CQConnectorInterface : java.lang.Object
 		try
 		{
 			string tmpText = MyHttpClient.GetNodeVersionLabels(cmsSession, node.getPath() + "/" + JCR_VERSION_LABELS);
-			bool flag = tmpText == null || tmpText.Length == 0;
-			if (flag)
+			if (tmpText == null || tmpText.Length == 0)
 			{
 				return null;
 			}
@@ -348,10 +325,9 @@ public partial class CQConnectorInterface : java.lang.Object
 				return null;
 			}
 			global::java.util.ArrayList list = new global::java.util.ArrayList();
-			for (int num = 0; num < array.Length; num++)
+			for (int i = 0; i < array.Length; i++)
 			{
-				string text = array[num];
-				string[] parts = text.Split(new string[] { "\":\"" }, StringSplitOptions.None);
+				string[] parts = array[i].Split(new string[] { "\":\"" }, StringSplitOptions.None);
 				if (parts.Length < 2)
 				{
 					continue;
@@ -381,31 +357,29 @@ public partial class CQConnectorInterface : java.lang.Object
 		while (iterator.hasNext())
 		{
 			global::org.apache.http.NameValuePair nameValuePair = (global::org.apache.http.NameValuePair)iterator.next();
-			bool flag = nameValuePair.getValue().Equals(value);
-			if (flag)
+			if (nameValuePair.getValue().Equals(value))
 			{
 				stringBuilder.append(nameValuePair.getName() + ",");
 			}
 		}
-		bool flag2 = stringBuilder.length() > 0;
-		if (flag2)
+		if (stringBuilder.length() > 0)
 		{
 			return stringBuilder.deleteCharAt(stringBuilder.lastIndexOf(",")).toString();
 		}
 		return stringBuilder.toString();
 	}
 
-	private void getDependencyData(CQNode node, string tmpText, global::org.w3c.dom.Document doc, bool recurse, ConcurrentHashSet nodes)
+	private void getDependencyData(CQNode node, string cmsSession, global::org.w3c.dom.Document doc, bool recurse, ConcurrentHashSet nodes)
 	{
-		string text = node.getPath();
+		string nodePath = node.getPath();
 		try
 		{
 			global::java.util.List fmDependents = node.getFmDependents();
 			global::java.util.Iterator iterator = fmDependents.iterator();
 			while (iterator.hasNext())
 			{
-				string tmp = (string)iterator.next();
-				ExecuteTask(new DependencyTask(this, tmp, text, tmpText, node, doc, nodes, recurse));
+				string dependent = (string)iterator.next();
+				ExecuteTask(new DependencyTask(this, dependent, nodePath, cmsSession, node, doc, nodes, recurse));
 			}
 		}
 		catch (global::System.Exception receivedException)
