@@ -236,8 +236,6 @@ public partial class CQConnectorInterface
 
   private void executeCancelCheckout(string theServerName, CQNode aNode, string nodeServerPath, bool restoreLockedFile, string theNetUser, java.util.List tokenInfoList)
   {
-	bool isRestore = restoreLockedFile;
-
     try
     {
     bool restoreFile = false;
@@ -262,7 +260,7 @@ public partial class CQConnectorInterface
       }
       return;
     }
-    if (isRestore) {
+    if (restoreLockedFile) {
     	java.io.File nodeAssetFile = new java.io.File(strFileName);
     	long nodeTokenInfoTimeStamp = getCreationTimeInfo(theServerName, nodeServerPath, tokenInfoList);
     	long nodeAssetFileTimeStamp = (nodeAssetFile.exists()) ? nodeAssetFile.lastModified() : 0;
@@ -304,9 +302,6 @@ public partial class CQConnectorInterface
 
 	private bool allNodeCancelCheckout(string pathName, CQNode aNode, string nodeServerPath, string theNetUser, bool setFMDependentProp, bool invokeRestore, java.util.List tokenInfoList)
 	{
-		bool restoreFile = invokeRestore;
-		bool updateFMProp = setFMDependentProp;
-
 		try
 		{
 			// Try lock the concurrent hash set
@@ -324,8 +319,8 @@ public partial class CQConnectorInterface
           CQConnectorUtil.WriteStringToLog("  {allNodeCancelCheckout} Cache not hit. Adding...", nodeServerPath);
 		    }
 
-      executeCancelCheckout(pathName, aNode, nodeServerPath, restoreFile, theNetUser, tokenInfoList);
-      if (updateFMProp) {
+      executeCancelCheckout(pathName, aNode, nodeServerPath, invokeRestore, theNetUser, tokenInfoList);
+      if (setFMDependentProp) {
         	java.util.List prop_list = aNode.getFmDependents();
       		if (prop_list == null || prop_list.size() == 0) {
 				return true;
@@ -344,7 +339,7 @@ public partial class CQConnectorInterface
 					continue;
 				}
 
-        		allNodeCancelCheckout(pathName, fmNode, strFMNodePath, theNetUser, updateFMProp, invokeRestore, tokenInfoList);
+        		allNodeCancelCheckout(pathName, fmNode, strFMNodePath, theNetUser, setFMDependentProp, invokeRestore, tokenInfoList);
           	}
 		}
       return true;
@@ -376,16 +371,15 @@ public partial class CQConnectorInterface
 
 
     private static string lockNode(string theServerName, string nodeServerPath, string netUserId, bool acquireLockAfterAdd) {
-    	bool lockAfterAdd = acquireLockAfterAdd;
-    	if (lockAfterAdd) {
+    	if (acquireLockAfterAdd) {
     		return null;
     	}
 
     	return lockNode(theServerName, nodeServerPath, netUserId);
     }
 
-    private void appendLockToken(string theServerName, string nodeServerPath, string tokenInfo, string netUserId) {
-	CQNodeToken.GetNodeTokenList().add(new CQNodeToken(theServerName, nodeServerPath, tokenInfo, netUserId));
+    private void appendLockToken(string nodeServerPath, string tokenInfo, string netUserId, string localFilePath) {
+	CQNodeToken.GetNodeTokenList().add(new CQNodeToken(nodeServerPath, tokenInfo, netUserId, localFilePath));
     }
 
     private static void setListOfMissingFile(string serverPath) {

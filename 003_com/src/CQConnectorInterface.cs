@@ -71,14 +71,14 @@ public partial class CQConnectorInterface : java.lang.Object
 		try
 		{
 			string userId = MyHttpClient.GetUserID(cmsSession);
-			var newNodePath = new CQNode(cmsSession, null, nodePath, userId);
-			if (newNodePath.exists())
+			var cqNode = new CQNode(cmsSession, null, nodePath, userId);
+			if (cqNode.exists())
 			{
-				CQNode versionHistoryNode = getVersionHistoryNode(cmsSession, newNodePath.getVersionHistory());
+				CQNode versionHistoryNode = getVersionHistoryNode(cmsSession, cqNode.getVersionHistory());
 				if (versionHistoryNode != null && versionHistoryNode.exists() && !versionHistoryNode.getChildren().isEmpty())
 				{
 					CQConnectorUtil.WriteStringToLog("  {addVersionLabel} Add Version Label", nodePath);
-					string versionedNodePath = getBaseVersionNode(cmsSession, versionHistoryNode, newNodePath.getBaseVersion());
+					string versionedNodePath = getBaseVersionNode(cmsSession, versionHistoryNode, cqNode.getBaseVersion());
 					if (versionedNodePath != null)
 					{
 						MyHttpClient.SetNodeVersionLabel(cmsSession, versionedNodePath, versionLabel);
@@ -112,9 +112,9 @@ public partial class CQConnectorInterface : java.lang.Object
 		}
 	}
 
-	internal static void StartUploadTask(string session, CQNode node, string nodeName, string localFilePath, string userId, string[] dependency, bool isMainNode, string baseFilePath)
+	internal static void StartUploadTask(string session, CQNode node, string nodePath, string nodeName, string localFilePath, string[] dependency, bool isMainNode, string baseFilePath)
 	{
-		executeUploadTask(session, node, nodeName, localFilePath, userId, dependency, isMainNode, baseFilePath);
+		executeUploadTask(session, node, nodePath, nodeName, localFilePath, dependency, isMainNode, baseFilePath);
 	}
 
 	public static string getStackTrace(System.Exception t)
@@ -139,9 +139,9 @@ public partial class CQConnectorInterface : java.lang.Object
 		return m_missingFileMessage;
 	}
 
-	internal static void LoadDependencyData(CQConnectorInterface instance, CQNode node, string nodeXmlFile, Document packageDocument, bool skipImages, ConcurrentHashSet damAssetPaths)
+	internal static void LoadDependencyData(CQConnectorInterface instance, CQNode node, string cmsSession, Document packageDocument, bool recursive, ConcurrentHashSet elements)
 	{
-		instance.getDependencyData(node, nodeXmlFile, packageDocument, skipImages, damAssetPaths);
+		instance.getDependencyData(node, cmsSession, packageDocument, recursive, elements);
 	}
 
 	public static void AddToMissingFile(string file, string nodeLocalPath)
@@ -233,9 +233,9 @@ public partial class CQConnectorInterface : java.lang.Object
 		m_uploadMainNodePath = nodePath;
 	}
 
-	internal static bool TryNodeCheckout(CQConnectorInterface instance, string cmsSession, CQNode node, string localPath, bool overwrite, string userId, string checkoutPath)
+	internal static bool TryNodeCheckout(CQConnectorInterface instance, string cmsSession, CQNode node, string nodePath, bool overwrite, string userId, string localPath)
 	{
-		return instance.NodeTryCheckout(cmsSession, node, localPath, overwrite, userId, checkoutPath);
+		return instance.NodeTryCheckout(cmsSession, node, nodePath, overwrite, userId, localPath);
 	}
 
 	internal static string CheckoutFilesBatch(CQConnectorInterface instance, string cmsSession, CQNode node, string localPath, bool overwrite, string userId, bool recursive)
