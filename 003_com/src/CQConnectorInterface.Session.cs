@@ -14,51 +14,50 @@ public partial class CQConnectorInterface : Object
 {
 	private string getCmsFilePathFromFilePath(string session, string filePath)
 	{
-		HashMap hashMap = CQConnectorUtil.m_sessionUserAreaList;
-		if (!filePath.StartsWith((string)hashMap.get(session), System.StringComparison.Ordinal))
+		if (!filePath.StartsWith((string)CQConnectorUtil.m_sessionUserAreaList.get(session), System.StringComparison.Ordinal))
 		{
 			return "";
 		}
-		string text = filePath.Substring(((string)CQConnectorUtil.m_sessionUserAreaList.get(session)).Length);
-		text = text.Replace('\\', '/');
-		string[] array = java.lang.String.instancehelper_split(text, "/");
-		text = "";
-		for (int i = 2; i < array.Length; i++)
+		string cmsPath = filePath.Substring(((string)CQConnectorUtil.m_sessionUserAreaList.get(session)).Length);
+		cmsPath = cmsPath.Replace('\\', '/');
+		string[] parts = java.lang.String.instancehelper_split(cmsPath, "/");
+		cmsPath = "";
+		for (int i = 2; i < parts.Length; i++)
 		{
-			text += "/";
-			text += array[i];
+			cmsPath += "/";
+			cmsPath += parts[i];
 		}
-		return text;
+		return cmsPath;
 	}
 
-	private bool NodeTryCheckout(string sessionUserID, CQNode cqNode, string cqFilePath, bool doCheckout, string cachePath, string preCheckinDate)
+	private bool NodeTryCheckout(string cmsSession, CQNode cqNode, string nodePath, bool overwrite, string userId, string localPath)
 	{
 		try
 		{
 			if (!cqNode.isLockable())
 			{
-				CQConnectorInterface.enableLocking(sessionUserID, cqFilePath);
+				CQConnectorInterface.enableLocking(cmsSession, nodePath);
 			}
-			string text = CQConnectorInterface.lockNode(sessionUserID, cqFilePath, cachePath, CQConnectorUtil.IsLockUnLockMenuDisabled());
-			if (text != null)
+			string token = CQConnectorInterface.lockNode(cmsSession, nodePath, userId, CQConnectorUtil.IsLockUnLockMenuDisabled());
+			if (token != null)
 			{
-				this.appendLockToken(cqFilePath, text, cachePath, preCheckinDate);
+				this.appendLockToken(nodePath, token, userId, localPath);
 				return true;
 			}
 			if (CQConnectorUtil.IsLockUnLockMenuDisabled())
 			{
 				return true;
 			}
-			CQConnectorInterface.setListOfMissingFile(cqFilePath + " can't be locked.");
+			CQConnectorInterface.setListOfMissingFile(nodePath + " can't be locked.");
 			return false;
 		}
 		catch (Exception ex)
 		{
 			CQConnectorUtil.WriteStackToLog(CQConnectorInterface.getStackTrace(ex));
 			string lockOwner = cqNode.getLockOwner();
-			if (lockOwner != null && !lockOwner.Equals(MyHttpClient.GetUserID(sessionUserID)))
+			if (lockOwner != null && !lockOwner.Equals(MyHttpClient.GetUserID(cmsSession)))
 			{
-				CQConnectorInterface.setListOfMissingFile(cqFilePath + " is locked by " + lockOwner);
+				CQConnectorInterface.setListOfMissingFile(nodePath + " is locked by " + lockOwner);
 			}
 			else
 			{
@@ -68,7 +67,7 @@ public partial class CQConnectorInterface : Object
 		}
 	}
 
-	private static void executeUploadTask(string cmsSession, CQNode cqNode, string nodePath, string parentPath, string filePath, string[] dependents, bool isMainNode, string failureDetail)
+	private static void executeUploadTask(string cmsSession, CQNode cqNode, string nodePath, string nodeName, string filePath, string[] dependents, bool isMainNode, string failureDetail)
 	{
 		try
 		{
@@ -176,24 +175,23 @@ public partial class CQConnectorInterface : Object
 		try
 		{
 			CQConnectorUtil.WriteStringToLog("{CreateSession} Login");
-			string text = name;
 			CQConnectorUtil.WriteStringToLog("{CreateSession} Login", true);
-			CQConnectorUtil.createCRXApplicationDir(text, userArea, name.ToLower());
-			URL uRL = new URL(server);
-			CQConnectorInterface.m_server = uRL.getProtocol() + "://" + uRL.getHost() + ":" + Integer.toString(uRL.getPort());
+			CQConnectorUtil.createCRXApplicationDir(name, userArea, name.ToLower());
+			URL url = new URL(server);
+			CQConnectorInterface.m_server = url.getProtocol() + "://" + url.getHost() + ":" + Integer.toString(url.getPort());
 			CQConnectorUtil.WriteStringToLog("{CreateSession} Init HttpClient");
-			if (!MyHttpClient.InitHttpClient(text, CQConnectorInterface.m_server, userName, password, workSpace))
+			if (!MyHttpClient.InitHttpClient(name, CQConnectorInterface.m_server, userName, password, workSpace))
 			{
 				CQConnectorUtil.WriteStringToLog("{CreateSession} Init HttpClient", true);
 				return false;
 			}
 			CQConnectorUtil.WriteStringToLog("{CreateSession} Init HttpClient", true);
 			CQConnectorUtil.WriteStringToLog("{CreateSession} Repository is CQ");
-			this.RepositoryIsCQ(text);
+			this.RepositoryIsCQ(name);
 			CQConnectorUtil.WriteStringToLog("{CreateSession} Repository is CQ", true);
 			CQConnectorInterface.m_rep = null;
 			CQConnectorInterface.m_SortChildren = false;
-			CQConnectorInterface.m_SessionUserPrefNodeMap.put(text, MyHttpClient.GetPreferenceNodePath(text, userName));
+			CQConnectorInterface.m_SessionUserPrefNodeMap.put(name, MyHttpClient.GetPreferenceNodePath(name, userName));
 			return true;
 		}
 		catch (Exception ex)
@@ -211,10 +209,10 @@ public partial class CQConnectorInterface : Object
 		try
 		{
 			Jcr2davRepositoryFactory jcr2davRepositoryFactory = new Jcr2davRepositoryFactory();
-			HashMap hashMap = new HashMap();
-			hashMap.put("org.apache.jackrabbit.repository.uri", server);
+			HashMap parameters = new HashMap();
+			parameters.put("org.apache.jackrabbit.repository.uri", server);
 			CQConnectorUtil.WriteStringToLog("{Get Repository}");
-			CQConnectorInterface.m_rep = jcr2davRepositoryFactory.getRepository(hashMap);
+			CQConnectorInterface.m_rep = jcr2davRepositoryFactory.getRepository(parameters);
 			CQConnectorUtil.WriteStringToLog("{Get Repository}", true);
 			if (CQConnectorInterface.m_rep != null)
 			{
@@ -232,8 +230,8 @@ public partial class CQConnectorInterface : Object
 	{
 		try
 		{
-			CQNode cQNode = new CQNode(cmsSession, null, nodePath, MyHttpClient.GetUserID(cmsSession));
-			if (cQNode.exists())
+			CQNode cqNode = new CQNode(cmsSession, null, nodePath, MyHttpClient.GetUserID(cmsSession));
+			if (cqNode.exists())
 			{
 				return true;
 			}
@@ -266,9 +264,9 @@ public partial class CQConnectorInterface : Object
 			CQConnectorInterface.m_document = null;
 			CQConnectorInterface.m_element = null;
 			CQConnectorUtil.WriteStringToLog("{Read Preference}");
-			bool flag = this.readPreference(prefFileName, appDataPrefFile);
+			bool result = this.readPreference(prefFileName, appDataPrefFile);
 			CQConnectorUtil.WriteStringToLog("{Read Preference}", true);
-			return flag;
+			return result;
 		}
 		catch (Exception ex)
 		{
@@ -289,12 +287,12 @@ public partial class CQConnectorInterface : Object
 			if (stringBuilder != null && stringBuilder.length() != 0)
 			{
 				CQConnectorUtil.WriteStringToLog("{AdvanceSearch} Query Execute");
-				string text = this.executeQuery(cmsSession, stringBuilder);
+				string resultFile = this.executeQuery(cmsSession, stringBuilder);
 				CQConnectorUtil.WriteStringToLog("{AdvanceSearch} Query Execute", true);
-				if (text.Length != 0)
+				if (resultFile.Length != 0)
 				{
 					CQConnectorUtil.WriteStringToLog("{AdvanceSearch} Query - Search Result");
-					string result = this.createSearchResult(cmsSession, text);
+					string result = this.createSearchResult(cmsSession, resultFile);
 					CQConnectorUtil.WriteStringToLog("{AdvanceSearch} Query - Search Result", true);
 					return result;
 				}
@@ -319,20 +317,19 @@ public partial class CQConnectorInterface : Object
 		this.ClearOperationState();
 		try
 		{
-			string text = MyHttpClient.GetMetaDataInfoAsString(cmsSession, parentNodePath + ".1.json");
-			DocumentBuilderFactory newInstance = DocumentBuilderFactory.newInstance();
-			DocumentBuilder documentBuilder = newInstance.newDocumentBuilder();
+			string json = MyHttpClient.GetMetaDataInfoAsString(cmsSession, parentNodePath + ".1.json");
+			DocumentBuilderFactory factory = DocumentBuilderFactory.newInstance();
+			DocumentBuilder documentBuilder = factory.newDocumentBuilder();
 			Document document = documentBuilder.newDocument();
 			Element element = document.createElement("root");
 			document.appendChild(element);
 			document.setStrictErrorChecking(false);
 			string userID = MyHttpClient.GetUserID(cmsSession);
-			org.json.simple.parser.JSONParser jSONParser = new org.json.simple.parser.JSONParser();
-			object obj = jSONParser.parse(text);
-			org.json.simple.JSONObject jSONObject = (org.json.simple.JSONObject)obj;
-			CQConnectorInterface.parseJson(cmsSession, jSONObject, element, document, parentNodePath, userID, null, false, false);
-			TransformerFactory newInstance2 = TransformerFactory.newInstance();
-			Transformer transformer = newInstance2.newTransformer();
+			org.json.simple.parser.JSONParser parser = new org.json.simple.parser.JSONParser();
+			org.json.simple.JSONObject jsonObject = (org.json.simple.JSONObject)parser.parse(json);
+			CQConnectorInterface.parseJson(cmsSession, jsonObject, element, document, parentNodePath, userID, null, false, false);
+			TransformerFactory transformerFactory = TransformerFactory.newInstance();
+			Transformer transformer = transformerFactory.newTransformer();
 			transformer.setOutputProperty("encoding", "utf-8");
 			transformer.setOutputProperty("omit-xml-declaration", "no");
 			transformer.setOutputProperty("standalone", "no");
@@ -343,8 +340,7 @@ public partial class CQConnectorInterface : Object
 			File file = new File(java.lang.System.getenv("TEMP") + "\\CRX.xml");
 			StreamResult streamResult = new StreamResult(file);
 			transformer.transform(domInput, streamResult);
-			string result = file.toString();
-			return result;
+			return file.toString();
 		}
 		catch (Exception ex)
 		{
