@@ -68,18 +68,17 @@ public partial class CQConnectorInterface : java.lang.Object
                 return null;
             }
 
-            var arrayList = CQXmlParser.parseXML(xmlFileName);
+            var fileNodes = CQXmlParser.parseXML(xmlFileName);
             CQConnectorUtil.WriteStringToLog("{Upload}", nodePath);
             initExecutor();
-            uploadAllNodes(cmsSession, cqnode, arrayList, null);
+            uploadAllNodes(cmsSession, cqnode, fileNodes, null);
             exitExecutor();
             CQConnectorUtil.WriteStringToLog("{Upload}", nodePath, true);
             CQConnectorUtil.WriteStringToLog("{Upload}: Update Properties");
             updateProperties(cmsSession, nodePath, m_propertyMap);
             if (m_uploadMainNodePath != null)
             {
-                var result = m_uploadMainNodePath;
-                return result;
+                return m_uploadMainNodePath;
             }
 
             return null;
@@ -100,7 +99,7 @@ public partial class CQConnectorInterface : java.lang.Object
     public virtual System.String CRXUploadFolder(System.String cmsSession, System.String xmlFileName)
     {
         ClearOperationState(false);
-        var text = "";
+        var firstTarget = "";
         try
         {
             var list = CQXmlParser.parseFolderXML(xmlFileName);
@@ -109,29 +108,28 @@ public partial class CQConnectorInterface : java.lang.Object
             while (iterator.hasNext())
             {
                 var entry = (Map.Entry) iterator.next();
-                var str = (System.String) entry.getKey();
-                if (text.Length == 0)
+                var targetPath = (System.String) entry.getKey();
+                if (firstTarget.Length == 0)
                 {
-                    text = str;
+                    firstTarget = targetPath;
                 }
 
-                var arrayList = (ArrayList)entry.getValue();
-                CQConnectorUtil.WriteStringToLog("{Upload}", str);
-                var cqnode = new CQNode(cmsSession, null, str, MyHttpClient.GetUserID(cmsSession));
+                var fileNodes = (ArrayList)entry.getValue();
+                CQConnectorUtil.WriteStringToLog("{Upload}", targetPath);
+                var cqnode = new CQNode(cmsSession, null, targetPath, MyHttpClient.GetUserID(cmsSession));
                 if (cqnode.exists())
                 {
-                    uploadAllNodes(cmsSession, cqnode, arrayList, ((CQFileNode)arrayList.get(0)).getFile());
-                    CQConnectorUtil.WriteStringToLog("{Upload}", str, true);
+                    uploadAllNodes(cmsSession, cqnode, fileNodes, ((CQFileNode)fileNodes.get(0)).getFile());
+                    CQConnectorUtil.WriteStringToLog("{Upload}", targetPath, true);
                 }
             }
 
             exitExecutor();
             CQConnectorUtil.WriteStringToLog("{Upload}: Update Properties");
-            updateProperties(cmsSession, text, m_propertyMap);
+            updateProperties(cmsSession, firstTarget, m_propertyMap);
             if (m_uploadMainNodePath != null)
             {
-                var result = m_uploadMainNodePath;
-                return result;
+                return m_uploadMainNodePath;
             }
 
             return null;
@@ -143,7 +141,7 @@ public partial class CQConnectorInterface : java.lang.Object
             {
                 throw;
             }
-            CQConnectorUtil.WriteStackToLog(ex, text);
+            CQConnectorUtil.WriteStackToLog(ex, firstTarget);
             SetErrorMessage(ex.getMessage());
             return null;
         }
@@ -188,7 +186,7 @@ public partial class CQConnectorInterface : java.lang.Object
             m_currentDir = CQConnectorUtil.getViewOnlyApplicationDir(cmsSession);
         }
 
-        System.String text = null;
+        System.String localPath = null;
         try
         {
             nodePath = nodePath.Replace('\\', '/');
@@ -201,7 +199,7 @@ public partial class CQConnectorInterface : java.lang.Object
 
             CQConnectorUtil.WriteStringToLog("{OpenReadOnly} Download file(s)", nodePath);
             initExecutor();
-            text = downloadNodeAndDependents(cmsSession, cqnode, nodePath, viewOnlyDir);
+            localPath = downloadNodeAndDependents(cmsSession, cqnode, nodePath, viewOnlyDir);
             exitExecutor();
             CQConnectorUtil.WriteStringToLog("{OpenReadOnly} Download file(s)", nodePath, true);
         }
@@ -216,9 +214,9 @@ public partial class CQConnectorInterface : java.lang.Object
             SetErrorMessage(ex.getMessage());
         }
 
-        if (text != null && new File(text).exists())
+        if (localPath != null && new File(localPath).exists())
         {
-            return text;
+            return localPath;
         }
 
         return null;
@@ -228,7 +226,7 @@ public partial class CQConnectorInterface : java.lang.Object
     {
         ClearOperationState(false);
         m_currentDir = CQConnectorUtil.getWorkingApplicationDir(cmsSession);
-        System.String text = null;
+        System.String localPath = null;
         try
         {
             var userID = MyHttpClient.GetUserID(cmsSession);
@@ -240,7 +238,7 @@ public partial class CQConnectorInterface : java.lang.Object
 
             CQConnectorUtil.WriteStringToLog("{NodeCheckout} Download file(s)", nodePath);
             initExecutor();
-            text = checkoutFiles(cmsSession, cqnode, nodePath, false, userID, checkoutWithDependents);
+            localPath = checkoutFiles(cmsSession, cqnode, nodePath, false, userID, checkoutWithDependents);
             exitExecutor();
             CQConnectorUtil.WriteStringToLog("{NodeCheckout} Download file(s)", nodePath, true);
             WriteTokenInfo(cmsSession, userID);
@@ -262,7 +260,7 @@ public partial class CQConnectorInterface : java.lang.Object
             return null;
         }
 
-        return text;
+        return localPath;
     }
 
     public virtual System.String CRXNodeDownloadDependents(System.String cmsSession, System.String nodePath)
@@ -373,17 +371,17 @@ public partial class CQConnectorInterface : java.lang.Object
 
     public virtual System.String CQNodeGetCheckedOutFilePath(System.String cmsSession, System.String nodePath)
     {
-        var text = new StringBuilder().append((object) CQConnectorUtil.getWorkingApplicationDir(cmsSession))
+        var localPath = new StringBuilder().append(CQConnectorUtil.getWorkingApplicationDir(cmsSession))
             .append(
                 nodePath)
             .toString();
-        return text.Replace('/', '\\');
+        return localPath.Replace('/', '\\');
     }
 
     public virtual System.String CMSNodeCheckinGetNode(System.String cmsSession, System.String nodePath)
     {
         m_currentDir = CQConnectorUtil.getWorkingApplicationDir(cmsSession);
-        System.String text = null;
+        System.String localPath = null;
         try
         {
             CQConnectorUtil.WriteStringToLog("{NodeGetPath} Get Node", nodePath);
@@ -394,11 +392,11 @@ public partial class CQConnectorInterface : java.lang.Object
                 return null;
             }
 
-            text = new StringBuilder().append((object) m_currentDir)
+            localPath = new StringBuilder().append(m_currentDir)
                 .append(cqnode.getPath())
                 .toString();
-            text = text.Replace('/', '\\');
-            return text;
+            localPath = localPath.Replace('/', '\\');
+            return localPath;
         }
         catch (System.Exception exception)
         {
@@ -410,6 +408,6 @@ public partial class CQConnectorInterface : java.lang.Object
             CQConnectorUtil.WriteStackToLog(ex, nodePath);
         }
 
-        return text;
+        return localPath;
     }
 }
