@@ -24,7 +24,7 @@ using String = System.String;
                     String subNode = (String)iterator.next();
                     if (java.lang.String.instancehelper_equals(subNode, JCR_VERSION_LABELS))
                         continue;
-                    CQNode childNode = new CQNode(repositoryId, null, new StringBuilder(java.lang.String.valueOf((Object)parentNode.getPath())).append("/").append(subNode).toString(), userId);
+                    CQNode childNode = new CQNode(repositoryId, null, new StringBuilder(java.lang.String.valueOf(parentNode.getPath())).append("/").append(subNode).toString(), userId);
 
                     if (childNode.exists() && java.lang.String.instancehelper_equals(childNode.getUUID(), uuid))
                     {
@@ -32,9 +32,9 @@ using String = System.String;
                     }
                 }
             }
-            catch (System.Exception ex6)
+            catch (System.Exception ex)
             {
-                java.lang.Exception exception = ByteCodeHelper.MapException<java.lang.Exception>(ex6, ByteCodeHelper.MapFlags.None);
+                java.lang.Exception exception = ByteCodeHelper.MapException<java.lang.Exception>(ex, ByteCodeHelper.MapFlags.None);
                 if (exception == null)
                 {
                     throw;
@@ -57,9 +57,9 @@ using String = System.String;
                 CQConnectorUtil.WriteStringToLog("  {checkinSingleNode} Upload Content", currNodePath, true);
                 return true;
             }
-            catch (System.Exception ex5)
+            catch (System.Exception ex)
             {
-                java.lang.Exception exception = ByteCodeHelper.MapException<java.lang.Exception>(ex5, ByteCodeHelper.MapFlags.None);
+                java.lang.Exception exception = ByteCodeHelper.MapException<java.lang.Exception>(ex, ByteCodeHelper.MapFlags.None);
                 if (exception == null)
                 {
                     throw;
@@ -76,18 +76,17 @@ using String = System.String;
                 JSONParser parser = new JSONParser();
                 String queryStr = readJsonFile(file);
                 JSONObject obj = (JSONObject)parser.parse(queryStr);
-                long total = ((java.lang.Long)((HashMap)obj).get((Object)"total")).longValue();
+                long total = ((java.lang.Long)obj.get("total")).longValue();
                 if (total <= 0)
                 {
                     return false;
                 }
                 String userId = (MyHttpClient.GetUserID(repositoryId));
-                JSONArray jsonArray = (JSONArray)((HashMap)obj).get((Object)"hits");
+                JSONArray jsonArray = (JSONArray)obj.get("hits");
                 for (Iterator iterator = jsonArray.iterator(); iterator.hasNext();)
                 {
-                    Object o = iterator.next();
-                    JSONObject json = (JSONObject)o;
-                    String nodeurl = (String)((HashMap)json).get((Object)"jcr:path");
+                    JSONObject json = (JSONObject)iterator.next();
+                    String nodeurl = (String)json.get("jcr:path");
                     CQNode node = new CQNode(repositoryId, null, nodeurl, userId);
                     if (node.exists() && !nodeIsFolder(repositoryId, node) && node.isCheckedOut())
                     {
@@ -95,9 +94,9 @@ using String = System.String;
                     }
                 }
             }
-            catch (System.Exception ex15)
+            catch (System.Exception ex)
             {
-                java.lang.Exception exception = ByteCodeHelper.MapException<java.lang.Exception>(ex15, ByteCodeHelper.MapFlags.None);
+                java.lang.Exception exception = ByteCodeHelper.MapException<java.lang.Exception>(ex, ByteCodeHelper.MapFlags.None);
                 if (exception == null)
                 {
                     throw;
@@ -111,15 +110,15 @@ using String = System.String;
         {
             try
             {
-                NodeList nl2 = doc.getElementsByTagName(sectionTagName);
+                NodeList nodeList = doc.getElementsByTagName(sectionTagName);
                 Element xmlFilteringsection = m_document.createElement(sectionTagName);
-                ((org.w3c.dom.Node)m_element).appendChild(xmlFilteringsection);
-                for (int i2 = 0; i2 < nl2.getLength(); i2++)
+                m_element.appendChild(xmlFilteringsection);
+                for (int i = 0; i < nodeList.getLength(); i++)
                 {
-                    org.w3c.dom.Node node = nl2.item(i2);
+                    org.w3c.dom.Node node = nodeList.item(i);
                     for (org.w3c.dom.Node childNode = node.getFirstChild(); childNode != null; childNode = childNode.getNextSibling())
                     {
-                        if (childNode.getNodeType() != 1)
+                        if (childNode.getNodeType() != org.w3c.dom.Node.__Fields.ELEMENT_NODE)
                             continue;
                         Element xmlNode = (Element)childNode;
                         String valueString = xmlNode.getAttribute("mimetypes");
@@ -129,15 +128,15 @@ using String = System.String;
                             Element xmlPolicy = m_document.createElement("Entry");
                             xmlPolicy.setAttribute("label", labelString);
                             xmlPolicy.setAttribute("include", "false");
-                            ((org.w3c.dom.Node)xmlFilteringsection).appendChild(xmlPolicy);
-                            nodeValueMap_clone.put((Object)labelString, (Object)valueString);
+                            xmlFilteringsection.appendChild(xmlPolicy);
+                            nodeValueMap_clone.put(labelString, valueString);
                         }
                     }
                 }
             }
-            catch (System.Exception ex9)
+            catch (System.Exception ex)
             {
-                java.lang.Exception exception = ByteCodeHelper.MapException<java.lang.Exception>(ex9, ByteCodeHelper.MapFlags.None);
+                java.lang.Exception exception = ByteCodeHelper.MapException<java.lang.Exception>(ex, ByteCodeHelper.MapFlags.None);
                 if (exception == null)
                 {
                     throw;
@@ -161,13 +160,13 @@ using String = System.String;
                     org.w3c.dom.Node childNode = node.getFirstChild();
                     while (childNode != null)
                     {
-                        if (childNode.getNodeType() == 1)
+                        if (childNode.getNodeType() == org.w3c.dom.Node.__Fields.ELEMENT_NODE)
                         {
                             Element xmlNode = (Element)childNode;
                             String labelString = xmlNode.getAttribute("label");
-                            if (!java.lang.String.instancehelper_isEmpty(labelString) && map.containsKey((Object)labelString))
+                            if (!java.lang.String.instancehelper_isEmpty(labelString) && map.containsKey(labelString))
                             {
-                                String[] values = java.lang.String.instancehelper_split((String)map.get((Object)labelString), ",");
+                                String[] values = java.lang.String.instancehelper_split((String)map.get(labelString), ",");
                                 for (int valueCount = 0; valueCount < values.Length; valueCount++)
                                 {
                                     String value = values[valueCount];
@@ -179,9 +178,9 @@ using String = System.String;
                     }
                 }
             }
-            catch (System.Exception ex16)
+            catch (System.Exception ex)
             {
-                java.lang.Exception exception = ByteCodeHelper.MapException<java.lang.Exception>(ex16, ByteCodeHelper.MapFlags.None);
+                java.lang.Exception exception = ByteCodeHelper.MapException<java.lang.Exception>(ex, ByteCodeHelper.MapFlags.None);
                 if (exception == null)
                 {
                     throw;
@@ -198,7 +197,7 @@ using String = System.String;
                 for (int i = 0; i < nodeList.getLength(); i++)
                 {
                     org.w3c.dom.Node node = nodeList.item(i);
-                    if (node == null || node.getNodeType() != 1)
+                    if (node == null || node.getNodeType() != org.w3c.dom.Node.__Fields.ELEMENT_NODE)
                         continue;
                     Element xmlNode = (Element)node;
                     String valueString = xmlNode.getAttribute("mimetypes");
@@ -210,9 +209,9 @@ using String = System.String;
                     }
                 }
             }
-            catch (System.Exception ex11)
+            catch (System.Exception ex)
             {
-                java.lang.Exception exception = ByteCodeHelper.MapException<java.lang.Exception>(ex11, ByteCodeHelper.MapFlags.None);
+                java.lang.Exception exception = ByteCodeHelper.MapException<java.lang.Exception>(ex, ByteCodeHelper.MapFlags.None);
                 if (exception == null)
                 {
                     throw;
@@ -230,16 +229,16 @@ using String = System.String;
                 {
                     Element child = (Element)nodeList.item(0);
                     String attributeValue = child.getAttribute(attributeName);
-                    queryStrBuilder.append(new StringBuilder(java.lang.String.valueOf((Object)tagKey)).append("=").append(attributeValue).append("&").toString());
+                    queryStrBuilder.append(new StringBuilder(java.lang.String.valueOf(tagKey)).append("=").append(attributeValue).append("&").toString());
                 }
                 else
                 {
-                    queryStrBuilder.append(new StringBuilder(java.lang.String.valueOf((Object)tagKey)).append("=").append("&").toString());
+                    queryStrBuilder.append(new StringBuilder(java.lang.String.valueOf(tagKey)).append("=").append("&").toString());
                 }
             }
-            catch (System.Exception ex8)
+            catch (System.Exception ex)
             {
-                java.lang.Exception exception = ByteCodeHelper.MapException<java.lang.Exception>(ex8, ByteCodeHelper.MapFlags.None);
+                java.lang.Exception exception = ByteCodeHelper.MapException<java.lang.Exception>(ex, ByteCodeHelper.MapFlags.None);
                 if (exception == null)
                 {
                     throw;
@@ -256,7 +255,7 @@ using String = System.String;
                 for (int i = 0; i < nodeList.getLength(); i++)
                 {
                     org.w3c.dom.Node node = nodeList.item(i);
-                    if (node.getNodeType() != 1)
+                    if (node.getNodeType() != org.w3c.dom.Node.__Fields.ELEMENT_NODE)
                         continue;
                     Element xmlNode = (Element)node;
                     String from = xmlNode.getAttribute("from");
@@ -266,9 +265,9 @@ using String = System.String;
                     queryStrBuilder.append(new StringBuilder(java.lang.String.valueOf(groupCount)).append("_daterange.upperBound=").append(to).append("&").toString());
                 }
             }
-            catch (System.Exception ex18)
+            catch (System.Exception ex)
             {
-                java.lang.Exception exception = ByteCodeHelper.MapException<java.lang.Exception>(ex18, ByteCodeHelper.MapFlags.None);
+                java.lang.Exception exception = ByteCodeHelper.MapException<java.lang.Exception>(ex, ByteCodeHelper.MapFlags.None);
                 if (exception == null)
                 {
                     throw;
@@ -299,9 +298,9 @@ using String = System.String;
                 queryStrBuilder2.append(new StringBuilder(java.lang.String.valueOf(groupCount)).append("_group.property=jcr:content/metadata/cq:tags").append("&").toString());
                 queryStrBuilder2.append(new StringBuilder(java.lang.String.valueOf(groupCount)).append("_group.p.or=true").append("&").toString());
             }
-            catch (System.Exception ex22)
+            catch (System.Exception ex)
             {
-                java.lang.Exception exception = ByteCodeHelper.MapException<java.lang.Exception>(ex22, ByteCodeHelper.MapFlags.None);
+                java.lang.Exception exception = ByteCodeHelper.MapException<java.lang.Exception>(ex, ByteCodeHelper.MapFlags.None);
                 if (exception == null)
                 {
                     throw;
@@ -320,9 +319,9 @@ using String = System.String;
                     return true;
                 }
             }
-            catch (System.Exception ex4)
+            catch (System.Exception ex)
             {
-                java.lang.Exception exception = ByteCodeHelper.MapException<java.lang.Exception>(ex4, ByteCodeHelper.MapFlags.None);
+                java.lang.Exception exception = ByteCodeHelper.MapException<java.lang.Exception>(ex, ByteCodeHelper.MapFlags.None);
                 if (exception == null)
                 {
                     throw;
@@ -336,21 +335,21 @@ using String = System.String;
         {
             try
             {
-                String path = (String)m_SessionUserPrefNodeMap.get((Object)repositoryId);
+                String path = (String)m_SessionUserPrefNodeMap.get(repositoryId);
                 if (path != null)
                 {
-                    CQNode node = new CQNode(repositoryId, null, new StringBuilder(java.lang.String.valueOf((Object)path)).append("/").append(COMMON_PREFERENCE_FILE).toString(), userId);
+                    CQNode node = new CQNode(repositoryId, null, new StringBuilder(java.lang.String.valueOf(path)).append("/").append(COMMON_PREFERENCE_FILE).toString(), userId);
                     if (node.exists())
                         return node;
                 }
-                CQNode prefNode = new CQNode(repositoryId, null, new StringBuilder(java.lang.String.valueOf((Object)USER_AREA_FOLDER)).append(java.lang.String.instancehelper_charAt(userId, 0)).append("/").append(userId).append("/").append(COMMON_PREFERENCE_FILE).toString(), userId);
+                CQNode prefNode = new CQNode(repositoryId, null, new StringBuilder(java.lang.String.valueOf(USER_AREA_FOLDER)).append(java.lang.String.instancehelper_charAt(userId, 0)).append("/").append(userId).append("/").append(COMMON_PREFERENCE_FILE).toString(), userId);
                 if (prefNode.exists())
                 {
                     return prefNode;
                 }
                 if (java.lang.String.instancehelper_length(userId) > 2)
                 {
-                    prefNode = new CQNode(repositoryId, null, new StringBuilder(java.lang.String.valueOf((Object)USER_AREA_FOLDER)).append(java.lang.String.instancehelper_charAt(userId, 0)).append("/").append(java.lang.String.instancehelper_charAt(userId, 0)).append(java.lang.String.instancehelper_charAt(userId, 1)).append("/").append(userId).append("/").append(COMMON_PREFERENCE_FILE).toString(), userId);
+                    prefNode = new CQNode(repositoryId, null, new StringBuilder(java.lang.String.valueOf(USER_AREA_FOLDER)).append(java.lang.String.instancehelper_charAt(userId, 0)).append("/").append(java.lang.String.instancehelper_charAt(userId, 0)).append(java.lang.String.instancehelper_charAt(userId, 1)).append("/").append(userId).append("/").append(COMMON_PREFERENCE_FILE).toString(), userId);
                     if (prefNode.exists())
                     {
                         return prefNode;
@@ -358,16 +357,16 @@ using String = System.String;
                 }
                 if (java.lang.String.instancehelper_length(userId) > 3)
                 {
-                    prefNode = new CQNode(repositoryId, null, new StringBuilder(java.lang.String.valueOf((Object)USER_AREA_FOLDER)).append(java.lang.String.instancehelper_charAt(userId, 0)).append("/").append(java.lang.String.instancehelper_charAt(userId, 0)).append(java.lang.String.instancehelper_charAt(userId, 1)).append("/").append(java.lang.String.instancehelper_charAt(userId, 0)).append(java.lang.String.instancehelper_charAt(userId, 1)).append(java.lang.String.instancehelper_charAt(userId, 2)).append("/").append(userId).append("/").append(COMMON_PREFERENCE_FILE).toString(), userId);
+                    prefNode = new CQNode(repositoryId, null, new StringBuilder(java.lang.String.valueOf(USER_AREA_FOLDER)).append(java.lang.String.instancehelper_charAt(userId, 0)).append("/").append(java.lang.String.instancehelper_charAt(userId, 0)).append(java.lang.String.instancehelper_charAt(userId, 1)).append("/").append(java.lang.String.instancehelper_charAt(userId, 0)).append(java.lang.String.instancehelper_charAt(userId, 1)).append(java.lang.String.instancehelper_charAt(userId, 2)).append("/").append(userId).append("/").append(COMMON_PREFERENCE_FILE).toString(), userId);
                     if (prefNode.exists())
                     {
                         return prefNode;
                     }
                 }
             }
-            catch (System.Exception ex23)
+            catch (System.Exception ex)
             {
-                java.lang.Exception exception = ByteCodeHelper.MapException<java.lang.Exception>(ex23, ByteCodeHelper.MapFlags.None);
+                java.lang.Exception exception = ByteCodeHelper.MapException<java.lang.Exception>(ex, ByteCodeHelper.MapFlags.None);
                 if (exception == null)
                 {
                     throw;
@@ -389,13 +388,13 @@ using String = System.String;
                 }
                 else
                 {
-                    CQNode uidPrefNode = new CQNode(repositoryId, null, new StringBuilder(java.lang.String.valueOf((Object)COMMON_EVERYONE_FOLDER)).append("/").append(COMMON_PREFERENCE_FILE).toString(), userId);
+                    CQNode uidPrefNode = new CQNode(repositoryId, null, new StringBuilder(java.lang.String.valueOf(COMMON_EVERYONE_FOLDER)).append("/").append(COMMON_PREFERENCE_FILE).toString(), userId);
                     MyHttpClient.SetUserFMPreferneceInfo(repositoryId, uidPrefNode.getPath(), userId, interStrList);
                 }
             }
-            catch (System.Exception ex7)
+            catch (System.Exception ex)
             {
-                java.lang.Exception exception = ByteCodeHelper.MapException<java.lang.Exception>(ex7, ByteCodeHelper.MapFlags.None);
+                java.lang.Exception exception = ByteCodeHelper.MapException<java.lang.Exception>(ex, ByteCodeHelper.MapFlags.None);
                 if (exception == null)
                 {
                     throw;
