@@ -12,11 +12,10 @@ internal sealed class DeleteDependentTask : CQTask
   internal DeleteDependentTask(CQConnectorInterface connector, string dependent, string session, CQNode parentNode, bool removeDependents, AtomicBoolean success)
     : base("CQDeleteDependentTask")
   {
-    bool flag = removeDependents;
     this.Connector = connector;
     this.session = session;
     this.parentNode = parentNode;
-    this.removeDependents = flag;
+    this.removeDependents = removeDependents;
     this.success = success;
     this.dependent = dependent;
   }
@@ -24,7 +23,7 @@ internal sealed class DeleteDependentTask : CQTask
   public override void RunInternal()
   {
     CQConnectorUtil.WriteStringToLog("DELETE NODE: Trying to get absolute path", this.dependent);
-    CQNode node = new CQNode(this.session, (javax.jcr.Node) null, this.dependent, this.parentNode.getUserID());
+    CQNode node = new CQNode(this.session, null, this.dependent, this.parentNode.getUserID());
     CQConnectorInterface.InvokeRemoveFiles(this.Connector, this.session, node, this.removeDependents, this.success);
   }
 }

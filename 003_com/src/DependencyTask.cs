@@ -16,14 +16,13 @@ internal sealed class DependencyTask : CQTask
   internal DependencyTask(CQConnectorInterface connector, string dependent, string parentPath, string session, CQNode parentNode, Document document, ConcurrentHashSet elements, bool recursive)
     : base("DependencyTask")
   {
-    bool flag = recursive;
     this.Connector = connector;
     this.parentPath = parentPath;
     this.session = session;
     this.parentNode = parentNode;
     this.document = document;
     this.elements = elements;
-    this.recursive = flag;
+    this.recursive = recursive;
     this.dependent = dependent;
   }
 
@@ -35,11 +34,11 @@ internal sealed class DependencyTask : CQTask
       CQConnectorUtil.WriteStringToLog("  {getDependencyData} Get Child Path", childPath);
       if (CQConnectorInterface.IsFileAlreadyProcessed(this.Connector, childPath))
         return;
-      CQNode node = new CQNode(this.session, (javax.jcr.Node) null, childPath, this.parentNode.getUserID());
+      CQNode node = new CQNode(this.session, null, childPath, this.parentNode.getUserID());
       Element element = this.document.createElement("node");
       if (childPath.Contains("/"))
       {
-        element.setAttribute("name", String.instancehelper_substring(childPath, String.instancehelper_lastIndexOf(childPath, 47) + 1));
+        element.setAttribute("name", String.instancehelper_substring(childPath, String.instancehelper_lastIndexOf(childPath, '/') + 1));
       }
       else
       {
@@ -95,7 +94,7 @@ internal sealed class DependencyTask : CQTask
       }
       element.setAttribute("isLatestVersion", "True");
       CQConnectorUtil.WriteStringToLog("  {getDependencyData} Add Elems", childPath);
-      this.elements.add((object) element);
+      this.elements.add(element);
       CQConnectorUtil.WriteStringToLog("  {getDependencyData} Add Elems", childPath, true);
       if (!this.recursive)
         return;

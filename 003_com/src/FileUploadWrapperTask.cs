@@ -61,27 +61,27 @@ internal sealed class FileUploadWrapperTask : CQTask
         {
           if (nodePath.Contains("/"))
           {
-            nodePath = String.instancehelper_substring(nodePath, 0, String.instancehelper_lastIndexOf(nodePath, 47));
+            nodePath = String.instancehelper_substring(nodePath, 0, String.instancehelper_lastIndexOf(nodePath, '/'));
             relativePath = String.instancehelper_substring(relativePath, String.instancehelper_indexOf(relativePath, parentMarker) + String.instancehelper_length(parentMarker));
           }
           else
           {
-            nodePath = (string) null;
+            nodePath = null;
             break;
           }
         }
         if (nodePath != null)
         {
-          string fullPath = new StringBuilder(String.valueOf((object) nodePath)).append("/").append(relativePath).toString();
-          nodePath = String.instancehelper_substring(fullPath, 0, String.instancehelper_lastIndexOf(fullPath, 47));
+          string fullPath = new StringBuilder(String.valueOf(nodePath)).append("/").append(relativePath).toString();
+          nodePath = String.instancehelper_substring(fullPath, 0, String.instancehelper_lastIndexOf(fullPath, '/'));
           CQConnectorUtil.WriteStringToLog(new StringBuilder("CHECKING: ").append(nodePath).toString());
-          if (!((MapBackedSet) this.createdFolders).contains((object) nodePath))
+          if (!this.createdFolders.contains(nodePath))
           {
             nodePath = CQConnectorInterface.EnsureExist(this.session, this.parentNode.isDamAsset(), nodePath);
             if (nodePath != null)
             {
               CQConnectorUtil.WriteStringToLog(new StringBuilder("ADDING: ").append(nodePath).toString());
-              this.createdFolders.add((object) nodePath);
+              this.createdFolders.add(nodePath);
             }
           }
         }
@@ -91,15 +91,15 @@ internal sealed class FileUploadWrapperTask : CQTask
         this.AddToMissingFileWrapper(filePath, this.context);
         return;
       }
-      CQNode node = !String.instancehelper_equals(nodePath, this.basePath) ? new CQNode(this.session, (javax.jcr.Node) null, nodePath, this.userId) : this.parentNode;
+      CQNode node = !String.instancehelper_equals(nodePath, this.basePath) ? new CQNode(this.session, null, nodePath, this.userId) : this.parentNode;
       string[] dependency = (string[]) this.fileNode.getDependents().toArray(new string[this.fileNode.getDependents().size()]);
       filePath = URLDecoder.decode(filePath, "UTF-8");
       string fileName = String.instancehelper_substring(filePath, String.instancehelper_lastIndexOf(filePath, System.IO.Path.DirectorySeparatorChar) + 1);
-      string targetPath = new StringBuilder(String.valueOf((object) node.getPath())).append("/").append(fileName).toString();
-      CQNode cqNode = new CQNode(this.session, (javax.jcr.Node) null, targetPath, node.getUserID());
+      string targetPath = new StringBuilder(String.valueOf(node.getPath())).append("/").append(fileName).toString();
+      CQNode cqNode = new CQNode(this.session, null, targetPath, node.getUserID());
       if (cqNode.exists() && cqNode.isCheckedOut() && !cqNode.isCheckedOutByCurrentUser())
       {
-        this.AddToMissingFileWrapper(new StringBuilder(String.valueOf((object) targetPath)).append(CQConnectorUtil.GetNodeIsLockedMessage()).toString(), this.context);
+        this.AddToMissingFileWrapper(new StringBuilder(String.valueOf(targetPath)).append(CQConnectorUtil.GetNodeIsLockedMessage()).toString(), this.context);
       }
       else
       {
@@ -115,8 +115,7 @@ internal sealed class FileUploadWrapperTask : CQTask
       java.lang.Exception mapped = ByteCodeHelper.MapException<java.lang.Exception>(ex, ByteCodeHelper.MapFlags.None);
       if (mapped == null)
         throw;
-      java.lang.Exception exception = mapped;
-      CQConnectorUtil.WriteStackToLog((System.Exception) exception, this.fileNode.getFile());
+      CQConnectorUtil.WriteStackToLog(mapped, this.fileNode.getFile());
     }
   }
 }

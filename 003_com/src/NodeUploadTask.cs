@@ -14,13 +14,12 @@ internal sealed class NodeUploadTask : CQTask
   internal NodeUploadTask(string session, CQNode parentNode, string nodeName, string localFilePath, string[] dependency, bool isMainNode, string baseFilePath)
     : base("CQUploadTask")
   {
-    bool flag = isMainNode;
     this.session = session;
     this.parentNode = parentNode;
     this.nodeName = nodeName;
     this.localFilePath = localFilePath;
     this.dependency = dependency;
-    this.isMainNode = flag;
+    this.isMainNode = isMainNode;
     this.baseFilePath = baseFilePath;
   }
 
@@ -28,15 +27,14 @@ internal sealed class NodeUploadTask : CQTask
   {
     try
     {
-      CQConnectorInterface.StartUploadTask(this.session, this.parentNode, new StringBuilder(String.valueOf((object) this.parentNode.getPath())).append("/").append(this.nodeName).toString(), this.nodeName, this.localFilePath, this.dependency, this.isMainNode, this.baseFilePath);
+      CQConnectorInterface.StartUploadTask(this.session, this.parentNode, new StringBuilder(String.valueOf(this.parentNode.getPath())).append("/").append(this.nodeName).toString(), this.nodeName, this.localFilePath, this.dependency, this.isMainNode, this.baseFilePath);
     }
     catch (System.Exception ex)
     {
       java.lang.Exception mapped = ByteCodeHelper.MapException<java.lang.Exception>(ex, ByteCodeHelper.MapFlags.None);
       if (mapped == null)
         throw;
-      java.lang.Exception exception = mapped;
-      CQConnectorUtil.WriteStackToLog(CQConnectorInterface.getStackTrace(exception));
+      CQConnectorUtil.WriteStackToLog(CQConnectorInterface.getStackTrace(mapped));
     }
   }
 }
