@@ -130,7 +130,6 @@ public class CQConnectorUtil : java.lang.Object
 	}), MethodImpl(MethodImplOptions.NoInlining)]
 	public static void WriteStringToLog(string message, string nodePath, bool end)
 	{
-		int endFlag = end ? 1 : 0;
 		try
 		{
 			if (!CQConnectorUtil.m_enableLogging)
@@ -150,7 +149,7 @@ public class CQConnectorUtil : java.lang.Object
 			{
 				nodeTag = new java.lang.StringBuilder().append(" [").append(nodePath).append("]").toString();
 			}
-			if (endFlag == 0)
+			if (!end)
 			{
 				CQConnectorUtil.writeStringToFile(CQConnectorUtil.fileName, new java.lang.StringBuilder().append(prefix).append(nodeTag).append(message).append(" start = (").append(simpleDateFormat.format(localTime)).append(") ").append("\n").toString());
 				CQConnectorUtil.dateStack.push(localTime);
@@ -248,28 +247,27 @@ public class CQConnectorUtil : java.lang.Object
 		string relativePath;
 		try
 		{
-			int baseIsFile = 1;
+			bool baseIsFile = true;
 			java.io.File file = new java.io.File(normalizedBase);
 			if (file.exists())
 			{
-				baseIsFile = (file.isFile() ? 1 : 0);
+				baseIsFile = file.isFile();
 			}
 			else if (java.lang.String.instancehelper_endsWith(basePath, pathSeparator))
 			{
-				baseIsFile = 0;
+				baseIsFile = false;
 			}
 			java.lang.StringBuffer relative = new java.lang.StringBuffer();
 			if (baseParts.Length != commonCount)
 			{
-				int upCount = (baseIsFile == 0) ? (baseParts.Length - commonCount) : (baseParts.Length - commonCount - 1);
+				int upCount = !baseIsFile ? (baseParts.Length - commonCount) : (baseParts.Length - commonCount - 1);
 				for (int i = 0; i < upCount; i++)
 				{
 					relative.append(new java.lang.StringBuilder().append("..").append(pathSeparator).toString());
 				}
 			}
 			relative.append(java.lang.String.instancehelper_substring(normalizedTarget, common.length()));
-			string relativeText = relative.toString();
-			relativePath = relativeText;
+			relativePath = relative.toString();
 		}
 		catch (System.Exception ex)
 		{
@@ -312,8 +310,7 @@ public class CQConnectorUtil : java.lang.Object
 	}), MethodImpl(MethodImplOptions.NoInlining)]
 	public static void WriteStringToLog(string message, bool end)
 	{
-		int endFlag = end ? 1 : 0;
-		CQConnectorUtil.WriteStringToLog(message, "", endFlag != 0);
+		CQConnectorUtil.WriteStringToLog(message, "", end);
 	}
 	[Throws(new string[]
 	{
@@ -325,11 +322,11 @@ public class CQConnectorUtil : java.lang.Object
 	}), MethodImpl(MethodImplOptions.NoInlining)]
 	public static void createCRXApplicationDir(string cmsSession, string userArea, string Name)
 	{
-		string text = (!java.lang.String.instancehelper_isEmpty(userArea)) ? userArea : CQConnectorUtil.userAreaDir;
-		string pathname = new java.lang.StringBuilder().append(text).append("\\").append(Name).toString();
+		string areaDir = (!java.lang.String.instancehelper_isEmpty(userArea)) ? userArea : CQConnectorUtil.userAreaDir;
+		string pathname = new java.lang.StringBuilder().append(areaDir).append("\\").append(Name).toString();
 		java.io.File file = new java.io.File(pathname);
 		CQConnectorUtil.m_sessionConnNameMap.put(cmsSession, Name);
-		CQConnectorUtil.m_sessionUserAreaList.put(cmsSession, text);
+		CQConnectorUtil.m_sessionUserAreaList.put(cmsSession, areaDir);
 		if (!file.exists())
 		{
 			file.mkdirs();
@@ -397,7 +394,7 @@ public class CQConnectorUtil : java.lang.Object
 				throw;
 			}
 			CQConnectorUtil.WriteStringToLog("  {deleteLocalFile} failed", fileName);
-			CQConnectorUtil.WriteStackToLog((Exception)e);
+			CQConnectorUtil.WriteStackToLog(e);
 		}
 	}
 	
@@ -462,8 +459,7 @@ public class CQConnectorUtil : java.lang.Object
 			java.nio.MappedByteBuffer buffer = channel.map(java.nio.channels.FileChannel.MapMode.READ_ONLY, 0L, channel.size());
 			string content = java.nio.charset.Charset.defaultCharset().decode(buffer).toString();
 			stream.close();
-			string result = content;
-			return result;
+			return content;
 		}
 		catch (Exception ex)
 		{
@@ -532,9 +528,9 @@ public class CQConnectorUtil : java.lang.Object
 	}), MethodImpl(MethodImplOptions.NoInlining)]
 	private static java.util.Date GetLocalTime()
 	{
-		java.util.Calendar instance = java.util.Calendar.getInstance();
-		instance.getTime();
-		return instance.getTime();
+		java.util.Calendar calendar = java.util.Calendar.getInstance();
+		calendar.getTime();
+		return calendar.getTime();
 	}
 	
 	[LineNumberTable(new byte[]
