@@ -106,11 +106,11 @@ public class CQNode
                 CQConnectorUtil.WriteStringToLog("!!! COULD NOT DETERMINE NODE TYPE !!!", this.nodePath);
                 return false;
             }
-            Node node1;
+            Node parentNode;
             try
             {
-                node1 = this.node.getParent();
-                if (node1 == null)
+                parentNode = this.node.getParent();
+                if (parentNode == null)
                 {
                     return false;
                 }
@@ -122,7 +122,7 @@ public class CQNode
             }
             try
             {
-                if (this.isNodeDamType(node1))
+                if (this.isNodeDamType(parentNode))
                 {
                     return true;
                 }
@@ -398,7 +398,6 @@ public class CQNode
     {
         string jsonRawString;
         JSONParser parser;
-        object objJson;
         JSONObject json;
         try
         {
@@ -410,8 +409,7 @@ public class CQNode
             }
             this.exist = true;
             parser = new JSONParser();
-            objJson = parser.parse(jsonRawString);
-            json = (JSONObject)objJson;
+            json = (JSONObject)parser.parse(jsonRawString);
             this.parseJson(json, this.nodePath);
         }
         catch (Exception e)
