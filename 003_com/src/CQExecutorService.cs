@@ -167,7 +167,7 @@ public class CQExecutorService : java.lang.Object
     /// </summary>
     /// <param name="status">true or false</param>
     public virtual void SetTaskStatus(bool status) {
-        taskStatus.SetStatus(status ? true : false);		
+        taskStatus.SetStatus(status);		
     }
 
     /// <summary>

@@ -1109,7 +1109,7 @@ public class MyHttpClient
 				}
 				else
 				{
-					java.lang.System.@out.println((object)response);
+					java.lang.System.@out.println(response);
 					request.expectContinue();
 				}
 				CQConnectorUtil.WriteStringToLog("Put Content Success", uri);
