@@ -127,10 +127,10 @@ namespace Adobe.FM.SharePoint.Connector
                 SPUtility.AddSoapExceptionToLogFile(this, exception);
                 this.m_objLastError = new SPError(SPS_ERROR.AUTHENTICATION_FAILED, string.Empty, exception.Detail.InnerText);
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                SPUtility.AddExceptionToLogFile(this, exception2);
-                this.m_objLastError = new SPError(SPS_ERROR.AUTHENTICATION_FAILED, string.Empty, exception2.Message);
+                SPUtility.AddExceptionToLogFile(this, exception);
+                this.m_objLastError = new SPError(SPS_ERROR.AUTHENTICATION_FAILED, string.Empty, exception.Message);
             }
 
             SPUtility.AppendToLogFile(this, "Logging The Data.\n Login Created with Name:" + this.m_strUserName);
@@ -214,10 +214,10 @@ namespace Adobe.FM.SharePoint.Connector
                 SPUtility.AddSoapExceptionToLogFile(this, exception);
                 throw exception;
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                SPUtility.AddExceptionToLogFile(this, exception2);
-                throw exception2;
+                SPUtility.AddExceptionToLogFile(this, exception);
+                throw exception;
             }
 
             if (list.Count == 1)
@@ -250,9 +250,9 @@ namespace Adobe.FM.SharePoint.Connector
                     SPUtility.AddSoapExceptionToLogFile(this, exception);
                     this.m_objRepRoot.Title = SPConstants.SubsiteDummyTitle;
                 }
-                catch (Exception exception2)
+                catch (Exception exception)
                 {
-                    SPUtility.AddExceptionToLogFile(this, exception2);
+                    SPUtility.AddExceptionToLogFile(this, exception);
                     this.m_objRepRoot.Title = SPConstants.SubsiteDummyTitle;
                 }
 
@@ -341,9 +341,9 @@ namespace Adobe.FM.SharePoint.Connector
             {
                 SPUtility.AddSoapExceptionToLogFile(this, exception);
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                SPUtility.AddExceptionToLogFile(this, exception2);
+                SPUtility.AddExceptionToLogFile(this, exception);
             }
 
             return string.Empty;
@@ -399,10 +399,10 @@ namespace Adobe.FM.SharePoint.Connector
                 SPUtility.AddSoapExceptionToLogFile(this, exception);
                 throw exception;
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                SPUtility.AddExceptionToLogFile(this, exception2);
-                throw exception2;
+                SPUtility.AddExceptionToLogFile(this, exception);
+                throw exception;
             }
         }
 
