@@ -169,7 +169,7 @@ namespace Adobe.FM.SharePoint.Connector
         {
             ArrayList list = null;
             this.ClearLastError();
-            string str = string.Empty;
+            string listId = string.Empty;
             strPath = strPath.TrimEnd('/');
             SPWebUrl webUrlForUrl = this.GetWebUrlForUrl(strPath);
             if ((webUrlForUrl == null) || string.IsNullOrEmpty(webUrlForUrl.FileUrl))
@@ -180,34 +180,34 @@ namespace Adobe.FM.SharePoint.Connector
             if (webUrlForUrl.FileUrl.IndexOf("/") <= 0)
             {
                 list = SPUtility.GeListObjectsInSite(this, webUrlForUrl.SiteUrl);
-                foreach (SPObject obj3 in list)
+                foreach (SPObject listObject in list)
                 {
-                    if (string.Compare(obj3.Url, strPath) == 0)
+                    if (string.Compare(listObject.Url, strPath) == 0)
                     {
-                        return obj3;
+                        return listObject;
                     }
                 }
 
                 return null;
             }
 
-            str = SPUtility.GetListIdFromDocUrl(this, strPath, webUrlForUrl);
-            if (string.IsNullOrEmpty(str))
+            listId = SPUtility.GetListIdFromDocUrl(this, strPath, webUrlForUrl);
+            if (string.IsNullOrEmpty(listId))
             {
                 return null;
             }
 
-            string str3 = strPath.Substring(this.m_strServer.Length + 1);
-            string str4 = "<Eq><FieldRef Name='FileRef'/><Value Type='Lookup'>" + SPUtility.CleanStrForXmlQuery(str3) + @"</Value></Eq>";
-            string str5 = "<Query><Where>" + str4 + "</Where></Query>";
-            string str6 = "<QueryOptions><ViewAttributes Scope='RecursiveAll'/></QueryOptions>";
+            string fileRef = strPath.Substring(this.m_strServer.Length + 1);
+            string condition = "<Eq><FieldRef Name='FileRef'/><Value Type='Lookup'>" + SPUtility.CleanStrForXmlQuery(fileRef) + @"</Value></Eq>";
+            string query = "<Query><Where>" + condition + "</Where></Query>";
+            string queryOptions = "<QueryOptions><ViewAttributes Scope='RecursiveAll'/></QueryOptions>";
             try
             {
-                string str7 = SPUtility.GetListType(this, str, webUrlForUrl.SiteUrl);
-                string str8 = "<ViewFields>" + SPUtility.GetAllViewFieldsForList(str, str7, this) + "</ViewFields>";
-                XmlNode listItems = this._listsRepository.GetListItems(webUrlForUrl.SiteUrl, new NetworkCredential(this.UserName, this.Password, this.Domain), str, null, str5, str8, null, str6, null);
+                string listType = SPUtility.GetListType(this, listId, webUrlForUrl.SiteUrl);
+                string viewFields = "<ViewFields>" + SPUtility.GetAllViewFieldsForList(listId, listType, this) + "</ViewFields>";
+                XmlNode listItems = this._listsRepository.GetListItems(webUrlForUrl.SiteUrl, new NetworkCredential(this.UserName, this.Password, this.Domain), listId, null, query, viewFields, null, queryOptions, null);
                 list = new ArrayList();
-                SPUtility.GetObjectsFromWebServiceResult(this, listItems, str, str7, list);
+                SPUtility.GetObjectsFromWebServiceResult(this, listItems, listId, listType, list);
             }
             catch (SoapException exception)
             {
