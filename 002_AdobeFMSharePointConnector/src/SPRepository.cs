@@ -265,8 +265,8 @@ namespace Adobe.FM.SharePoint.Connector
 
         public string GetListIdFromRepCache(string siteUrl, string strListUrlName)
         {
-            string str;
-            string str2;
+            string cachedListId;
+            string listId;
             Dictionary<string, string> dictionary;
             try
             {
@@ -277,37 +277,37 @@ namespace Adobe.FM.SharePoint.Connector
                     this.m_dicListIds.TryGetValue(siteUrl, out dictionary);
                     if (dictionary.ContainsKey(strListUrlName))
                     {
-                        str = string.Empty;
-                        dictionary.TryGetValue(strListUrlName, out str);
-                        str2 = str;
+                        cachedListId = string.Empty;
+                        dictionary.TryGetValue(strListUrlName, out cachedListId);
+                        listId = cachedListId;
                     }
                     else
                     {
-                        str2 = this.AddListToDic(siteUrl, strListUrlName);
+                        listId = this.AddListToDic(siteUrl, strListUrlName);
                     }
                 }
                 else
                 {
-                    str2 = this.AddListToDic(siteUrl, strListUrlName);
+                    listId = this.AddListToDic(siteUrl, strListUrlName);
                 }
             }
             catch (Exception exception)
             {
                 SPUtility.AddExceptionToLogFile(this, exception);
-                str2 = string.Empty;
+                listId = string.Empty;
             }
 
-            return str2;
+            return listId;
         }
 
         private string AddListToDic(string siteUrl, string strListUrlName)
         {
-            bool flag = false;
+            bool siteCached = false;
             Dictionary<string, string> dictionary = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             if ((this.m_dicListIds != null) && this.m_dicListIds.ContainsKey(siteUrl))
             {
                 this.m_dicListIds.TryGetValue(siteUrl, out dictionary);
-                flag = true;
+                siteCached = true;
             }
 
             _sList[] listArray;
@@ -322,7 +322,7 @@ namespace Adobe.FM.SharePoint.Connector
                         if (listName == strListUrlName)
                         {
                             dictionary.Add(strListUrlName, list.InternalName);
-                            if (!flag)
+                            if (!siteCached)
                             {
                                 if (this.m_dicListIds == null)
                                 {
