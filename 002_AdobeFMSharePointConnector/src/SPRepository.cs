@@ -232,18 +232,18 @@ namespace Adobe.FM.SharePoint.Connector
         {
             if (this.m_objRepRoot == null)
             {
-                _sWebMetadata _metadata = null;
-                _sWebWithTime[] _timeArray = null;
-                _sListWithTime[] _timeArray2 = null;
-                _sFPUrl[] _urlArray = null;
+                _sWebMetadata webData = null;
+                _sWebWithTime[] subWebs = null;
+                _sListWithTime[] lists = null;
+                _sFPUrl[] fpUrls = null;
                 this.m_objRepRoot = new SPObject(this, SP_OBJECT_TYPE.SITE, this.SPHost);
                 try
                 {
-                    string template;
-                    ArrayOfString strings;
-                    ArrayOfString strings2;
-                    this._siteDataRepository.GetWeb(this.SPHost, new NetworkCredential(this.UserName, this.Password, this.Domain), out _metadata, out _timeArray, out _timeArray2, out _urlArray, out template, out strings, out strings2);
-                    this.m_objRepRoot.Title = _metadata.Title;
+                    string roles;
+                    ArrayOfString roleUsers;
+                    ArrayOfString roleGroups;
+                    this._siteDataRepository.GetWeb(this.SPHost, new NetworkCredential(this.UserName, this.Password, this.Domain), out webData, out subWebs, out lists, out fpUrls, out roles, out roleUsers, out roleGroups);
+                    this.m_objRepRoot.Title = webData.Title;
                 }
                 catch (SoapException exception)
                 {
