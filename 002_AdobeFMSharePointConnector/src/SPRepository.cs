@@ -351,20 +351,20 @@ namespace Adobe.FM.SharePoint.Connector
 
         private void setUserInformation()
         {
-            string str;
+            string loginName;
             if (string.IsNullOrEmpty(this.m_strDomainName))
             {
                 string serverNameWithoutPortFromServer = SPUtility.GetServerNameWithoutPortFromServer(this.m_strServer);
-                str = serverNameWithoutPortFromServer.Substring(serverNameWithoutPortFromServer.LastIndexOf('/') + 1) + "\\" + this.m_strUserName;
+                loginName = serverNameWithoutPortFromServer.Substring(serverNameWithoutPortFromServer.LastIndexOf('/') + 1) + "\\" + this.m_strUserName;
             }
             else
             {
-                str = this.m_strDomainName + "\\" + this.m_strUserName;
+                loginName = this.m_strDomainName + "\\" + this.m_strUserName;
             }
 
             try
             {
-                bool flag = false;
+                bool plainNameFound = false;
                 this.m_LUserIds = new List<int>();
                 XmlNode userCollectionFromSiteResult = this._UserGroupRepository.GetUserCollectionFromSite(this.SPHost, new NetworkCredential(this.UserName, this.Password, this.Domain));
                 XmlDocument document = new XmlDocument();
@@ -374,10 +374,10 @@ namespace Adobe.FM.SharePoint.Connector
                 SPUtility.AppendToLogFile(this, "Login initiated with Domain Name :" + this.m_strDomainName + " and User Name:" + this.m_strUserName);
                 foreach (XmlNode node in document.SelectNodes("/rs:Users/rs:User", nsmgr))
                 {
-                    if (((node.Attributes["ID"] != null) && (node.Attributes["LoginName"] != null)) && node.Attributes["LoginName"].Value.EndsWith(str, true, CultureInfo.InvariantCulture))
+                    if (((node.Attributes["ID"] != null) && (node.Attributes["LoginName"] != null)) && node.Attributes["LoginName"].Value.EndsWith(loginName, true, CultureInfo.InvariantCulture))
                     {
                         this.m_LUserIds.Add(int.Parse(node.Attributes["ID"].Value));
-                        if (!flag)
+                        if (!plainNameFound)
                         {
                             if (this.m_strUserDisplayName.Length == 0)
                             {
@@ -386,7 +386,7 @@ namespace Adobe.FM.SharePoint.Connector
                             else if (node.Attributes["Name"].Value.IndexOf("|") <= 0)
                             {
                                 this.m_strUserDisplayName = node.Attributes["Name"].Value;
-                                flag = true;
+                                plainNameFound = true;
                             }
 
                             SPUtility.AppendToLogFile(this, "User Login Successful with Name:" + node.Attributes["Name"].Value + "\n");
