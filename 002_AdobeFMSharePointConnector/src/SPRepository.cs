@@ -78,9 +78,9 @@ namespace Adobe.FM.SharePoint.Connector
                 {
                     if (int.Parse(this.m_strPort) == 80)
                     {
-                        string[] strArray = strServerName.Split(new char[] { ':' });
-                        strArray[2] = strArray[2].Remove(0, 2);
-                        strServerName = string.Join(":", strArray, 0, 2) + strArray[2];
+                        string[] urlParts = strServerName.Split(new char[] { ':' });
+                        urlParts[2] = urlParts[2].Remove(0, 2);
+                        strServerName = string.Join(":", urlParts, 0, 2) + urlParts[2];
                         this.m_strPort = string.Empty;
                         this.m_strServer = this.m_strServer.Substring(0, this.m_strServer.Length - 3);
                     }
