@@ -363,14 +363,14 @@ namespace Adobe.FM.SharePoint.Connector
         public static string ParseMetaInfoAndGetAttribute(string str, string findStr)
         {
             int index = str.IndexOf(findStr);
-            int index2 = 0;
+            int lineEnd = 0;
             if (-1 < index)
             {
                 str = str.Remove(0, index + findStr.Length);
-                index2 = str.IndexOf("\r\n"); //carriage return and line feed
-                if (-1 < index2)
+                lineEnd = str.IndexOf("\r\n"); //carriage return and line feed
+                if (-1 < lineEnd)
                 {
-                    str = str.Remove(index2);
+                    str = str.Remove(lineEnd);
                 }
                 return str;
             }
