@@ -724,11 +724,11 @@ namespace Adobe.FM.SharePoint.Connector
                             if ((_CustAttributeDict).ContainsKey(keyValuePair.Value))
                             {
                                 spAttr.Type = SP_OBJECT_ATTRIBUTE_TYPE.STRING;
-                                foreach (KeyValuePair<string, SP_OBJECT_ATTRIBUTE_TYPE> temp1 in _CustAttributeDict)
+                                foreach (KeyValuePair<string, SP_OBJECT_ATTRIBUTE_TYPE> custAttr in _CustAttributeDict)
                                 {
-                                    if (keyValuePair.Value == temp1.Key)
+                                    if (keyValuePair.Value == custAttr.Key)
                                     {
-                                        spAttr.Type = temp1.Value;
+                                        spAttr.Type = custAttr.Value;
                                         break;
                                     }
                                 }
@@ -902,11 +902,11 @@ namespace Adobe.FM.SharePoint.Connector
             if ((_CustAttributeDict).ContainsKey(attrName) == true)
             {
                 spAttr.Type = SP_OBJECT_ATTRIBUTE_TYPE.STRING;
-                foreach (KeyValuePair<string, SP_OBJECT_ATTRIBUTE_TYPE> temp1 in _CustAttributeDict)
+                foreach (KeyValuePair<string, SP_OBJECT_ATTRIBUTE_TYPE> custAttr in _CustAttributeDict)
                 {
-                    if (attrName == temp1.Key)
+                    if (attrName == custAttr.Key)
                     {
-                        spAttr.Type = temp1.Value;
+                        spAttr.Type = custAttr.Value;
                         break;
                     }
                 }
@@ -1081,11 +1081,11 @@ namespace Adobe.FM.SharePoint.Connector
                             if ((_CustAttributeDict).ContainsKey(keyValuePair.Value) == true)
                             {
                                 spAttr.Type = SP_OBJECT_ATTRIBUTE_TYPE.STRING;
-                                foreach (KeyValuePair<string, SP_OBJECT_ATTRIBUTE_TYPE> temp1 in _CustAttributeDict)
+                                foreach (KeyValuePair<string, SP_OBJECT_ATTRIBUTE_TYPE> custAttr in _CustAttributeDict)
                                 {
-                                    if (keyValuePair.Value == temp1.Key)
+                                    if (keyValuePair.Value == custAttr.Key)
                                     {
-                                        spAttr.Type = temp1.Value;
+                                        spAttr.Type = custAttr.Value;
                                         break;
                                     }
                                 }
