@@ -3282,7 +3282,7 @@ namespace Adobe.FM.SharePoint.Connector
                 }
                 else
                 {
-                    bool hasCheckoutObj1  = false;
+                    bool dependencyListWritten  = false;
                     ISPObject checkoutObj = Repository.GetObjectOnRepPath(serverFileName);
                     // Check whether the object is already checked out
                     if (checkoutObj != null && checkoutObj.IsCheckedOut)
@@ -3323,7 +3323,7 @@ namespace Adobe.FM.SharePoint.Connector
                             {
                                 hasCheckoutObj = true;
                             }
-                            hasCheckoutObj1 = UploadDependents(filePath, serverFileName, ref resultObjectsList, ref errorList, SPUploadParam, ref folderList);
+                            dependencyListWritten = UploadDependents(filePath, serverFileName, ref resultObjectsList, ref errorList, SPUploadParam, ref folderList);
 
                             StringBuilder opMessage = new StringBuilder();
                             for (int i = 0; i < errorList.Count; i++)
@@ -3364,7 +3364,7 @@ namespace Adobe.FM.SharePoint.Connector
                                 {
                                     CheckinWrapper(serverFileName, string.Empty, Repository.SPPreference.VersionStrategyForExistingObjectOnUpload);
                                 }
-                                else if (hasCheckoutObj1)
+                                else if (dependencyListWritten)
                                 {
                                     CheckinWrapper(serverFileName, SPUploadParam.UploadDependentComment, SP_VERSIONING_STRATEGY.NEXT_MINOR);                                        
                                 }
