@@ -835,14 +835,14 @@ namespace Adobe.FM.SharePoint.Connector
                 _sWebWithTime[] subWebs;
                 _sListWithTime[] lists;
                 _sFPUrl[] fpUrls;
-                string wsdl;
-                ArrayOfString languages;
-                ArrayOfString objPermission;
+                string roles;
+                ArrayOfString roleUsers;
+                ArrayOfString roleGroups;
 
                 this.Repository._siteDataRepository.GetWeb(this.Url, new NetworkCredential(Repository.UserName,
                                                                                             Repository.Password,
                                                                                             Repository.Domain),
-                                                                            out webData, out subWebs, out lists, out fpUrls, out wsdl, out languages, out objPermission);
+                                                                            out webData, out subWebs, out lists, out fpUrls, out roles, out roleUsers, out roleGroups);
                 int i = 0;
                 int count = SPConstants.sitePropertiesName.Count;
                 for(i = 0; i < count; i++)
@@ -1257,13 +1257,13 @@ namespace Adobe.FM.SharePoint.Connector
                 _sWebWithTime[] subWebs;
                 _sListWithTime[] lists;
                 _sFPUrl[] fpUrls;
-                string wsdl;
-                ArrayOfString languages;
-                ArrayOfString objPermission;
+                string roles;
+                ArrayOfString roleUsers;
+                ArrayOfString roleGroups;
                 Repository._siteDataRepository.GetWeb(Url, new NetworkCredential(Repository.UserName,
                                                                                     Repository.Password,
                                                                                     Repository.Domain),
-                                                                    out webData, out subWebs, out lists, out fpUrls, out wsdl, out languages, out objPermission);
+                                                                    out webData, out subWebs, out lists, out fpUrls, out roles, out roleUsers, out roleGroups);
 
                 SPAttribute spAttr  = null;
                 string str  = String.Empty;
@@ -1658,13 +1658,13 @@ namespace Adobe.FM.SharePoint.Connector
             _sFPUrl[] fpUrls = null;
             try
             {
-                string wsdl;
-                ArrayOfString languages;
-                ArrayOfString objPermission;
+                string roles;
+                ArrayOfString roleUsers;
+                ArrayOfString roleGroups;
                 Repository._siteDataRepository.GetWeb(Url, new NetworkCredential(Repository.UserName,
                                                                                     Repository.Password,
                                                                                     Repository.Domain),
-                                                                    out webData, out subWebs, out lists, out fpUrls, out wsdl, out languages, out objPermission);
+                                                                    out webData, out subWebs, out lists, out fpUrls, out roles, out roleUsers, out roleGroups);
                 this.Title = webData.Title;
             }
             catch (SoapException ex)
