@@ -1061,7 +1061,7 @@ namespace Adobe.FM.SharePoint.Connector
                         SPAttribute spAttr = new SPAttribute();
                         string value = String.Empty;
                         spAttr.IsReadOnly = (this.IsCheckedOut) ? false : true;
-                        spAttr.Name = (SP_OBJECT_ATTRIBUTE)((int)SPRepositoryPreference.GetCustAttrCount() + 1);
+                        spAttr.Name = (SP_OBJECT_ATTRIBUTE)(SPRepositoryPreference.GetCustAttrCount() + 1);
                         spAttr.Label = attrName;
                         if (node.Attributes["ows_" + attrName] != null)
                         {
@@ -4805,7 +4805,7 @@ namespace Adobe.FM.SharePoint.Connector
                     if (expression is ISPSearchExpressionSet)
                     {
                         ISPSearchExpressionSet set = (ISPSearchExpressionSet)expression;
-                        SPSimpleExpressionValue spVal       = this.BuildExpressionSet((ISPSearchExpressionSet)expression, listType);
+                        SPSimpleExpressionValue spVal       = this.BuildExpressionSet(set, listType);
                         if (spVal != null)
                         {
                             // The nested set's result, already joined with its own operator.

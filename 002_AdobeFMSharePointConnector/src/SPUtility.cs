@@ -1189,7 +1189,7 @@ namespace Adobe.FM.SharePoint.Connector
 
             foreach (XmlNode iter in nodelist)
             {
-                string fieldName = ((XmlNode)iter).Attributes[0].Value.ToString();
+                string fieldName = iter.Attributes[0].Value.ToString();
 
                 foreach (XmlNode field in definedFields)
                 {
