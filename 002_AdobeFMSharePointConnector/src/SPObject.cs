@@ -142,8 +142,7 @@ namespace Adobe.FM.SharePoint.Connector
                 spAttr.Type = kv.Value;
                 spAttrs.Add(spAttr);
             }
-            SPListAttributes spListAttributes = new SPListAttributes(spAttrs);
-            return spListAttributes;
+            return new SPListAttributes(spAttrs);
         }
 
         ///<Summary>
@@ -525,8 +524,7 @@ namespace Adobe.FM.SharePoint.Connector
                     SPAttributeValuePair spAttrValPair = new SPAttributeValuePair(spAttr, str);
                     spAttrValPairs.Add(spAttrValPair);
                 }
-                SPAttributeValuePairs spAttrValPairsObj = new SPAttributeValuePairs(spAttrValPairs);
-                return spAttrValPairsObj;
+                return new SPAttributeValuePairs(spAttrValPairs);
             }
             catch (SoapException ex)
             {
@@ -605,8 +603,7 @@ namespace Adobe.FM.SharePoint.Connector
                     spAttrValPairs.Add(pair);
                 }
             }            
-            SPAttributeValuePairs spAttrValPairsObj = new SPAttributeValuePairs(spAttrValPairs);            
-            return spAttrValPairsObj;
+            return new SPAttributeValuePairs(spAttrValPairs);
         }
 
         /// <summary>
@@ -811,8 +808,7 @@ namespace Adobe.FM.SharePoint.Connector
                     }
                 }
 
-                SPAttributeValuePairs spAttrValPairsObj = new SPAttributeValuePairs(spAttrValPairs);            
-                return spAttrValPairsObj;
+                return new SPAttributeValuePairs(spAttrValPairs);
             }
             catch (SoapException ex)
             {
@@ -872,8 +868,7 @@ namespace Adobe.FM.SharePoint.Connector
                     SPAttributeValuePair spAttrValPair = new SPAttributeValuePair(spAttr, str);
                     spAttrValPairs.Add(spAttrValPair);
                 }
-                SPAttributeValuePairs spAttrValPairsObj = new SPAttributeValuePairs(spAttrValPairs);
-                return spAttrValPairsObj;
+                return new SPAttributeValuePairs(spAttrValPairs);
             }
             catch (SoapException ex)
             {
@@ -929,8 +924,7 @@ namespace Adobe.FM.SharePoint.Connector
                     spAttr.Label = attrName;
                     string value = null;
                     this.CustomAttributes.TryGetValue(attrName, out value);
-                    SPAttributeValuePair spAttrValPair = new SPAttributeValuePair(spAttr, value);
-                    return spAttrValPair;
+                    return new SPAttributeValuePair(spAttr, value);
                 }
             }
                         
@@ -977,8 +971,7 @@ namespace Adobe.FM.SharePoint.Connector
                     spAttr.Type = SP_OBJECT_ATTRIBUTE_TYPE.STRING;
                     spAttr.Name = keyValuePair.Key;
                     spAttr.Label = keyValuePair.Value;
-                    SPAttributeValuePair spAttrValPair  = new SPAttributeValuePair(spAttr, str);
-                    return spAttrValPair;
+                    return new SPAttributeValuePair(spAttr, str);
                 }
             }
             return null;        
@@ -1068,8 +1061,7 @@ namespace Adobe.FM.SharePoint.Connector
                             // strip first field
                             value = this.StripIndex(node.Attributes["ows_" + attrName].Value);
                         }
-                        SPAttributeValuePair spAttrValPair = new SPAttributeValuePair(spAttr, value);
-                        return spAttrValPair;
+                        return new SPAttributeValuePair(spAttr, value);
                     }
 
                     foreach (KeyValuePair<SP_OBJECT_ATTRIBUTE, string> keyValuePair in tfileNode)
@@ -1151,8 +1143,7 @@ namespace Adobe.FM.SharePoint.Connector
                             }
                             spAttr.Name = keyValuePair.Key;
                             spAttr.Label = keyValuePair.Value;
-                            SPAttributeValuePair spAttrValPair = new SPAttributeValuePair(spAttr, value);
-                            return spAttrValPair;
+                            return new SPAttributeValuePair(spAttr, value);
                         }
                     }
                 }
@@ -1230,8 +1221,7 @@ namespace Adobe.FM.SharePoint.Connector
                 }
                 spAttr.Type       = SP_OBJECT_ATTRIBUTE_TYPE.STRING;
                 spAttr.IsReadOnly = true;
-                SPAttributeValuePair spAttrValPair = new SPAttributeValuePair(spAttr, str);
-                return spAttrValPair;
+                return new SPAttributeValuePair(spAttr, str);
             }
             catch (SoapException SOAPEx)
             {
@@ -1298,8 +1288,7 @@ namespace Adobe.FM.SharePoint.Connector
                 }
                 spAttr.Type       = SP_OBJECT_ATTRIBUTE_TYPE.STRING;
                 spAttr.IsReadOnly = true;
-                SPAttributeValuePair spAttrValPair = new SPAttributeValuePair(spAttr, str);
-                return spAttrValPair;
+                return new SPAttributeValuePair(spAttr, str);
             }
             catch (SoapException SOAPEx)
             {
@@ -1871,8 +1860,7 @@ namespace Adobe.FM.SharePoint.Connector
             }
             SPObjects opObjects = new SPObjects(objList);
             SPError spErr = new SPError(SPS_ERROR.SUCCESS, String.Empty, String.Empty);
-            SPOperationResult opRet = new SPOperationResult(spErr, opObjects);
-            return opRet;
+            return new SPOperationResult(spErr, opObjects);
         }
 
         ///<Summary>
@@ -2120,8 +2108,7 @@ namespace Adobe.FM.SharePoint.Connector
         {
             ISPError spErr = new SPError(SPS_ERROR.SUCCESS, "", "");
             SPObjects opObjects = null;
-            SPOperationResult opRet = new SPOperationResult(spErr, opObjects);
-            return opRet;
+            return new SPOperationResult(spErr, opObjects);
         }
 
         ///<Summary>
@@ -5042,8 +5029,7 @@ namespace Adobe.FM.SharePoint.Connector
                         break;
                 }
   
-                SPSimpleExpressionValue simpleValue = new SPSimpleExpressionValue(output);
-                return simpleValue;
+                return new SPSimpleExpressionValue(output);
             }
 
             return null;
