@@ -9,8 +9,7 @@ namespace Adobe.FM.SharePoint.Connector.Service
         {
             var endpointAddress = SharePointServiceUrl.GetServiceEndPointAddress(siteUrl, "_vti_bin/Lists.asmx");
             var binding = SharePointServiceBindingFactory.CreateInstance(endpointAddress);
-            var client = new ListsSoapClient(binding, endpointAddress);
-            return client;
+            return new ListsSoapClient(binding, endpointAddress);
         }
     }
 }

@@ -9,8 +9,7 @@ namespace Adobe.FM.SharePoint.Connector.Service
         {
             var endpointAddress = SharePointServiceUrl.GetServiceEndPointAddress(siteUrl, "_vti_bin/SiteData.asmx");
             var binding = SharePointServiceBindingFactory.CreateInstance(endpointAddress);
-            var client = new SiteDataSoapClient(binding, endpointAddress);
-            return client;
+            return new SiteDataSoapClient(binding, endpointAddress);
         }
     }
 }

@@ -11,8 +11,7 @@ namespace Adobe.FM.SharePoint.Connector.Service
         {
             var endpointAddress = SharePointServiceUrl.GetServiceEndPointAddress(siteUrl, "_vti_bin/usergroup.asmx");
             var binding = SharePointServiceBindingFactory.CreateInstance(endpointAddress);
-            var client = new UserGroupSoapClient(binding, endpointAddress);
-            return client;
+            return new UserGroupSoapClient(binding, endpointAddress);
         }
 
     }

@@ -11,8 +11,7 @@ namespace Adobe.FM.SharePoint.Connector.Service
         {
             var endpointAddress = SharePointServiceUrl.GetServiceEndPointAddress(siteUrl, "_vti_bin/Versions.asmx");
             var binding = SharePointServiceBindingFactory.CreateInstance(endpointAddress);
-            var client = new VersionsSoapClient(binding, endpointAddress);
-            return client;
+            return new VersionsSoapClient(binding, endpointAddress);
         }
     }
 }

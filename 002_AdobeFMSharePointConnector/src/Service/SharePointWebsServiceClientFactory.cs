@@ -9,8 +9,7 @@ namespace Adobe.FM.SharePoint.Connector.Service
         {
             var endpointAddress = SharePointServiceUrl.GetServiceEndPointAddress(siteUrl, "_vti_bin/Webs.asmx");
             var binding = SharePointServiceBindingFactory.CreateInstance(endpointAddress);
-            var client = new WebsSoapClient(binding, endpointAddress);
-            return client;
+            return new WebsSoapClient(binding, endpointAddress);
         }
     }
 }
