@@ -142,8 +142,7 @@ namespace Adobe.FM.SharePoint.Connector
                 spAttr.Type = kv.Value;
                 spAttrs.Add(spAttr);
             }
-            SPListAttributes spListAttributes = new SPListAttributes(spAttrs);
-            return spListAttributes;
+            return new SPListAttributes(spAttrs);
         }
 
         ///<Summary>
@@ -525,8 +524,7 @@ namespace Adobe.FM.SharePoint.Connector
                     SPAttributeValuePair spAttrValPair = new SPAttributeValuePair(spAttr, str);
                     spAttrValPairs.Add(spAttrValPair);
                 }
-                SPAttributeValuePairs spAttrValPairsObj = new SPAttributeValuePairs(spAttrValPairs);
-                return spAttrValPairsObj;
+                return new SPAttributeValuePairs(spAttrValPairs);
             }
             catch (SoapException ex)
             {
@@ -605,8 +603,7 @@ namespace Adobe.FM.SharePoint.Connector
                     spAttrValPairs.Add(pair);
                 }
             }            
-            SPAttributeValuePairs spAttrValPairsObj = new SPAttributeValuePairs(spAttrValPairs);            
-            return spAttrValPairsObj;
+            return new SPAttributeValuePairs(spAttrValPairs);
         }
 
         /// <summary>
@@ -724,11 +721,11 @@ namespace Adobe.FM.SharePoint.Connector
                             if ((_CustAttributeDict).ContainsKey(keyValuePair.Value))
                             {
                                 spAttr.Type = SP_OBJECT_ATTRIBUTE_TYPE.STRING;
-                                foreach (KeyValuePair<string, SP_OBJECT_ATTRIBUTE_TYPE> temp1 in _CustAttributeDict)
+                                foreach (KeyValuePair<string, SP_OBJECT_ATTRIBUTE_TYPE> custAttr in _CustAttributeDict)
                                 {
-                                    if (keyValuePair.Value == temp1.Key)
+                                    if (keyValuePair.Value == custAttr.Key)
                                     {
-                                        spAttr.Type = temp1.Value;
+                                        spAttr.Type = custAttr.Value;
                                         break;
                                     }
                                 }
@@ -811,8 +808,7 @@ namespace Adobe.FM.SharePoint.Connector
                     }
                 }
 
-                SPAttributeValuePairs spAttrValPairsObj = new SPAttributeValuePairs(spAttrValPairs);            
-                return spAttrValPairsObj;
+                return new SPAttributeValuePairs(spAttrValPairs);
             }
             catch (SoapException ex)
             {
@@ -835,14 +831,14 @@ namespace Adobe.FM.SharePoint.Connector
                 _sWebWithTime[] subWebs;
                 _sListWithTime[] lists;
                 _sFPUrl[] fpUrls;
-                string wsdl;
-                ArrayOfString languages;
-                ArrayOfString objPermission;
+                string roles;
+                ArrayOfString roleUsers;
+                ArrayOfString roleGroups;
 
                 this.Repository._siteDataRepository.GetWeb(this.Url, new NetworkCredential(Repository.UserName,
                                                                                             Repository.Password,
                                                                                             Repository.Domain),
-                                                                            out webData, out subWebs, out lists, out fpUrls, out wsdl, out languages, out objPermission);
+                                                                            out webData, out subWebs, out lists, out fpUrls, out roles, out roleUsers, out roleGroups);
                 int i = 0;
                 int count = SPConstants.sitePropertiesName.Count;
                 for(i = 0; i < count; i++)
@@ -872,8 +868,7 @@ namespace Adobe.FM.SharePoint.Connector
                     SPAttributeValuePair spAttrValPair = new SPAttributeValuePair(spAttr, str);
                     spAttrValPairs.Add(spAttrValPair);
                 }
-                SPAttributeValuePairs spAttrValPairsObj = new SPAttributeValuePairs(spAttrValPairs);
-                return spAttrValPairsObj;
+                return new SPAttributeValuePairs(spAttrValPairs);
             }
             catch (SoapException ex)
             {
@@ -902,11 +897,11 @@ namespace Adobe.FM.SharePoint.Connector
             if ((_CustAttributeDict).ContainsKey(attrName) == true)
             {
                 spAttr.Type = SP_OBJECT_ATTRIBUTE_TYPE.STRING;
-                foreach (KeyValuePair<string, SP_OBJECT_ATTRIBUTE_TYPE> temp1 in _CustAttributeDict)
+                foreach (KeyValuePair<string, SP_OBJECT_ATTRIBUTE_TYPE> custAttr in _CustAttributeDict)
                 {
-                    if (attrName == temp1.Key)
+                    if (attrName == custAttr.Key)
                     {
-                        spAttr.Type = temp1.Value;
+                        spAttr.Type = custAttr.Value;
                         break;
                     }
                 }
@@ -929,8 +924,7 @@ namespace Adobe.FM.SharePoint.Connector
                     spAttr.Label = attrName;
                     string value = null;
                     this.CustomAttributes.TryGetValue(attrName, out value);
-                    SPAttributeValuePair spAttrValPair = new SPAttributeValuePair(spAttr, value);
-                    return spAttrValPair;
+                    return new SPAttributeValuePair(spAttr, value);
                 }
             }
                         
@@ -977,8 +971,7 @@ namespace Adobe.FM.SharePoint.Connector
                     spAttr.Type = SP_OBJECT_ATTRIBUTE_TYPE.STRING;
                     spAttr.Name = keyValuePair.Key;
                     spAttr.Label = keyValuePair.Value;
-                    SPAttributeValuePair spAttrValPair  = new SPAttributeValuePair(spAttr, str);
-                    return spAttrValPair;
+                    return new SPAttributeValuePair(spAttr, str);
                 }
             }
             return null;        
@@ -1061,15 +1054,14 @@ namespace Adobe.FM.SharePoint.Connector
                         SPAttribute spAttr = new SPAttribute();
                         string value = String.Empty;
                         spAttr.IsReadOnly = (this.IsCheckedOut) ? false : true;
-                        spAttr.Name = (SP_OBJECT_ATTRIBUTE)((int)SPRepositoryPreference.GetCustAttrCount() + 1);
+                        spAttr.Name = (SP_OBJECT_ATTRIBUTE)(SPRepositoryPreference.GetCustAttrCount() + 1);
                         spAttr.Label = attrName;
                         if (node.Attributes["ows_" + attrName] != null)
                         {
                             // strip first field
                             value = this.StripIndex(node.Attributes["ows_" + attrName].Value);
                         }
-                        SPAttributeValuePair spAttrValPair = new SPAttributeValuePair(spAttr, value);
-                        return spAttrValPair;
+                        return new SPAttributeValuePair(spAttr, value);
                     }
 
                     foreach (KeyValuePair<SP_OBJECT_ATTRIBUTE, string> keyValuePair in tfileNode)
@@ -1081,11 +1073,11 @@ namespace Adobe.FM.SharePoint.Connector
                             if ((_CustAttributeDict).ContainsKey(keyValuePair.Value) == true)
                             {
                                 spAttr.Type = SP_OBJECT_ATTRIBUTE_TYPE.STRING;
-                                foreach (KeyValuePair<string, SP_OBJECT_ATTRIBUTE_TYPE> temp1 in _CustAttributeDict)
+                                foreach (KeyValuePair<string, SP_OBJECT_ATTRIBUTE_TYPE> custAttr in _CustAttributeDict)
                                 {
-                                    if (keyValuePair.Value == temp1.Key)
+                                    if (keyValuePair.Value == custAttr.Key)
                                     {
-                                        spAttr.Type = temp1.Value;
+                                        spAttr.Type = custAttr.Value;
                                         break;
                                     }
                                 }
@@ -1151,8 +1143,7 @@ namespace Adobe.FM.SharePoint.Connector
                             }
                             spAttr.Name = keyValuePair.Key;
                             spAttr.Label = keyValuePair.Value;
-                            SPAttributeValuePair spAttrValPair = new SPAttributeValuePair(spAttr, value);
-                            return spAttrValPair;
+                            return new SPAttributeValuePair(spAttr, value);
                         }
                     }
                 }
@@ -1230,8 +1221,7 @@ namespace Adobe.FM.SharePoint.Connector
                 }
                 spAttr.Type       = SP_OBJECT_ATTRIBUTE_TYPE.STRING;
                 spAttr.IsReadOnly = true;
-                SPAttributeValuePair spAttrValPair = new SPAttributeValuePair(spAttr, str);
-                return spAttrValPair;
+                return new SPAttributeValuePair(spAttr, str);
             }
             catch (SoapException SOAPEx)
             {
@@ -1257,13 +1247,13 @@ namespace Adobe.FM.SharePoint.Connector
                 _sWebWithTime[] subWebs;
                 _sListWithTime[] lists;
                 _sFPUrl[] fpUrls;
-                string wsdl;
-                ArrayOfString languages;
-                ArrayOfString objPermission;
+                string roles;
+                ArrayOfString roleUsers;
+                ArrayOfString roleGroups;
                 Repository._siteDataRepository.GetWeb(Url, new NetworkCredential(Repository.UserName,
                                                                                     Repository.Password,
                                                                                     Repository.Domain),
-                                                                    out webData, out subWebs, out lists, out fpUrls, out wsdl, out languages, out objPermission);
+                                                                    out webData, out subWebs, out lists, out fpUrls, out roles, out roleUsers, out roleGroups);
 
                 SPAttribute spAttr  = null;
                 string str  = String.Empty;
@@ -1298,8 +1288,7 @@ namespace Adobe.FM.SharePoint.Connector
                 }
                 spAttr.Type       = SP_OBJECT_ATTRIBUTE_TYPE.STRING;
                 spAttr.IsReadOnly = true;
-                SPAttributeValuePair spAttrValPair = new SPAttributeValuePair(spAttr, str);
-                return spAttrValPair;
+                return new SPAttributeValuePair(spAttr, str);
             }
             catch (SoapException SOAPEx)
             {
@@ -1658,13 +1647,13 @@ namespace Adobe.FM.SharePoint.Connector
             _sFPUrl[] fpUrls = null;
             try
             {
-                string wsdl;
-                ArrayOfString languages;
-                ArrayOfString objPermission;
+                string roles;
+                ArrayOfString roleUsers;
+                ArrayOfString roleGroups;
                 Repository._siteDataRepository.GetWeb(Url, new NetworkCredential(Repository.UserName,
                                                                                     Repository.Password,
                                                                                     Repository.Domain),
-                                                                    out webData, out subWebs, out lists, out fpUrls, out wsdl, out languages, out objPermission);
+                                                                    out webData, out subWebs, out lists, out fpUrls, out roles, out roleUsers, out roleGroups);
                 this.Title = webData.Title;
             }
             catch (SoapException ex)
@@ -1871,8 +1860,7 @@ namespace Adobe.FM.SharePoint.Connector
             }
             SPObjects opObjects = new SPObjects(objList);
             SPError spErr = new SPError(SPS_ERROR.SUCCESS, String.Empty, String.Empty);
-            SPOperationResult opRet = new SPOperationResult(spErr, opObjects);
-            return opRet;
+            return new SPOperationResult(spErr, opObjects);
         }
 
         ///<Summary>
@@ -2120,8 +2108,7 @@ namespace Adobe.FM.SharePoint.Connector
         {
             ISPError spErr = new SPError(SPS_ERROR.SUCCESS, "", "");
             SPObjects opObjects = null;
-            SPOperationResult opRet = new SPOperationResult(spErr, opObjects);
-            return opRet;
+            return new SPOperationResult(spErr, opObjects);
         }
 
         ///<Summary>
@@ -3282,7 +3269,7 @@ namespace Adobe.FM.SharePoint.Connector
                 }
                 else
                 {
-                    bool hasCheckoutObj1  = false;
+                    bool dependencyListWritten  = false;
                     ISPObject checkoutObj = Repository.GetObjectOnRepPath(serverFileName);
                     // Check whether the object is already checked out
                     if (checkoutObj != null && checkoutObj.IsCheckedOut)
@@ -3323,7 +3310,7 @@ namespace Adobe.FM.SharePoint.Connector
                             {
                                 hasCheckoutObj = true;
                             }
-                            hasCheckoutObj1 = UploadDependents(filePath, serverFileName, ref resultObjectsList, ref errorList, SPUploadParam, ref folderList);
+                            dependencyListWritten = UploadDependents(filePath, serverFileName, ref resultObjectsList, ref errorList, SPUploadParam, ref folderList);
 
                             StringBuilder opMessage = new StringBuilder();
                             for (int i = 0; i < errorList.Count; i++)
@@ -3364,7 +3351,7 @@ namespace Adobe.FM.SharePoint.Connector
                                 {
                                     CheckinWrapper(serverFileName, string.Empty, Repository.SPPreference.VersionStrategyForExistingObjectOnUpload);
                                 }
-                                else if (hasCheckoutObj1)
+                                else if (dependencyListWritten)
                                 {
                                     CheckinWrapper(serverFileName, SPUploadParam.UploadDependentComment, SP_VERSIONING_STRATEGY.NEXT_MINOR);                                        
                                 }
@@ -4805,7 +4792,7 @@ namespace Adobe.FM.SharePoint.Connector
                     if (expression is ISPSearchExpressionSet)
                     {
                         ISPSearchExpressionSet set = (ISPSearchExpressionSet)expression;
-                        SPSimpleExpressionValue spVal       = this.BuildExpressionSet((ISPSearchExpressionSet)expression, listType);
+                        SPSimpleExpressionValue spVal       = this.BuildExpressionSet(set, listType);
                         if (spVal != null)
                         {
                             // The nested set's result, already joined with its own operator.
@@ -5042,8 +5029,7 @@ namespace Adobe.FM.SharePoint.Connector
                         break;
                 }
   
-                SPSimpleExpressionValue simpleValue = new SPSimpleExpressionValue(output);
-                return simpleValue;
+                return new SPSimpleExpressionValue(output);
             }
 
             return null;

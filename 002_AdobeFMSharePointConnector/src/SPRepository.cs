@@ -78,9 +78,9 @@ namespace Adobe.FM.SharePoint.Connector
                 {
                     if (int.Parse(this.m_strPort) == 80)
                     {
-                        string[] strArray = strServerName.Split(new char[] { ':' });
-                        strArray[2] = strArray[2].Remove(0, 2);
-                        strServerName = string.Join(":", strArray, 0, 2) + strArray[2];
+                        string[] urlParts = strServerName.Split(new char[] { ':' });
+                        urlParts[2] = urlParts[2].Remove(0, 2);
+                        strServerName = string.Join(":", urlParts, 0, 2) + urlParts[2];
                         this.m_strPort = string.Empty;
                         this.m_strServer = this.m_strServer.Substring(0, this.m_strServer.Length - 3);
                     }
@@ -127,10 +127,10 @@ namespace Adobe.FM.SharePoint.Connector
                 SPUtility.AddSoapExceptionToLogFile(this, exception);
                 this.m_objLastError = new SPError(SPS_ERROR.AUTHENTICATION_FAILED, string.Empty, exception.Detail.InnerText);
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                SPUtility.AddExceptionToLogFile(this, exception2);
-                this.m_objLastError = new SPError(SPS_ERROR.AUTHENTICATION_FAILED, string.Empty, exception2.Message);
+                SPUtility.AddExceptionToLogFile(this, exception);
+                this.m_objLastError = new SPError(SPS_ERROR.AUTHENTICATION_FAILED, string.Empty, exception.Message);
             }
 
             SPUtility.AppendToLogFile(this, "Logging The Data.\n Login Created with Name:" + this.m_strUserName);
@@ -169,7 +169,7 @@ namespace Adobe.FM.SharePoint.Connector
         {
             ArrayList list = null;
             this.ClearLastError();
-            string str = string.Empty;
+            string listId = string.Empty;
             strPath = strPath.TrimEnd('/');
             SPWebUrl webUrlForUrl = this.GetWebUrlForUrl(strPath);
             if ((webUrlForUrl == null) || string.IsNullOrEmpty(webUrlForUrl.FileUrl))
@@ -180,44 +180,44 @@ namespace Adobe.FM.SharePoint.Connector
             if (webUrlForUrl.FileUrl.IndexOf("/") <= 0)
             {
                 list = SPUtility.GeListObjectsInSite(this, webUrlForUrl.SiteUrl);
-                foreach (SPObject obj3 in list)
+                foreach (SPObject listObject in list)
                 {
-                    if (string.Compare(obj3.Url, strPath) == 0)
+                    if (string.Compare(listObject.Url, strPath) == 0)
                     {
-                        return obj3;
+                        return listObject;
                     }
                 }
 
                 return null;
             }
 
-            str = SPUtility.GetListIdFromDocUrl(this, strPath, webUrlForUrl);
-            if (string.IsNullOrEmpty(str))
+            listId = SPUtility.GetListIdFromDocUrl(this, strPath, webUrlForUrl);
+            if (string.IsNullOrEmpty(listId))
             {
                 return null;
             }
 
-            string str3 = strPath.Substring(this.m_strServer.Length + 1);
-            string str4 = "<Eq><FieldRef Name='FileRef'/><Value Type='Lookup'>" + SPUtility.CleanStrForXmlQuery(str3) + @"</Value></Eq>";
-            string str5 = "<Query><Where>" + str4 + "</Where></Query>";
-            string str6 = "<QueryOptions><ViewAttributes Scope='RecursiveAll'/></QueryOptions>";
+            string fileRef = strPath.Substring(this.m_strServer.Length + 1);
+            string condition = "<Eq><FieldRef Name='FileRef'/><Value Type='Lookup'>" + SPUtility.CleanStrForXmlQuery(fileRef) + @"</Value></Eq>";
+            string query = "<Query><Where>" + condition + "</Where></Query>";
+            string queryOptions = "<QueryOptions><ViewAttributes Scope='RecursiveAll'/></QueryOptions>";
             try
             {
-                string str7 = SPUtility.GetListType(this, str, webUrlForUrl.SiteUrl);
-                string str8 = "<ViewFields>" + SPUtility.GetAllViewFieldsForList(str, str7, this) + "</ViewFields>";
-                XmlNode listItems = this._listsRepository.GetListItems(webUrlForUrl.SiteUrl, new NetworkCredential(this.UserName, this.Password, this.Domain), str, null, str5, str8, null, str6, null);
+                string listType = SPUtility.GetListType(this, listId, webUrlForUrl.SiteUrl);
+                string viewFields = "<ViewFields>" + SPUtility.GetAllViewFieldsForList(listId, listType, this) + "</ViewFields>";
+                XmlNode listItems = this._listsRepository.GetListItems(webUrlForUrl.SiteUrl, new NetworkCredential(this.UserName, this.Password, this.Domain), listId, null, query, viewFields, null, queryOptions, null);
                 list = new ArrayList();
-                SPUtility.GetObjectsFromWebServiceResult(this, listItems, str, str7, list);
+                SPUtility.GetObjectsFromWebServiceResult(this, listItems, listId, listType, list);
             }
             catch (SoapException exception)
             {
                 SPUtility.AddSoapExceptionToLogFile(this, exception);
                 throw exception;
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                SPUtility.AddExceptionToLogFile(this, exception2);
-                throw exception2;
+                SPUtility.AddExceptionToLogFile(this, exception);
+                throw exception;
             }
 
             if (list.Count == 1)
@@ -232,27 +232,27 @@ namespace Adobe.FM.SharePoint.Connector
         {
             if (this.m_objRepRoot == null)
             {
-                _sWebMetadata _metadata = null;
-                _sWebWithTime[] _timeArray = null;
-                _sListWithTime[] _timeArray2 = null;
-                _sFPUrl[] _urlArray = null;
+                _sWebMetadata webData = null;
+                _sWebWithTime[] subWebs = null;
+                _sListWithTime[] lists = null;
+                _sFPUrl[] fpUrls = null;
                 this.m_objRepRoot = new SPObject(this, SP_OBJECT_TYPE.SITE, this.SPHost);
                 try
                 {
-                    string template;
-                    ArrayOfString strings;
-                    ArrayOfString strings2;
-                    this._siteDataRepository.GetWeb(this.SPHost, new NetworkCredential(this.UserName, this.Password, this.Domain), out _metadata, out _timeArray, out _timeArray2, out _urlArray, out template, out strings, out strings2);
-                    this.m_objRepRoot.Title = _metadata.Title;
+                    string roles;
+                    ArrayOfString roleUsers;
+                    ArrayOfString roleGroups;
+                    this._siteDataRepository.GetWeb(this.SPHost, new NetworkCredential(this.UserName, this.Password, this.Domain), out webData, out subWebs, out lists, out fpUrls, out roles, out roleUsers, out roleGroups);
+                    this.m_objRepRoot.Title = webData.Title;
                 }
                 catch (SoapException exception)
                 {
                     SPUtility.AddSoapExceptionToLogFile(this, exception);
                     this.m_objRepRoot.Title = SPConstants.SubsiteDummyTitle;
                 }
-                catch (Exception exception2)
+                catch (Exception exception)
                 {
-                    SPUtility.AddExceptionToLogFile(this, exception2);
+                    SPUtility.AddExceptionToLogFile(this, exception);
                     this.m_objRepRoot.Title = SPConstants.SubsiteDummyTitle;
                 }
 
@@ -265,8 +265,8 @@ namespace Adobe.FM.SharePoint.Connector
 
         public string GetListIdFromRepCache(string siteUrl, string strListUrlName)
         {
-            string str;
-            string str2;
+            string cachedListId;
+            string listId;
             Dictionary<string, string> dictionary;
             try
             {
@@ -277,37 +277,37 @@ namespace Adobe.FM.SharePoint.Connector
                     this.m_dicListIds.TryGetValue(siteUrl, out dictionary);
                     if (dictionary.ContainsKey(strListUrlName))
                     {
-                        str = string.Empty;
-                        dictionary.TryGetValue(strListUrlName, out str);
-                        str2 = str;
+                        cachedListId = string.Empty;
+                        dictionary.TryGetValue(strListUrlName, out cachedListId);
+                        listId = cachedListId;
                     }
                     else
                     {
-                        str2 = this.AddListToDic(siteUrl, strListUrlName);
+                        listId = this.AddListToDic(siteUrl, strListUrlName);
                     }
                 }
                 else
                 {
-                    str2 = this.AddListToDic(siteUrl, strListUrlName);
+                    listId = this.AddListToDic(siteUrl, strListUrlName);
                 }
             }
             catch (Exception exception)
             {
                 SPUtility.AddExceptionToLogFile(this, exception);
-                str2 = string.Empty;
+                listId = string.Empty;
             }
 
-            return str2;
+            return listId;
         }
 
         private string AddListToDic(string siteUrl, string strListUrlName)
         {
-            bool flag = false;
+            bool siteCached = false;
             Dictionary<string, string> dictionary = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             if ((this.m_dicListIds != null) && this.m_dicListIds.ContainsKey(siteUrl))
             {
                 this.m_dicListIds.TryGetValue(siteUrl, out dictionary);
-                flag = true;
+                siteCached = true;
             }
 
             _sList[] listArray;
@@ -322,7 +322,7 @@ namespace Adobe.FM.SharePoint.Connector
                         if (listName == strListUrlName)
                         {
                             dictionary.Add(strListUrlName, list.InternalName);
-                            if (!flag)
+                            if (!siteCached)
                             {
                                 if (this.m_dicListIds == null)
                                 {
@@ -341,9 +341,9 @@ namespace Adobe.FM.SharePoint.Connector
             {
                 SPUtility.AddSoapExceptionToLogFile(this, exception);
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                SPUtility.AddExceptionToLogFile(this, exception2);
+                SPUtility.AddExceptionToLogFile(this, exception);
             }
 
             return string.Empty;
@@ -351,20 +351,20 @@ namespace Adobe.FM.SharePoint.Connector
 
         private void setUserInformation()
         {
-            string str;
+            string loginName;
             if (string.IsNullOrEmpty(this.m_strDomainName))
             {
                 string serverNameWithoutPortFromServer = SPUtility.GetServerNameWithoutPortFromServer(this.m_strServer);
-                str = serverNameWithoutPortFromServer.Substring(serverNameWithoutPortFromServer.LastIndexOf('/') + 1) + "\\" + this.m_strUserName;
+                loginName = serverNameWithoutPortFromServer.Substring(serverNameWithoutPortFromServer.LastIndexOf('/') + 1) + "\\" + this.m_strUserName;
             }
             else
             {
-                str = this.m_strDomainName + "\\" + this.m_strUserName;
+                loginName = this.m_strDomainName + "\\" + this.m_strUserName;
             }
 
             try
             {
-                bool flag = false;
+                bool plainNameFound = false;
                 this.m_LUserIds = new List<int>();
                 XmlNode userCollectionFromSiteResult = this._UserGroupRepository.GetUserCollectionFromSite(this.SPHost, new NetworkCredential(this.UserName, this.Password, this.Domain));
                 XmlDocument document = new XmlDocument();
@@ -374,10 +374,10 @@ namespace Adobe.FM.SharePoint.Connector
                 SPUtility.AppendToLogFile(this, "Login initiated with Domain Name :" + this.m_strDomainName + " and User Name:" + this.m_strUserName);
                 foreach (XmlNode node in document.SelectNodes("/rs:Users/rs:User", nsmgr))
                 {
-                    if (((node.Attributes["ID"] != null) && (node.Attributes["LoginName"] != null)) && node.Attributes["LoginName"].Value.EndsWith(str, true, CultureInfo.InvariantCulture))
+                    if (((node.Attributes["ID"] != null) && (node.Attributes["LoginName"] != null)) && node.Attributes["LoginName"].Value.EndsWith(loginName, true, CultureInfo.InvariantCulture))
                     {
                         this.m_LUserIds.Add(int.Parse(node.Attributes["ID"].Value));
-                        if (!flag)
+                        if (!plainNameFound)
                         {
                             if (this.m_strUserDisplayName.Length == 0)
                             {
@@ -386,7 +386,7 @@ namespace Adobe.FM.SharePoint.Connector
                             else if (node.Attributes["Name"].Value.IndexOf("|") <= 0)
                             {
                                 this.m_strUserDisplayName = node.Attributes["Name"].Value;
-                                flag = true;
+                                plainNameFound = true;
                             }
 
                             SPUtility.AppendToLogFile(this, "User Login Successful with Name:" + node.Attributes["Name"].Value + "\n");
@@ -399,10 +399,10 @@ namespace Adobe.FM.SharePoint.Connector
                 SPUtility.AddSoapExceptionToLogFile(this, exception);
                 throw exception;
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                SPUtility.AddExceptionToLogFile(this, exception2);
-                throw exception2;
+                SPUtility.AddExceptionToLogFile(this, exception);
+                throw exception;
             }
         }
 
